@@ -1,0 +1,12 @@
+namespace Finanzas
+{
+    using System.Windows.Forms;
+    
+    public partial class FrmCrystalReport : Form
+    {
+        public FrmCrystalReport()
+        {
+            InitializeComponent();
+        }
+    }
+}
