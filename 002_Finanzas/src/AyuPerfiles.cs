@@ -52,7 +52,7 @@ namespace Finanzas
 
         private void ayuperfiles_Load(object sender, EventArgs e)
         {
-            lbNomFantasia.Text = "<b>" + FrmMenuprincipal.unRegistro.nombrefantasia.ToUpper() + "</b>";
+            lbNomFantasia.Text = "<b>" + My.MyProject.Forms.FrmMenuprincipal.unRegistro.nombrefantasia.ToUpper() + "</b>";
 
             // This must run before StrCon is read below, which suggests it selects the "Cobranzas"
             // database into the connection string.

@@ -4,7 +4,6 @@ using DevComponents.DotNetBar.Controls;
 
 namespace Finanzas
 {
-	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 	public partial class FrmCobranzaAuto : DevComponents.DotNetBar.Office2007RibbonForm
 	{
 		internal virtual ButtonItem ButtonItem1 { get; set; }

@@ -4,7 +4,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 
-[DesignerGenerated()]
 public partial class FrmMenuprincipal : DevComponents.DotNetBar.Office2007RibbonForm
 {
     internal virtual System.Windows.Forms.ComboBox cmbConceptoPago

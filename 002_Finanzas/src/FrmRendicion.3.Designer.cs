@@ -12,7 +12,6 @@ namespace Finanzas
 {
     public partial class FrmRendicion: DevComponents.DotNetBar.Office2007RibbonForm
     {
-        private ClsParametro parametros;
 
         public void ActualizaDatos()
         {

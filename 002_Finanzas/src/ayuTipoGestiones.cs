@@ -188,7 +188,7 @@ namespace Finanzas
         private void ayuBodegas_Load(object sender, EventArgs e)
         {
             // The bold tags are markup that the DotNetBar label renders.
-            lbNomFantasia.Text = "<b>" + FrmMenuprincipal.unRegistro.nombrefantasia.ToUpper() + "</b>";
+            lbNomFantasia.Text = "<b>" + My.MyProject.Forms.FrmMenuprincipal.unRegistro.nombrefantasia.ToUpper() + "</b>";
             txtBuscar.Clear();
             // txtBuscar was just cleared, so the first load applies no filter and lists every row
             // ordered by codigo.

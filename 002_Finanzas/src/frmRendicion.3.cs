@@ -13,18 +13,6 @@ namespace Finanzas
 {
     public partial class FrmRendicion : Office2007RibbonForm
     {
-        Clscancelaciones unCancelacion;
-        BD myBD;
-        public bool nuevo;
-        int tipo;
-        public long id;
-        long id_rendicionCartola;
-        ClsParametro parametros;
-        public int idBanco;
-        public int formaPago;
-        public int IDPAGO;
-        string[] datos;
-        public bool num_DoctoEnCero;
         /// <summary>
         /// Order matters here. Validate first, then remove the earlier settlement when editing,
         /// then save. The follow-up records are written only after Grabar succeeds.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 namespace Finanzas
 {
-    [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class FrmRendicion : Office2007RibbonForm
     {
         /// <summary>
