@@ -1,0 +1,3 @@
+using System; using System.Linq;
+class P { static void Main() { foreach (var m in typeof(SQLitePCL.raw).GetMethods().Where(m => new[]{"sqlite3_create_function","sqlite3_create_collation","sqlite3_prepare_v2","sqlite3_bind_text","sqlite3_column_text","sqlite3_result_text","sqlite3_result_error","sqlite3_value_text","sqlite3_db_config","sqlite3_open","sqlite3_column_blob","sqlite3_value_blob","sqlite3_result_blob","sqlite3_errmsg","sqlite3_exec","sqlite3_bind_blob","sqlite3_column_decltype"}.Contains(m.Name))) Console.WriteLine(m);
+foreach (var t in typeof(SQLitePCL.raw).Assembly.GetTypes().Where(t=>t.Name.StartsWith("delegate_"))) Console.WriteLine(t + " " + t.GetMethod("Invoke")); } }
