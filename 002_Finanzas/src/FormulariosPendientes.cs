@@ -136,9 +136,7 @@ namespace Finanzas
         internal IntegerInput txtRutSocio = new IntegerInput();
         internal TextBoxX txtDig = new TextBoxX();
         internal TextBoxX TxtNombres = new TextBoxX();
-        internal ComboBoxEx docto = new ComboBoxEx();
-        internal ComboBoxEx unineg = new ComboBoxEx();
-        internal ComboBoxEx concepto = new ComboBoxEx();
+        public int docto, unineg, concepto;
         internal IntegerInput txtMonto = new IntegerInput();
         internal RibbonControl RibbonControl1 = new RibbonControl();
         internal LabelX lblcontabilizar = new LabelX();

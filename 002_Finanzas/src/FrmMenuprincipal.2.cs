@@ -378,6 +378,9 @@ namespace Finanzas
                         // The bank book and the reconciliation both start from the first bank
                         // record.
                         Report["mibanco"] = miBanco.PrimerRegistro();
+                        // The reports' SQL filters by month and year: the current ones.
+                        Report["Mes"] = DateTime.Today.Month;
+                        Report["Agno"] = DateTime.Today.Year;
                         break;
                     case 5:
                         Report["rut"] = My.MyProject.Forms.FrmInformeGestiones.TxtClienteI.Value;

@@ -258,7 +258,7 @@ namespace Finanzas
 					IEnumerator enumerator = default(IEnumerator);
 					try
 					{
-						enumerator = this.dgvRendicion.Rows.GetEnumerator();
+						enumerator = ((IEnumerable)this.dgvRendicion.Rows).GetEnumerator();
 						while (enumerator.MoveNext())
 						{
 							DataGridViewRow dataGridViewRow1 = (DataGridViewRow)enumerator.Current;
@@ -341,7 +341,7 @@ namespace Finanzas
 				num = default(decimal);
 				try
 				{
-					enumerator = this.dgvRendicion.Rows.GetEnumerator();
+					enumerator = ((IEnumerable)this.dgvRendicion.Rows).GetEnumerator();
 					while (enumerator.MoveNext())
 					{
 						DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;

@@ -1,3 +1,50 @@
-using System; using System.Linq;
-class P { static void Main() { foreach (var m in typeof(SQLitePCL.raw).GetMethods().Where(m => new[]{"sqlite3_create_function","sqlite3_create_collation","sqlite3_prepare_v2","sqlite3_bind_text","sqlite3_column_text","sqlite3_result_text","sqlite3_result_error","sqlite3_value_text","sqlite3_db_config","sqlite3_open","sqlite3_column_blob","sqlite3_value_blob","sqlite3_result_blob","sqlite3_errmsg","sqlite3_exec","sqlite3_bind_blob","sqlite3_column_decltype"}.Contains(m.Name))) Console.WriteLine(m);
-foreach (var t in typeof(SQLitePCL.raw).Assembly.GetTypes().Where(t=>t.Name.StartsWith("delegate_"))) Console.WriteLine(t + " " + t.GetMethod("Invoke")); } }
+// Stand-in for Microsoft SQL Server (not Microsoft's code): command line, database start-up and the TCP listener.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace SqlServerStandIn
+{
+	static class Program
+	{
+		static int Main(string[] args)
+		{
+			int port = 1433; string db = null, scripts = null;
+			for (int i = 0; i + 1 < args.Length; i += 2)
+			{
+				switch (args[i])
+				{
+					case "--port": port = int.Parse(args[i + 1]); break;
+					case "--db": db = Path.GetFullPath(args[i + 1]); break;
+					case "--scripts": scripts = Path.GetFullPath(args[i + 1]); break;
+					default: Console.Error.WriteLine("usage: SqlServer --port N [--db file.sqlite] [--scripts folder]"); return 2;
+				}
+			}
+			scripts ??= FindUp(AppContext.BaseDirectory) ?? FindUp(Directory.GetCurrentDirectory());
+			if (scripts == null) Console.Error.WriteLine("no 'database' folder found; starting with an empty database");
+			Engine.Open(db, scripts);
+			var listener = new TcpListener(IPAddress.Loopback, port);
+			listener.Start();
+			Console.WriteLine("listening on 127.0.0.1:" + port);
+			Console.Out.Flush();
+			while (true)
+			{
+				var c = listener.AcceptTcpClient();
+				c.NoDelay = true;
+				new Thread(new TdsConn(c).Run) { IsBackground = true }.Start();
+			}
+		}
+
+		static string FindUp(string dir)
+		{
+			for (var d = new DirectoryInfo(dir); d != null; d = d.Parent)
+			{
+				var p = Path.Combine(d.FullName, "database");
+				if (Directory.Exists(p)) return p;
+			}
+			return null;
+		}
+	}
+}
