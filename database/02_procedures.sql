@@ -708,11 +708,11 @@ BEGIN
     SELECT d.cuenta, d.rut, ISNULL(c.digcte, '') AS dv, ISNULL(c.nomcte, '') AS nomcte, d.tipo, d.numero, d.fechaven, d.glosa_linea,
            (SELECT MAX(v.alias_doc) FROM venDocumentos v WHERE v.codsii = d.tipo) AS alias_doc, d.saldo, d.dias_mora,
            CASE WHEN d.dias_mora <= @tr1 THEN d.saldo ELSE 0 END AS tramo1,
-           CASE WHEN d.dias_mora > @tr1 AND d.dias_mora <= @tr2 THEN d.saldo ELSE 0 END AS tramo2,
-           CASE WHEN d.dias_mora > @tr2 AND d.dias_mora <= @tr3 THEN d.saldo ELSE 0 END AS tramo3,
-           CASE WHEN d.dias_mora > @tr3 AND d.dias_mora <= @tr4 THEN d.saldo ELSE 0 END AS tramo4,
-           CASE WHEN d.dias_mora > @tr4 AND d.dias_mora <= @tr5 THEN d.saldo ELSE 0 END AS tramo5,
-           CASE WHEN d.dias_mora > @tr5 THEN d.saldo ELSE 0 END AS tramo6,
+           CASE WHEN d.dias_mora > @tr1 AND d.dias_mora <= @tr1 + @tr2 THEN d.saldo ELSE 0 END AS tramo2,
+           CASE WHEN d.dias_mora > @tr1 + @tr2 AND d.dias_mora <= @tr1 + @tr2 + @tr3 THEN d.saldo ELSE 0 END AS tramo3,
+           CASE WHEN d.dias_mora > @tr1 + @tr2 + @tr3 AND d.dias_mora <= @tr1 + @tr2 + @tr3 + @tr4 THEN d.saldo ELSE 0 END AS tramo4,
+           CASE WHEN d.dias_mora > @tr1 + @tr2 + @tr3 + @tr4 AND d.dias_mora <= @tr1 + @tr2 + @tr3 + @tr4 + @tr5 THEN d.saldo ELSE 0 END AS tramo5,
+           CASE WHEN d.dias_mora > @tr1 + @tr2 + @tr3 + @tr4 + @tr5 THEN d.saldo ELSE 0 END AS tramo6,
            ISNULL(p.descripcion, '') AS NombreCuenta, CASE WHEN d.dias_mora > 0 THEN d.saldo ELSE 0 END AS vencido,
            ISNULL(s.Desdocsii, '') AS nomdoc, c.cobrador AS codcob, ISNULL(cb.nomcob, '') AS cobrador, d.fechadoc
     FROM (SELECT cuenta, ctacte AS rut, tipo_docto AS tipo, num_docto AS numero, MAX(vencimiento) AS fechaven, MIN(fecha) AS fechadoc,
@@ -895,26 +895,29 @@ CREATE PROCEDURE sp_finRendicionDetalle @tipo int, @id int, @periodo int, @id_re
 BEGIN
     SET NOCOUNT ON;
     IF @tipo IN (1, 2)
-        SELECT d.id_rendicion, e.tipo_ingreso, e.numero, e.periodo, e.mes, d.linea, d.cuenta, ISNULL(p.descripcion, '') AS descripcion, d.monto,
-               d.glosa_linea, d.ctacte, d.item, d.tipo_docto, d.num_docto, d.vencimiento, d.analisis, d.uni_negocio, d.moneda, d.tasa_cambio,
-               0 AS grupo, d.flujo
+        SELECT d.id_rendicion, e.tipo_ingreso, e.numero, e.mes, e.periodo, d.linea, d.cuenta, d.monto,
+               d.glosa_linea, d.ctacte, ISNULL(d.item, 0) AS item, d.tipo_docto, d.num_docto, d.vencimiento, ISNULL(d.analisis, 0) AS analisis,
+               ISNULL(d.uni_negocio, 0) AS uni_negocio, ISNULL(d.moneda, 0) AS moneda, d.tasa_cambio, 0 AS grupo, ISNULL(d.flujo, 0) AS flujo,
+               ISNULL(p.descripcion, '') AS descripcion
         FROM finDetRendiciones d INNER JOIN finEncRendiciones e ON e.id_rendicion = d.id_rendicion
              LEFT JOIN conPlanCuentas p ON p.cuenta = d.cuenta AND p.periodo = @periodo
         WHERE (e.tipo_ingreso = @tipo AND e.numero = @id) OR (ISNULL(@id_rendicion, 0) > 0 AND d.id_rendicion = @id_rendicion)
         ORDER BY d.linea;
     ELSE IF @tipo = 3
-        SELECT 0 AS id_rendicion, 1 AS tipo_ingreso, ch.id_cheque AS numero, @periodo AS periodo, MONTH(ch.fecha_cheque) AS mes, 1 AS linea,
-               fc.cuentaContable AS cuenta, ISNULL(p.descripcion, '') AS descripcion, ch.monto, ch.glosa AS glosa_linea, ch.rut AS ctacte,
-               ch.item, 0 AS tipo_docto, ch.Num_Cheque AS num_docto, ch.fecha_cheque AS vencimiento, ch.analisis, ch.uniNeg AS uni_negocio,
-               ch.moneda, ISNULL(ch.paridad, 1) AS tasa_cambio, 0 AS grupo, ch.flujo
+        SELECT 0 AS id_rendicion, 1 AS tipo_ingreso, ch.id_cheque AS numero, MONTH(ch.fecha_cheque) AS mes, @periodo AS periodo, 1 AS linea,
+               fc.cuentaContable AS cuenta, ch.monto, ch.glosa AS glosa_linea, ch.rut AS ctacte, ISNULL(ch.item, 0) AS item, 0 AS tipo_docto,
+               ch.Num_Cheque AS num_docto, ch.fecha_cheque AS vencimiento, ISNULL(ch.analisis, 0) AS analisis, ISNULL(ch.uniNeg, 0) AS uni_negocio,
+               ISNULL(ch.moneda, 0) AS moneda, ISNULL(ch.paridad, 1) AS tasa_cambio, 0 AS grupo, ISNULL(ch.flujo, 0) AS flujo,
+               ISNULL(p.descripcion, '') AS descripcion
         FROM FinCheques ch LEFT JOIN finConceptos fc ON fc.tipo = 1 AND fc.codigo = ch.concepto_pago
              LEFT JOIN conPlanCuentas p ON p.cuenta = fc.cuentaContable AND p.periodo = @periodo
         WHERE ch.id_cheque = @id;
     ELSE
-        SELECT 0 AS id_rendicion, 2 AS tipo_ingreso, k.id AS numero, @periodo AS periodo, k.mes, 1 AS linea, fc.cuentaContable AS cuenta,
-               ISNULL(p.descripcion, '') AS descripcion, k.monto, k.descripcion AS glosa_linea, k.rut AS ctacte, fc.item, 0 AS tipo_docto,
-               k.numDocumento AS num_docto, k.fecha AS vencimiento, fc.analisis, CASE WHEN k.uniNeg > 0 THEN k.uniNeg ELSE fc.unineg END AS uni_negocio,
-               fc.moneda, 1 AS tasa_cambio, 0 AS grupo, fc.flujo
+        SELECT 0 AS id_rendicion, 2 AS tipo_ingreso, k.id AS numero, k.mes, @periodo AS periodo, 1 AS linea, fc.cuentaContable AS cuenta,
+               k.monto, k.descripcion AS glosa_linea, k.rut AS ctacte, ISNULL(fc.item, 0) AS item, 0 AS tipo_docto,
+               k.numDocumento AS num_docto, k.fecha AS vencimiento, ISNULL(fc.analisis, 0) AS analisis,
+               ISNULL(CASE WHEN k.uniNeg > 0 THEN k.uniNeg ELSE fc.unineg END, 0) AS uni_negocio,
+               ISNULL(fc.moneda, 0) AS moneda, 1 AS tasa_cambio, 0 AS grupo, ISNULL(fc.flujo, 0) AS flujo, ISNULL(p.descripcion, '') AS descripcion
         FROM finCartola k LEFT JOIN finConceptos fc ON fc.tipo = k.tipoConcepto AND fc.codigo = k.concepto
              LEFT JOIN conPlanCuentas p ON p.cuenta = fc.cuentaContable AND p.periodo = @periodo
         WHERE k.id = @id;
@@ -931,7 +934,7 @@ CREATE PROCEDURE sp_finEliminaPagoDetalle_Cartola @id int AS
 BEGIN
     SET NOCOUNT ON;
     IF ISNULL(@id, 0) = 0 RETURN;
-    DELETE FROM FinPagoDetalle WHERE IDPAGO IN (SELECT idPago FROM cobPagoDocumentos WHERE idcartola = @id);
+    DELETE FROM FinPagoDetalle WHERE IDPAGO = @id AND IMPORTADO = 1;
     UPDATE cobDocumentos
     SET haber = haber - (SELECT SUM(p.monto) FROM cobPagoDocumentos p WHERE p.idcartola = @id AND p.rut = cobDocumentos.rut
                          AND p.tipondcto = cobDocumentos.tipo AND p.ndcto = cobDocumentos.numero),
@@ -986,17 +989,39 @@ END
 GO
 CREATE PROCEDURE sp_finConciliacionBancariaInf @id_misbancos int, @mes int, @agno int AS
 BEGIN
+    -- Lines by orden as the report lays them out: 1 opening balance, 2 credits, 3 debits, 5 statement balance,
+    -- 6 cheques issued and not cashed (7 their total), 8 reconciled balance, 9 void cheques of the month.
     SET NOCOUNT ON;
-    SELECT k.fecha, k.tipoConcepto, k.concepto, k.descripcion, k.numDocumento AS Num_Cheque, k.rut, k.monto,
-           CASE WHEN k.tipoConcepto = 1 THEN k.monto ELSE 0 END AS cargos, CASE WHEN k.tipoConcepto = 2 THEN k.monto ELSE 0 END AS abonos,
-           1 AS tipo, 1 AS orden, k.fecha AS fecha2
-    FROM finCartola k WHERE k.id_MisBancos = @id_misbancos AND k.mes = @mes AND k.agno = @agno
-    UNION ALL
-    SELECT ch.fecha_cheque, 1, ch.concepto_pago, ISNULL(ch.glosa, ''), ch.Num_Cheque, ch.rut, ch.monto, ch.monto, 0, 2, 2, ch.fecha_cheque
-    FROM FinCheques ch
-    WHERE ch.id_misbancos = @id_misbancos AND ch.estado = 1 AND YEAR(ch.fecha_cheque) * 100 + MONTH(ch.fecha_cheque) <= @agno * 100 + @mes
+    DECLARE @periodo int, @desde int, @inicial decimal(18,2), @abonos decimal(18,2), @cargos decimal(18,2), @girados decimal(18,2);
+    SET @periodo = @agno * 100 + @mes;
+    SELECT @inicial = saldoInicial, @desde = ISNULL(agno, 0) * 100 + ISNULL(mes, 0) FROM cobMisBancos WHERE id_MisBancos = @id_misbancos;
+    SELECT @inicial = ISNULL(@inicial, 0) + ISNULL(SUM(CASE WHEN tipoConcepto = 2 THEN monto ELSE -monto END), 0)
+    FROM finCartola WHERE id_MisBancos = @id_misbancos AND agno * 100 + mes < @periodo AND agno * 100 + mes >= ISNULL(@desde, 0);
+    SELECT @abonos = ISNULL(SUM(CASE WHEN tipoConcepto = 2 THEN monto ELSE 0 END), 0), @cargos = ISNULL(SUM(CASE WHEN tipoConcepto = 1 THEN monto ELSE 0 END), 0)
+    FROM finCartola WHERE id_MisBancos = @id_misbancos AND mes = @mes AND agno = @agno;
+    SELECT @girados = ISNULL(SUM(ch.monto), 0) FROM FinCheques ch
+    WHERE ch.id_misbancos = @id_misbancos AND ch.estado = 1 AND YEAR(ch.fecha_cheque) * 100 + MONTH(ch.fecha_cheque) <= @periodo
       AND NOT EXISTS (SELECT 1 FROM finCartola k WHERE k.id_MisBancos = ch.id_misbancos AND k.tipoConcepto = 1 AND k.numDocumento = ch.Num_Cheque
-                      AND k.agno * 100 + k.mes <= @agno * 100 + @mes)
+                      AND k.agno * 100 + k.mes <= @periodo);
+    SELECT CONVERT(datetime, NULL) AS fecha, 0 AS tipoConcepto, 0 AS concepto, CONVERT(nvarchar(255), 'SALDO INICIAL') AS descripcion,
+           CONVERT(bigint, 0) AS Num_Cheque, 0 AS rut, @inicial AS monto, CONVERT(decimal(18,2), 0) AS cargos, CONVERT(decimal(18,2), 0) AS abonos,
+           0 AS tipo, 1 AS orden, CONVERT(datetime, NULL) AS fecha2
+    UNION ALL SELECT NULL, 2, 0, 'MAS: ABONOS DEL MES', 0, 0, @abonos, 0, @abonos, 0, 2, NULL
+    UNION ALL SELECT NULL, 1, 0, 'MENOS: CARGOS DEL MES', 0, 0, @cargos, @cargos, 0, 0, 3, NULL
+    UNION ALL SELECT NULL, 0, 0, 'SALDO SEGUN CARTOLA', 0, 0, @inicial + @abonos - @cargos, 0, 0, 0, 5, NULL
+    UNION ALL
+    SELECT ISNULL(ch.fecha_ingreso, ch.fecha_cheque), 1, ch.concepto_pago, ISNULL(ch.girador, ISNULL(ch.glosa, '')), ch.Num_Cheque, ch.rut, ch.monto,
+           ch.monto, 0, ch.afecha, 6, ch.fecha_cheque
+    FROM FinCheques ch
+    WHERE ch.id_misbancos = @id_misbancos AND ch.estado = 1 AND YEAR(ch.fecha_cheque) * 100 + MONTH(ch.fecha_cheque) <= @periodo
+      AND NOT EXISTS (SELECT 1 FROM finCartola k WHERE k.id_MisBancos = ch.id_misbancos AND k.tipoConcepto = 1 AND k.numDocumento = ch.Num_Cheque
+                      AND k.agno * 100 + k.mes <= @periodo)
+    UNION ALL SELECT NULL, 0, 0, 'TOTAL CHEQUES GIRADOS Y NO COBRADOS', 0, 0, @girados, @girados, 0, 0, 7, NULL
+    UNION ALL SELECT NULL, 0, 0, 'SALDO CONCILIADO', 0, 0, @inicial + @abonos - @cargos - @girados, 0, 0, 0, 8, NULL
+    UNION ALL
+    SELECT ISNULL(ch.fecha_ingreso, ch.fecha_cheque), 1, ch.concepto_pago, ISNULL(ch.girador, ISNULL(ch.glosa, '')), ch.Num_Cheque, ch.rut, ch.monto,
+           0, 0, ch.afecha, 9, ch.fecha_cheque
+    FROM FinCheques ch WHERE ch.id_misbancos = @id_misbancos AND ch.estado = 2 AND YEAR(ch.fecha_cheque) = @agno AND MONTH(ch.fecha_cheque) = @mes
     ORDER BY orden, fecha;
 END
 GO
@@ -1007,7 +1032,7 @@ BEGIN
            k.concepto, k.monto, k.descripcion, ISNULL(fc.descripcion, '') AS nomConcepto
     FROM finCartola k LEFT JOIN finConceptos fc ON fc.tipo = k.tipoConcepto AND fc.codigo = k.concepto
     WHERE k.id_MisBancos = @id_misbancos AND k.mes = @mes AND k.agno = @agno AND k.contabilizado = 0
-    ORDER BY k.fecha, k.id;
+    ORDER BY k.tipoConcepto, k.fecha, k.id;
 END
 GO
 CREATE PROCEDURE sp_finConciliacionBancaria_Contabilizados @id_misbancos int, @mes int, @agno int AS
@@ -1037,5 +1062,14 @@ BEGIN
       AND (ISNULL(@UniNeg, 0) = 0 OR c.idUniNeg = @UniNeg) AND (ISNULL(@Sucursal, 0) = 0 OR c.idsucursal = @Sucursal)
       AND (ISNULL(@Contabilizado, 2) NOT IN (0, 1) OR (@Contabilizado = 1 AND m.numComprobante > 0) OR (@Contabilizado = 0 AND m.numComprobante = 0))
     ORDER BY m.periodo, m.mes, m.numeroContrato, m.numDoc;
+END
+GO
+-- Business unit of a document (customer, document type, number): the one on its voucher lines (clsConceptos.LeerUnidadNegocioPago)
+CREATE FUNCTION dbo.CentroCostoDocumento (@ctacte int, @codsii int, @numdoc bigint) RETURNS int AS
+BEGIN
+    DECLARE @unineg int;
+    SELECT @unineg = MAX(uni_negocio) FROM conComprobantes
+    WHERE ctacte = @ctacte AND tipo_docto = @codsii AND num_docto = @numdoc AND uni_negocio > 0;
+    RETURN ISNULL(@unineg, 0);
 END
 GO

@@ -208,7 +208,7 @@ namespace Finanzas
             if (_isondatabase)
             {
                 string comm = " DELETE conTipoAnalisis ";
-                comm += " WHERE  tipoanalisis = " + LiteralSql(_codana);
+                comm += " WHERE  tipoanalisis = " + LiteralSql(_tipo);
                 _bd.EjecutarSQL(comm);
                 deleted = true;
 

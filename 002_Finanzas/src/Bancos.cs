@@ -55,8 +55,8 @@ namespace Finanzas
         }
 
         /// <summary>
-        /// Maps to _detalle, the value written to the "detalle" column by Grabar. It is not the
-        /// _ndepositos field that LeerPorId fills.
+        /// Maps to _detalle, the value written to the "detalle" column by Grabar and read from
+        /// "ndepositos" by LeerPorId.
         /// </summary>
         public int ndepositos
         {
@@ -263,7 +263,7 @@ namespace Finanzas
         /// </summary>
         string _id_misbancos;
         string _codban,_nomban;
-        int _unineg, _ndepositos;
+        int _unineg;
         string _cuenta,_ctacorriente,_nomejecutivo,_fonoejecutivo;
         decimal _saldoInicial;
         string _mes, _agno, _cuentaafecha, _itemgasto, _tipodocto;
@@ -373,7 +373,7 @@ namespace Finanzas
                 if (!(Information.IsDBNull(reader["id_misbancos"]))) { this._id_misbancos = Conversions.ToString(reader["id_misbancos"]); }
                 if (!(Information.IsDBNull(reader["nomban"]))) { this._nomban = Conversions.ToString(reader["nomban"]); }
                 if (!(Information.IsDBNull(reader["codban"]))) { this._codban = Conversions.ToString(reader["codban"]); }
-                if (!(Information.IsDBNull(reader["ndepositos"]))) { this._ndepositos = Conversions.ToInteger(reader["ndepositos"]); }
+                if (!(Information.IsDBNull(reader["ndepositos"]))) { this._detalle = Conversions.ToInteger(reader["ndepositos"]); }
                 // The "ctacontable" column goes into _cuenta (property cuenta), not into
                 // ctaContable.
                 if (!(Information.IsDBNull(reader["ctacontable"]))) { this._cuenta = Conversions.ToString(reader["ctacontable"]); }

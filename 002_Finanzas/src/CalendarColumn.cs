@@ -23,7 +23,9 @@ namespace Finanzas
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text-box cell puts its own TextBox in as the editing control, so its base is skipped there.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             var ctl = DataGridView.EditingControl as CalendarEditingControl;
             if (ctl == null) return;
             object valor = GetValue(rowIndex);

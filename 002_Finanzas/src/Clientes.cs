@@ -465,7 +465,7 @@ namespace Finanzas
                         if (Information.IsDBNull(dr["medpag"]) == false)
                             _medpag = Conversions.ToString(dr["medpag"]);
                         else
-                        { _cobrador = Conversions.ToString(-1); }
+                        { _medpag = Conversions.ToString(-1); }
                         if (Information.IsDBNull(dr["ciudad"]) == false)
                             _ciudad = Conversions.ToString(dr["ciudad"]);
                         if (Information.IsDBNull(dr["ctacontable"]) == false)
@@ -873,7 +873,7 @@ namespace Finanzas
                 sql = sql + "        , GETDATE()";
                 sql = sql + ")";
             }
-            _bd.EjecutarSQL(sql);
+            if (sql != null && !_bd.EjecutarSQL(sql)) return false;
             _isondatabase = true;
 
             return true;
@@ -1413,7 +1413,8 @@ namespace Finanzas
             }
             else
             {
-                if (dr.Read())
+                IsValid = dr.Read();
+                if (IsValid)
                     if (Information.IsDBNull(dr["comuna"]) == false)
                         nomcom = Conversions.ToString(dr["comuna"]);
                 dr.Close();
@@ -1564,7 +1565,7 @@ namespace Finanzas
                 sql = sql + "        , GETDATE()";
                 sql = sql + ")";
             }
-            _bd.EjecutarSQL(sql);
+            if (sql != null && !_bd.EjecutarSQL(sql)) return false;
             _isondatabase = true;
 
             return true;

@@ -436,9 +436,7 @@ namespace Finanzas
             strNOrden = strNOrden + ", " + _tipodocto;
             strNOrden = strNOrden + ", " + _unineg;
             strNOrden = strNOrden + ", " + _concepto;
-            // The decimal goes into the text using the current culture; with a comma decimal
-            // separator, 1500.50 becomes 1500,50 and the statement's value list changes.
-            strNOrden = strNOrden + ", " + _monto;
+            strNOrden = strNOrden + ", " + _monto.ToString(System.Globalization.CultureInfo.InvariantCulture);
             strNOrden = strNOrden + ", " + _contabilizado;
             strNOrden = strNOrden + ", " + _tipo;
             strNOrden = strNOrden + ", " + _correlativocontab;
@@ -469,7 +467,7 @@ namespace Finanzas
             strNOrden = strNOrden + ", tipodocto = " + _tipodocto;
             strNOrden = strNOrden + ", unineg = " + _unineg;
             strNOrden = strNOrden + ", concepto = " + _concepto;
-            strNOrden = strNOrden + ", monto = " + _monto;
+            strNOrden = strNOrden + ", monto = " + _monto.ToString(System.Globalization.CultureInfo.InvariantCulture);
             strNOrden = strNOrden + ", contabilizado = " + _contabilizado;
             strNOrden = strNOrden + ", tipo = " + _tipo;
             strNOrden = strNOrden + ", correlativocontab = " + _correlativocontab;

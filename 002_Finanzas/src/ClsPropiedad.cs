@@ -281,11 +281,11 @@ namespace Finanzas
 				if (!Information.IsDBNull(dr["metrosCuadrados"]))
 					_cantMetros = Convert.ToString(dr["metrosCuadrados"]);
 				if (!Information.IsDBNull(dr["Baños"]))
-					_cantHabitaciones = Convert.ToString(dr["Baños"]);
+					_cantBaños = Convert.ToString(dr["Baños"]);
 				if (!Information.IsDBNull(dr["Estacionamientos"]))
-					_cantBaños = Convert.ToString(dr["Estacionamientos"]);
+					_cantEstacionamientos = Convert.ToString(dr["Estacionamientos"]);
 				if (!Information.IsDBNull(dr["cantidadHabitaciones"]))
-					_cantEstacionamientos = Convert.ToString(dr["cantidadHabitaciones"]);
+					_cantHabitaciones = Convert.ToString(dr["cantidadHabitaciones"]);
 				val = true;
 			}
 

@@ -249,7 +249,7 @@ namespace Finanzas
                     // SQL : Sentencia que permite Actualizar la información
                     strSQL = " UPDATE cobTipoGestion ";
                     strSQL = strSQL + " SET    descripcion = '" + EscaparTexto(_nomtipoges) + "'";                   
-                    strSQL = strSQL + "       ,logmod = GETDATE()";
+                    strSQL = strSQL + "       ,logmod = @logmod";
                     strSQL = strSQL + "       ,fecmod = GETDATE()";                  
                     strSQL = strSQL + " WHERE  codigo = '" + EscaparTexto(_codtipoges) + "'";
                 }
@@ -271,7 +271,7 @@ namespace Finanzas
                     strSQL = strSQL + "        ,GETDATE()";                    
                     strSQL = strSQL + " )";
                 }
-                functionReturnValue = _bd.EjecutarSQL(strSQL);
+                functionReturnValue = _bd.EjecutarSQL(strSQL, new SqlParameter("@logmod", _logmod ?? ""));
                 _isondatabase = true;
             }
             catch (Exception ex)

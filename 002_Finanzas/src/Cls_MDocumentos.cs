@@ -369,14 +369,12 @@ namespace Finanzas
 		/// </summary>
 		public bool Borrar()
 		{
-			// result is never assigned after this line, so the method returns false whether or not
-			// a row was deleted.
 			bool result = default;
 			string SQLString;
 			if (_isondatabase) {
 				SQLString = "sp_venDocumentos_Del ";
 				SQLString = SQLString + "'" + TextoSQL(_Grupo) + "','" + TextoSQL(_Coddoc) + "'";
-				_bd.EjecutarSQL(SQLString);
+				result = _bd.EjecutarSQL(SQLString);
 			}
 			_isondatabase = true;
 			return result;

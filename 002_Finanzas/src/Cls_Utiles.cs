@@ -379,8 +379,8 @@ namespace Finanzas
                 dt.Rows.Add(new object[] { "6", "Junio" });
                 dt.Rows.Add(new object[] { "7", "Julio" });
                 dt.Rows.Add(new object[] { "8", "Agosto" });
-                dt.Rows.Add(new object[] { "9", "Septiempre" });
-                dt.Rows.Add(new object[] { "10", "Ocubre" });
+                dt.Rows.Add(new object[] { "9", "Septiembre" });
+                dt.Rows.Add(new object[] { "10", "Octubre" });
                 dt.Rows.Add(new object[] { "11", "Noviembre" });
                 dt.Rows.Add(new object[] { "12", "Diciembre" });
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -268,7 +269,7 @@ namespace Finanzas
             try
             {
                 string sql = "UPDATE cobPagoDocumentos SET";
-                sql = sql + " monto = monto + " + Conversions.ToString(_monto);
+                sql = sql + " monto = monto + " + _monto.ToString(CultureInfo.InvariantCulture);
                 sql = sql + " WHERE serie = '" + _serie + "' ";
                 sql = sql + " AND banco = " + _banco;
                 sql = sql + " AND ndcto = " + _ndocumento;
@@ -316,7 +317,7 @@ namespace Finanzas
                 sql += _id;               // id               CON
                 sql = sql + " , " + Conversions.ToString(System.Convert.ToInt64(_ndocumento));     // ndcto
                 sql = sql + " , " + _fpago;    // fpago         CON
-                sql = sql + " , " + Conversions.ToString(_monto);    // monto            debe
+                sql = sql + " , " + _monto.ToString(CultureInfo.InvariantCulture);    // monto            debe
                 sql = sql + " , '" + _serie + "' ";       // serie   CON
                 sql = sql + " , '" + Conversions.ToString(_fecha) + "' ";        // fecha  CON
                 sql = sql + ", " + _rut;   //rut
@@ -636,7 +637,7 @@ namespace Finanzas
             {
                 dr.Close();
             }
-            output = !(Conversions.ToDouble(UltimoCheque()) + 1.0 == 0.0);
+            output &= !(Conversions.ToDouble(UltimoCheque()) + 1.0 == 0.0);
             return output;
         }
 
@@ -1230,7 +1231,7 @@ namespace Finanzas
             {
                 string sql = "UPDATE cobPagoDocumentos SET";
                 sql = sql + " fpago = " + _fpago;
-                sql = sql + ", monto = " + Conversions.ToString(_monto);
+                sql = sql + ", monto = " + _monto.ToString(CultureInfo.InvariantCulture);
                 sql = sql + ", vencimiento = '" + Conversions.ToString(_vencimiento) + "'";
                 sql = sql + ", glosa = '" + _glosa + "'";
                 sql = sql + " WHERE id = " + _id;
@@ -1275,7 +1276,7 @@ namespace Finanzas
                 string sql = "select id, tipoConcepto, fecha, monto from finCartola";
                 sql = sql + " WHERE fecha = '" + Conversions.ToString(_fecha) + "' ";
                 sql = sql + " and tipoConcepto = " + TipoConcepto;
-                sql = sql + " and monto = " + Conversions.ToString(_monto);
+                sql = sql + " and monto = " + _monto.ToString(CultureInfo.InvariantCulture);
                 dr = _bd.obtenerDatos(sql);
                 if (Information.IsNothing(dr))
                 {
@@ -1320,7 +1321,7 @@ namespace Finanzas
                 string sql = "select id, tipoConcepto, fecha, monto from finCartola";
                 sql = sql + " WHERE fecha = '" + Conversions.ToString(_fecha) + "' ";
                 sql = sql + " and tipoConcepto = " + TipoConcepto;
-                sql = sql + " and monto = " + Conversions.ToString(_monto);
+                sql = sql + " and monto = " + _monto.ToString(CultureInfo.InvariantCulture);
                 dr = _bd.obtenerDatos(sql);
                 if (Information.IsNothing(dr))
                 {
@@ -1364,7 +1365,7 @@ namespace Finanzas
             {
                 string sql = "select id, numDocumento, monto from finCartola";
                 sql = sql + " WHERE numDocumento = " + _numdcto;
-                sql = sql + " and monto = " + Conversions.ToString(_monto);
+                sql = sql + " and monto = " + _monto.ToString(CultureInfo.InvariantCulture);
                 dr = _bd.obtenerDatos(sql);
                 if (Information.IsNothing(dr))
                 {

@@ -182,20 +182,12 @@ namespace Finanzas
             SqlDataReader ReaderRut = null;
             try
             {
-                // The CROSS JOIN pairs every payment row with every advance row, and the OR filter
-                // keeps a pair when either side matches the type. Each MAX therefore only ranges
-                // over rows that have a partner in the other table. If cobAnticipos is empty, the
-                // result is one row that is null in every column.
-                string strSQL = " SELECT     MAX(pagodocumentos.comprocontable) AS compro1, MAX(pagodocumentos.comprocontable2) AS compro2, MAX(pagodocumentos.comprocontable3) AS compro3, ";
-                strSQL += " MAX(Anticipos.comprocontable) AS compro4, MAX(Anticipos.comprocontable3) AS compro5";
-                strSQL += " FROM         cobAnticipos Anticipos CROSS JOIN";
-                strSQL += " cobPagoDocumentos pagodocumentos";
-                strSQL = strSQL + " WHERE  pagodocumentos.tipocontable = " + tipo;
-                strSQL = strSQL + " OR     pagodocumentos.tipocontable2 = " + tipo;
-                strSQL = strSQL + " OR     pagodocumentos.tipocontable3 = " + tipo;
-                strSQL = strSQL + " OR     Anticipos.tipocontable = " + tipo;
-                strSQL = strSQL + " OR     Anticipos.tipocontable3 = " + tipo;
-                ReaderRut = _bd.obtenerDatos(strSQL);
+                string strSQL = " SELECT (SELECT MAX(comprocontable) FROM cobPagoDocumentos WHERE tipocontable = @tipo) AS compro1,";
+                strSQL += " (SELECT MAX(comprocontable2) FROM cobPagoDocumentos WHERE tipocontable2 = @tipo) AS compro2,";
+                strSQL += " (SELECT MAX(comprocontable3) FROM cobPagoDocumentos WHERE tipocontable3 = @tipo) AS compro3,";
+                strSQL += " (SELECT MAX(comprocontable) FROM cobAnticipos WHERE tipocontable = @tipo) AS compro4,";
+                strSQL += " (SELECT MAX(comprocontable3) FROM cobAnticipos WHERE tipocontable3 = @tipo) AS compro5";
+                ReaderRut = _bd.obtenerDatos(strSQL, new SqlParameter("@tipo", tipo));
 
                 int ultimo;
                 if (ReaderRut.Read())
@@ -205,27 +197,13 @@ namespace Finanzas
                     int compro3 = 0;
                     int compro4 = 0;
                     int compro5 = 0;
-                    // MAX over no matching rows is DBNull, so each column defaults to 0. If all
-                    // five are 0, the chain below finds no single largest value and returns 1.
+                    // MAX over no matching rows is DBNull, so each column defaults to 0.
                     if (!Information.IsDBNull(ReaderRut["compro1"])) compro1 = Conversions.ToInteger(ReaderRut["compro1"]);
                     if (!Information.IsDBNull(ReaderRut["compro2"])) compro2 = Conversions.ToInteger(ReaderRut["compro2"]);
                     if (!Information.IsDBNull(ReaderRut["compro3"])) compro3 = Conversions.ToInteger(ReaderRut["compro3"]);
                     if (!Information.IsDBNull(ReaderRut["compro4"])) compro4 = Conversions.ToInteger(ReaderRut["compro4"]);
                     if (!Information.IsDBNull(ReaderRut["compro5"])) compro5 = Conversions.ToInteger(ReaderRut["compro5"]);
-                    // Keeps a value only when it is strictly greater than all four others. If the
-                    // top value is tied, for example compro1 = compro3 = 120, no branch matches
-                    // and the result falls to 1, not 120.
-                    if (compro1 > compro2 & compro1 > compro3 & compro1 > compro4 & compro1 > compro5) ultimo = compro1;
-                    else
-                        if (compro2 > compro1 & compro2 > compro3 & compro2 > compro4 & compro2 > compro5) ultimo = compro2;
-                    else
-                        if (compro3 > compro1 & compro3 > compro2 & compro3 > compro4 & compro3 > compro5) ultimo = compro3;
-                    else
-                        if (compro4 > compro1 & compro4 > compro2 & compro4 > compro3 & compro4 > compro5) ultimo = compro4;
-                    else
-                        if (compro5 > compro1 & compro5 > compro2 & compro5 > compro3 & compro5 > compro4) ultimo = compro5;
-                    else
-                        ultimo = 1;
+                    ultimo = Math.Max(Math.Max(Math.Max(compro1, compro2), Math.Max(compro3, compro4)), compro5);
                 }
                 else
                 {
@@ -711,11 +689,8 @@ namespace Finanzas
                 // _cuenta is inserted without quotes. If it is null, the statement contains an
                 // empty value and fails.
                 strSQL = strSQL + "," + _cuenta + "";
-                // Conversions.ToString formats decimals with the current culture. Where the
-                // culture uses a comma as the decimal separator, 12.5 becomes "12,5", which splits
-                // into an extra VALUES item.
-                strSQL = strSQL + "," + Conversions.ToString(_debe);
-                strSQL = strSQL + "," + Conversions.ToString(_haber);
+                strSQL = strSQL + "," + _debe.ToString(CultureInfo.InvariantCulture);
+                strSQL = strSQL + "," + _haber.ToString(CultureInfo.InvariantCulture);
                 strSQL = strSQL + ", '" + Texto(_glosa_linea) + "' ";
                 strSQL = strSQL + "," + Conversions.ToString(_ctacte);
                 strSQL = strSQL + "," + Conversions.ToString(_item);

@@ -205,14 +205,11 @@ namespace Finanzas {
                 return false;
             }
         }
-        /// <summary>
-        /// The statement has no WHERE clause, so it affects every row of cobDocumentos and not only
-        /// this document.
-        /// </summary>
         public bool Borrar() {
             try {
-                string strSql = " DELETE FROM cobDocumentos ";
-                _bd.EjecutarSQL(strSql);
+                string strSql = " DELETE FROM cobDocumentos WHERE rut = @rut AND tipo = @tipo AND numero = @numero ";
+                _bd.EjecutarSQL(strSql, new System.Data.SqlClient.SqlParameter("@rut", Numero(_rut)),
+                    new System.Data.SqlClient.SqlParameter("@tipo", Numero(_tipo)), new System.Data.SqlClient.SqlParameter("@numero", Numero(_numero)));
                 _isondatabase = false;
                 return true;
             }
@@ -237,9 +234,7 @@ namespace Finanzas {
                     if (!Information.IsDBNull(reader["id"])) _id = Conversions.ToString(reader["id"]);
                     if (!Information.IsDBNull(reader["glosa"])) _glosa = Conversions.ToString(reader["glosa"]);
                     if (!Information.IsDBNull(reader["fechages"])) _fechages = Conversions.ToDate(reader["fechages"]);
-                    // fechacom is stored into _fechacomp, the document date field, so the fechacom
-                    // property does not reflect this value.
-                    if (!Information.IsDBNull(reader["fechacom"])) _fechacomp = Conversions.ToDate(reader["fechacom"]);
+                    if (!Information.IsDBNull(reader["fechacom"])) fechacom = Conversions.ToDate(reader["fechacom"]);
                     if (!Information.IsDBNull(reader["cheque"])) _cheque = Conversions.ToString(reader["cheque"]);
                     _isondatabase = true;
                     result = true;
@@ -272,7 +267,7 @@ namespace Finanzas {
                     if (!Information.IsDBNull(reader["numero"])) _numero = Conversions.ToString(reader["numero"]);
                     if (!Information.IsDBNull(reader["glosa"])) _glosa = Conversions.ToString(reader["glosa"]);
                     if (!Information.IsDBNull(reader["fechages"])) _fechages = Conversions.ToDate(reader["fechages"]);
-                    if (!Information.IsDBNull(reader["fechacom"])) _fechacomp = Conversions.ToDate(reader["fechacom"]);
+                    if (!Information.IsDBNull(reader["fechacom"])) fechacom = Conversions.ToDate(reader["fechacom"]);
                     if (!Information.IsDBNull(reader["cheque"])) _cheque = Conversions.ToString(reader["cheque"]);
                     _isondatabase = true;
                     result = true;

@@ -470,16 +470,16 @@ namespace Finanzas
                 string sql = "sp_finCartolasIns " + Conversions.ToString(_id_MisBancos);
                 sql = sql + " , " + Conversions.ToString(_mes);
                 sql = sql + " , " + Conversions.ToString(_agno);
-                // The date and amount are written in the text form that Conversions.ToString
-                // produces. The database has to parse that form back, so the client's format
-                // settings affect what is stored.
+                // The date is written in the text form that Conversions.ToString produces. The
+                // database has to parse that form back, so the client's format settings affect
+                // what is stored.
                 sql = sql + " , '" + Conversions.ToString(_fecha) + "'";
                 sql = sql + " , " + Conversions.ToString(_tipoConcepto);
                 sql = sql + " , " + Conversions.ToString(_concepto);
                 sql = sql + " , '" + EscaparTexto(_descripcion) + "'";
                 sql = sql + " , " + Conversions.ToString(_numDocumento);
                 sql = sql + " , " + Conversions.ToString(_rut);
-                sql = sql + " , " + Conversions.ToString(_monto);
+                sql = sql + " , " + _monto.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 sql = sql + " , '" + EscaparTexto(_id_rendicion) + "'";
                 sql = sql + " , '" + EscaparTexto(_tipoCompro) + "'";
                 sql = sql + " , '" + EscaparTexto(_numCompro) + "'";

@@ -37,16 +37,16 @@ namespace Finanzas
         public FrmCartola()
         {
             InitializeComponent();
+            var tipos = new DataTable();
+            tipos.Columns.Add("codigo", typeof(int));
+            tipos.Columns.Add("descripcion", typeof(string));
+            tipos.Rows.Add(1, "CHEQUE");
+            tipos.Rows.Add(2, "CARGO");
+            tipos.Rows.Add(3, "ABONO");
             try
             {
                 FrmCentralizacionBase.Combo(cmbMisBancos, FrmCentralizacionBase.Consulta(
                     "SELECT id_misbancos, nomban + ' - ' + ctacorriente AS descripcion FROM cobMisBancos ORDER BY codban, nomban"));
-                var tipos = new DataTable();
-                tipos.Columns.Add("codigo", typeof(int));
-                tipos.Columns.Add("descripcion", typeof(string));
-                tipos.Rows.Add(1, "CHEQUE");
-                tipos.Rows.Add(2, "CARGO");
-                tipos.Rows.Add(3, "ABONO");
                 FrmCentralizacionBase.Combo(CmbTipoConcepto, tipos);
             }
             catch (Exception ex)
@@ -66,21 +66,30 @@ namespace Finanzas
             cmbMisBancos = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(60, 10), Width = 320 };
             cmbMes = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(430, 10), Width = 110 };
             cmbAgno = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(590, 10), Width = 70 };
-            DtpFecha = new DateTimeInput { Format = DateTimePickerFormat.Short, Location = new Point(10, 60), Width = 95 };
-            CmbTipoConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(110, 60), Width = 90 };
-            CmbConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(205, 60), Width = 150 };
-            TxtDescripcion = new TextBoxX { Location = new Point(360, 60), Width = 170, MaxLength = 100 };
-            TxtNumDoc = new TextBoxX { Location = new Point(535, 60), Width = 80 };
-            TxtRut = new TextBoxX { Location = new Point(620, 60), Width = 80 };
-            TxtMonto = new TextBoxX { Location = new Point(705, 60), Width = 95, TextAlign = HorizontalAlignment.Right };
-            BtnAgregar = new ButtonX { Text = "Agregar", Location = new Point(805, 58), Size = new Size(75, 24) };
+            DtpFecha = new DateTimeInput { Format = DateTimePickerFormat.Short };
+            CmbTipoConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
+            CmbConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
+            TxtDescripcion = new TextBoxX { MaxLength = 100 };
+            TxtNumDoc = new TextBoxX();
+            TxtRut = new TextBoxX();
+            TxtMonto = new TextBoxX { TextAlign = HorizontalAlignment.Right };
+            BtnAgregar = new ButtonX { Text = "Agregar", Location = new Point(805, 56), Size = new Size(75, 24) };
             var arriba = new Panel { Dock = DockStyle.Top, Height = 92 };
             arriba.Controls.AddRange(new Control[] {
                 new LabelX { Text = "Banco", Location = new Point(10, 13), AutoSize = true }, cmbMisBancos,
                 new LabelX { Text = "Mes", Location = new Point(395, 13), AutoSize = true }, cmbMes,
-                new LabelX { Text = "Año", Location = new Point(555, 13), AutoSize = true }, cmbAgno,
-                new LabelX { Text = "Fecha          Tipo               Concepto                          Descripción                               N° Docto         Rut                Monto", Location = new Point(10, 42), AutoSize = true },
-                DtpFecha, CmbTipoConcepto, CmbConcepto, TxtDescripcion, TxtNumDoc, TxtRut, TxtMonto, BtnAgregar });
+                new LabelX { Text = "Año", Location = new Point(555, 13), AutoSize = true }, cmbAgno, BtnAgregar });
+            int x = 10;
+            foreach (var campo in new[] { Tuple.Create((Control)DtpFecha, "Fecha", 95), Tuple.Create((Control)CmbTipoConcepto, "Tipo", 105),
+                Tuple.Create((Control)CmbConcepto, "Concepto", 150), Tuple.Create((Control)TxtDescripcion, "Descripción", 155),
+                Tuple.Create((Control)TxtNumDoc, "N° Docto", 80), Tuple.Create((Control)TxtRut, "Rut", 80), Tuple.Create((Control)TxtMonto, "Monto", 95) })
+            {
+                arriba.Controls.Add(new LabelX { Text = campo.Item2, Location = new Point(x, 40), AutoSize = true });
+                campo.Item1.Location = new Point(x, 58);
+                campo.Item1.Width = campo.Item3;
+                arriba.Controls.Add(campo.Item1);
+                x += campo.Item3 + 5;
+            }
 
             DgvDetalle = new DataGridViewX { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, BackgroundColor = Color.White };
@@ -97,7 +106,7 @@ namespace Finanzas
             BtnRendicion = new ButtonX { Text = "Rendición", Location = new Point(10, 8), Size = new Size(90, 26) };
             BtnEliminar = new ButtonX { Text = "Eliminar", Location = new Point(105, 8), Size = new Size(90, 26) };
             lblTotal = new LabelX { Location = new Point(210, 14), AutoSize = true };
-            BtnSalir = new ButtonX { Text = "Salir", Location = new Point(795, 8), Size = new Size(85, 26), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            BtnSalir = new ButtonX { Text = "Salir", Location = new Point(795, 8), Size = new Size(85, 26) };
             var abajo = new Panel { Dock = DockStyle.Bottom, Height = 42 };
             abajo.Controls.AddRange(new Control[] { BtnRendicion, BtnEliminar, lblTotal, BtnSalir });
 
@@ -229,7 +238,7 @@ namespace Finanzas
                 frm.tipoConcepto = cartola.tipoConcepto;
                 frm.concepto = cartola.concepto;
                 frm.formaPago = concepto.formaPago;
-                frm.IDPAGO = 0;
+                frm.IDPAGO = cartola.id;
                 frm.ConComprobantecontable = cartola.Centralizado();
                 frm.ShowDialog(this);
             }

@@ -32,16 +32,15 @@ namespace Finanzas
         public FrmCentralizacionBase()
         {
             InitializeComponent();
+            var clases = new DataTable();
+            clases.Columns.Add("codigo", typeof(int));
+            clases.Columns.Add("descripcion", typeof(string));
+            clases.Rows.Add(1, "NORMAL");
+            Combo(CmbClasificacion, clases);
+            CmbClasificacion.SelectedValue = 1;
             try
             {
-                var tipos = Consulta("SELECT codigo, descripcion FROM conTipoComprobante ORDER BY codigo");
-                Combo(cmbTipoComprobante, tipos);
-                var clases = new DataTable();
-                clases.Columns.Add("codigo", typeof(int));
-                clases.Columns.Add("descripcion", typeof(string));
-                clases.Rows.Add(1, "NORMAL");
-                Combo(CmbClasificacion, clases);
-                CmbClasificacion.SelectedValue = 1;
+                Combo(cmbTipoComprobante, Consulta("SELECT codigo, descripcion FROM conTipoComprobante ORDER BY codigo"));
             }
             catch (Exception ex)
             {
@@ -64,8 +63,8 @@ namespace Finanzas
 
             dgvComprobante = new DataGridViewX { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, BackgroundColor = Color.White };
             lblTotales = new LabelX { Location = new Point(10, 14), AutoSize = true };
-            BtnAceptar = new ButtonX { Text = "Contabilizar", Size = new Size(100, 28), Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(565, 8) };
-            BtnCancelar = new ButtonX { Text = "Cancelar", Size = new Size(100, 28), Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(670, 8), DialogResult = DialogResult.Cancel };
+            BtnAceptar = new ButtonX { Text = "Contabilizar", Size = new Size(100, 28), Location = new Point(565, 8) };
+            BtnCancelar = new ButtonX { Text = "Cancelar", Size = new Size(100, 28), Location = new Point(670, 8), DialogResult = DialogResult.Cancel };
             var abajo = new Panel { Dock = DockStyle.Bottom, Height = 44 };
             abajo.Controls.AddRange(new Control[] { lblTotales, BtnAceptar, BtnCancelar });
 

@@ -32,6 +32,13 @@ namespace Finanzas
             Stimulsoft.Report.StiOptions.Engine.GlobalEvents.SavingReportInDesigner += new StiSavingObjectEventHandler(this.GlobalEvents_SavingReportInDesigner);
             Stimulsoft.Report.StiOptions.Engine.GlobalEvents.LoadingReportInDesigner += new StiLoadingObjectEventHandler(this.GlobalEvents_LoadingReportInDesigner);
             Stimulsoft.Report.StiOptions.Engine.GlobalEvents.ClosingDesigner += new CancelEventHandler(this.GlobalEvents_ClosingReportInDesigner);
+            // The events are process-wide: a closed designer stops answering them.
+            this.FormClosed += (s, e) =>
+            {
+                Stimulsoft.Report.StiOptions.Engine.GlobalEvents.SavingReportInDesigner -= this.GlobalEvents_SavingReportInDesigner;
+                Stimulsoft.Report.StiOptions.Engine.GlobalEvents.LoadingReportInDesigner -= this.GlobalEvents_LoadingReportInDesigner;
+                Stimulsoft.Report.StiOptions.Engine.GlobalEvents.ClosingDesigner -= this.GlobalEvents_ClosingReportInDesigner;
+            };
             this.uncheque = new Clscancelaciones(MdlVariables.StrCon);
         }
         /// <summary>

@@ -21,8 +21,8 @@ namespace Finanzas
                 SuperTabItemPagos, SuperTabItemAnticipos, SuperTabItemInscripciones, SuperTabItemSocios, SuperTabItemPropiedad, SuperTabItemContrato, SuperTabItemMovimientos })
                 t.Visible = false;
             valoresHeigh = Screen.PrimaryScreen.Bounds.Height;
-            // The session watchdog uses Invoke, so it starts once the window handle exists.
-            HandleCreated += (s, e) => { if (!BackgroundWorkerSensorUsuario.IsBusy) BackgroundWorkerSensorUsuario.RunWorkerAsync(); };
+            // The session watchdog starts after the Shown handler has recorded the session (Insertar_Log).
+            Shown += (s, e) => { if (!BackgroundWorkerSensorUsuario.IsBusy) BackgroundWorkerSensorUsuario.RunWorkerAsync(); };
         }
 
         private void ButtonItem20_Click(object sender, EventArgs e)

@@ -381,7 +381,7 @@ namespace Finanzas
         #region Cinta (ribbon) y barra de estado
         private void CrearCinta()
         {
-            RibbonControl1 = new RibbonControl { Name = "RibbonControl1", Dock = DockStyle.Top, Height = 132 };
+            RibbonControl1 = new RibbonControl { Name = "RibbonControl1", Dock = DockStyle.Top, Height = 152 };
             ApplicationButton1 = new Office2007StartButton { Name = "ApplicationButton1", Text = "Finanzas" };
             ApplicationButton1.Click += ApplicationButton1_Click;
             ApplicationButton1.SubItems.Add(ButtonItem53 = Bi("ButtonItem53", "Parámetros"));
@@ -389,12 +389,6 @@ namespace Finanzas
             RibbonControl1.Items.Add(ApplicationButton1);
 
             // Tesorería: pagos, nóminas, cartola e informes de bancos.
-            var rbCartola = Rb(new RibbonBar(), "RibbonBarCartola", "Cartola",
-                BtnIngresoCartolas = Bi("BtnIngresoCartolas", "Ingreso Cartolas"),
-                BtnCartolaCheqConsiliados = Bi("BtnCartolaCheqConsiliados", "Cheques Conciliados"),
-                ButtonItem2 = Bi("ButtonItem2", "Cargos"), ButtonItem3 = Bi("ButtonItem3", "Abonos"));
-            ButtonItem2.Click += ButtonItem2_Click_2;
-            ButtonItem3.Click += ButtonItem3_Click_1;
             Cinta(new RibbonTabItem(), "RibbonTabTesoreria", "Tesorería", RibbonPanel3 = new RibbonPanel(), "RibbonPanel3",
                 RibbonBar1 = Rb(new RibbonBar(), "RibbonBar1", "Pagos",
                     BtnIngresodePagos = Bi("BtnIngresodePagos", "Ingreso de Pagos"),
@@ -407,76 +401,95 @@ namespace Finanzas
                     ItemContainer5 = Ic(new ItemContainer(), "ItemContainer5",
                         BtnMostrarNomina = Bi("BtnMostrarNomina", "Nóminas"),
                         BtnMostrarDetNomina = Bi("BtnMostrarDetNomina", "Detalle Nóminas"))),
-                rbCartola,
+                Rb(new RibbonBar(), "RibbonBarCartola", "Cartola",
+                    BtnIngresoCartolas = Bi("BtnIngresoCartolas", "Ingreso Cartolas"),
+                    Ic(new ItemContainer(), "ItemContainerCartola",
+                        BtnCartolaCheqConsiliados = Bi("BtnCartolaCheqConsiliados", "Cheques Conciliados"),
+                        ButtonItem2 = Bi("ButtonItem2", "Cargos"), ButtonItem3 = Bi("ButtonItem3", "Abonos"))),
                 RibbonBar6 = Rb(new RibbonBar(), "RibbonBar6", "Informes Bancos",
-                    BtnLibroBancos = Bi("BtnLibroBancos", "Libro de Bancos"),
-                    BtnCartolaBancaria = Bi("BtnCartolaBancaria", "Cartola Bancaria"),
-                    BtnConciliacionBancaria = Bi("BtnConciliacionBancaria", "Conciliación Bancaria"),
-                    BtnVencimientoPagos = Bi("BtnVencimientoPagos", "Vencimiento Pagos")));
+                    Ic(new ItemContainer(), "ItemContainerBancos1",
+                        BtnLibroBancos = Bi("BtnLibroBancos", "Libro de Bancos"),
+                        BtnCartolaBancaria = Bi("BtnCartolaBancaria", "Cartola Bancaria")),
+                    Ic(new ItemContainer(), "ItemContainerBancos2",
+                        BtnConciliacionBancaria = Bi("BtnConciliacionBancaria", "Conciliación Bancaria"),
+                        BtnVencimientoPagos = Bi("BtnVencimientoPagos", "Vencimiento Pagos"))));
             ButtonItem1.Click += ButtonItem1_Click;
+            ButtonItem2.Click += ButtonItem2_Click_2;
+            ButtonItem3.Click += ButtonItem3_Click_1;
 
             // Cobranza: gestiones, documentos, pagos recibidos, anticipos, depósitos.
-            var rbDocumentos = Rb(new RibbonBar(), "RibbonBarDocumentos", "Documentos",
-                BtnListaDocumentos = Bi("BtnListaDocumentos", "Documentos por Cobrar"),
-                BtnPagarDocumentos = Bi("BtnPagarDocumentos", "Pagar Documentos"),
-                BtnListarPagos = Bi("BtnListarPagos", "Pagos Recibidos"),
-                BtnContabilizacion = Bi("BtnContabilizacion", "Contabilización"));
+            Cinta(new RibbonTabItem(), "RibbonTabCobranza", "Cobranza", RibbonPanel8 = new RibbonPanel(), "RibbonPanel8",
+                RibbonBar17 = Rb(new RibbonBar(), "RibbonBar17", "Gestión",
+                    ItemContainer8 = Ic(new ItemContainer(), "ItemContainer8",
+                        BtnGestionCob = Bi("BtnGestionCob", "Gestión de Cobranza"),
+                        BtnListarGestiones = Bi("BtnListarGestiones", "Listar Gestiones"))),
+                Rb(new RibbonBar(), "RibbonBarDocumentos", "Documentos",
+                    Ic(new ItemContainer(), "ItemContainerDocumentos1",
+                        BtnListaDocumentos = Bi("BtnListaDocumentos", "Documentos por Cobrar"),
+                        BtnPagarDocumentos = Bi("BtnPagarDocumentos", "Pagar Documentos")),
+                    Ic(new ItemContainer(), "ItemContainerDocumentos2",
+                        BtnListarPagos = Bi("BtnListarPagos", "Pagos Recibidos"),
+                        BtnContabilizacion = Bi("BtnContabilizacion", "Contabilización"))),
+                Rb(new RibbonBar(), "RibbonBarAnticipos", "Anticipos",
+                    ItemContainer7 = Ic(new ItemContainer(), "ItemContainer7",
+                        BtnListarAnticipos = Bi("BtnListarAnticipos", "Lista Anticipos"),
+                        BtnAnticipos = Bi("BtnAnticipos", "Nuevo Anticipo"),
+                        ButtonItem24 = Bi("ButtonItem24", "Ingreso Anticipos")),
+                    Ic(new ItemContainer(), "ItemContainerAnticipos",
+                        BtnFactory = Bi("BtnFactory", "Factoring"),
+                        BtnRecDesc = Bi("BtnRecDesc", "Recargos/Descuentos"),
+                        BtnRecDescMaestro = Bi("BtnRecDescMaestro", "Maestro Rec./Desc."))),
+                RibbonBar27 = Rb(new RibbonBar(), "RibbonBar27", "Depósitos",
+                    Ic(new ItemContainer(), "ItemContainerDepositos",
+                        BtnPreparaDepositos = Bi("BtnPreparaDepositos", "Preparar Depósitos"),
+                        BtnInformeDepositos = Bi("BtnInformeDepositos", "Informe Depósitos"))),
+                RbCobranzaAuto = Rb(new RibbonBar(), "RbCobranzaAuto", "Cobranza Automática",
+                    Ic(new ItemContainer(), "ItemContainerCobranzaAuto",
+                        BtnCobranzaAutomatica = Bi("BtnCobranzaAutomatica", "Cobranza Automática"),
+                        BtnCobranzaStartia = Bi("BtnCobranzaStartia", "Startia"))));
             BtnListaDocumentos.Click += BtnListaDocumentos_Click_1;
             BtnPagarDocumentos.Click += BtnPagarDocumentos_Click;
             BtnListarPagos.Click += BtnListarPagos_Click;
             BtnContabilizacion.Click += BtnContabilizacion_Click;
-            var rbAnticipos = Rb(new RibbonBar(), "RibbonBarAnticipos", "Anticipos",
-                ItemContainer7 = Ic(new ItemContainer(), "ItemContainer7", BtnListarAnticipos = Bi("BtnListarAnticipos", "Lista Anticipos")),
-                BtnAnticipos = Bi("BtnAnticipos", "Nuevo Anticipo"),
-                ButtonItem24 = Bi("ButtonItem24", "Ingreso Anticipos"),
-                BtnFactory = Bi("BtnFactory", "Factoring"),
-                BtnRecDesc = Bi("BtnRecDesc", "Recargos/Descuentos"),
-                BtnRecDescMaestro = Bi("BtnRecDescMaestro", "Maestro Rec./Desc."));
             BtnAnticipos.Click += BtnAnticipos_Click;
             ButtonItem24.Click += ButtonItem24_Click;
             BtnFactory.Click += BtnFactory_Click;
             BtnRecDesc.Click += BtnRecDesc_Click;
             BtnRecDescMaestro.Click += BtnRecDescMaestro_Click;
-            Cinta(new RibbonTabItem(), "RibbonTabCobranza", "Cobranza", RibbonPanel8 = new RibbonPanel(), "RibbonPanel8",
-                RibbonBar17 = Rb(new RibbonBar(), "RibbonBar17", "Gestión",
-                    BtnGestionCob = Bi("BtnGestionCob", "Gestión de Cobranza"),
-                    ItemContainer8 = Ic(new ItemContainer(), "ItemContainer8", BtnListarGestiones = Bi("BtnListarGestiones", "Listar Gestiones"))),
-                rbDocumentos, rbAnticipos,
-                RibbonBar27 = Rb(new RibbonBar(), "RibbonBar27", "Depósitos",
-                    BtnPreparaDepositos = Bi("BtnPreparaDepositos", "Preparar Depósitos"),
-                    BtnInformeDepositos = Bi("BtnInformeDepositos", "Informe Depósitos")),
-                RbCobranzaAuto = Rb(new RibbonBar(), "RbCobranzaAuto", "Cobranza Automática",
-                    BtnCobranzaAutomatica = Bi("BtnCobranzaAutomatica", "Cobranza Automática"),
-                    BtnCobranzaStartia = Bi("BtnCobranzaStartia", "Startia")));
             BtnCobranzaStartia.Click += BtnCobranzaStartia_Click;
 
             // Informes.
-            var rbOtros = Rb(new RibbonBar(), "RibbonBarInformes", "Pagos y Depósitos",
-                BtnInfPAgos = Bi("BtnInfPAgos", "Informe de Pagos"),
-                ButtonItem39 = Bi("ButtonItem39", "Pagos (ventana)"),
-                ButtonItem9 = Bi("ButtonItem9", "Depósitos"),
-                ButtonItem10 = Bi("ButtonItem10", "Cheques"),
-                ButtonItem23 = Bi("ButtonItem23", "Depósitos por Banco"));
+            Cinta(new RibbonTabItem(), "RibbonTabInformes", "Informes", new RibbonPanel(), "RibbonPanelInformes",
+                RibbonBar5 = Rb(new RibbonBar(), "RibbonBar5", "Cobranza",
+                    Ic(new ItemContainer(), "ItemContainerInformes1",
+                        BtnInfGestiones = Bi("BtnInfGestiones", "Gestiones"),
+                        BtnInfFlujoVencimiento = Bi("BtnInfFlujoVencimiento", "Flujo Vencimientos")),
+                    Ic(new ItemContainer(), "ItemContainerInformes2",
+                        BtnInfAntExce = Bi("BtnInfAntExce", "Anticipos y Excedentes"),
+                        BtnInfComisiones = Bi("BtnInfComisiones", "Comisiones"))),
+                Rb(new RibbonBar(), "RibbonBarInformes", "Pagos y Depósitos",
+                    Ic(new ItemContainer(), "ItemContainerInformes3",
+                        BtnInfPAgos = Bi("BtnInfPAgos", "Informe de Pagos"),
+                        ButtonItem39 = Bi("ButtonItem39", "Pagos (ventana)"),
+                        ButtonItem10 = Bi("ButtonItem10", "Cheques")),
+                    Ic(new ItemContainer(), "ItemContainerInformes4",
+                        ButtonItem9 = Bi("ButtonItem9", "Depósitos"),
+                        ButtonItem23 = Bi("ButtonItem23", "Depósitos por Banco"))));
+            BtnInfComisiones.Enabled = false;
             ButtonItem39.Click += ButtonItem39_Click;
             ButtonItem9.Click += ButtonItem9_Click;
             ButtonItem10.Click += ButtonItem10_Click;
             ButtonItem23.Click += ButtonItem23_Click;
-            Cinta(new RibbonTabItem(), "RibbonTabInformes", "Informes", new RibbonPanel(), "RibbonPanelInformes",
-                RibbonBar5 = Rb(new RibbonBar(), "RibbonBar5", "Cobranza",
-                    BtnInfGestiones = Bi("BtnInfGestiones", "Gestiones"),
-                    BtnInfFlujoVencimiento = Bi("BtnInfFlujoVencimiento", "Flujo Vencimientos"),
-                    BtnInfAntExce = Bi("BtnInfAntExce", "Anticipos y Excedentes"),
-                    BtnInfComisiones = Bi("BtnInfComisiones", "Comisiones")),
-                rbOtros);
-            BtnInfComisiones.Enabled = false;
 
             // Socios.
             Cinta(new RibbonTabItem(), "RibbonTabSocios", "Socios", new RibbonPanel(), "RibbonPanelSocios",
                 Rb(new RibbonBar(), "RibbonBarSocios", "Socios",
-                    BtnIngSocios = Bi("BtnIngSocios", "Ingreso Socios"),
-                    BtnInscripcionesSocios = Bi("BtnInscripcionesSocios", "Inscripción"),
-                    ItemContainer4 = Ic(new ItemContainer(), "ItemContainer4", BtnListaSocios = Bi("BtnListaSocios", "Lista Socios")),
-                    BtnListaInscripciones = Bi("BtnListaInscripciones", "Lista Inscripciones")));
+                    Ic(new ItemContainer(), "ItemContainerSocios",
+                        BtnIngSocios = Bi("BtnIngSocios", "Ingreso Socios"),
+                        BtnInscripcionesSocios = Bi("BtnInscripcionesSocios", "Inscripción")),
+                    ItemContainer4 = Ic(new ItemContainer(), "ItemContainer4",
+                        BtnListaSocios = Bi("BtnListaSocios", "Lista Socios"),
+                        BtnListaInscripciones = Bi("BtnListaInscripciones", "Lista Inscripciones"))));
             BtnIngSocios.Click += BtnIngSocios_Click;
             BtnInscripcionesSocios.Click += BtnInscripcionesSocios_Click;
 
@@ -484,47 +497,51 @@ namespace Finanzas
             RibbonTabItem1 = new RibbonTabItem();
             Cinta(RibbonTabItem1, "RibbonTabItem1", "Arriendos", RibbonPanel4 = new RibbonPanel(), "RibbonPanel4",
                 RbaArriendos = Rb(new RibbonBar(), "RbaArriendos", "Arriendos",
-                    BtnAgregarPropiedad = Bi("BtnAgregarPropiedad", "Agregar Propiedad"),
-                    BtnGenerarContrato = Bi("BtnGenerarContrato", "Generar Contrato"),
-                    BtnGenerarfDeuda = Bi("BtnGenerarfDeuda", "Generar Deuda"),
+                    Ic(new ItemContainer(), "ItemContainerArriendos",
+                        BtnAgregarPropiedad = Bi("BtnAgregarPropiedad", "Agregar Propiedad"),
+                        BtnGenerarContrato = Bi("BtnGenerarContrato", "Generar Contrato"),
+                        BtnGenerarfDeuda = Bi("BtnGenerarfDeuda", "Generar Deuda")),
                     ItemContainer3 = Ic(new ItemContainer(), "ItemContainer3",
                         BtnGrillaPropiedade = Bi("BtnGrillaPropiedade", "Propiedades"),
                         BtnGrillaContratos = Bi("BtnGrillaContratos", "Contratos"),
                         BtnGrillaMovimientos = Bi("BtnGrillaMovimientos", "Movimientos")),
-                    btnComprobanteArr = Bi("btnComprobanteArr", "Comprobante"),
-                    BtnCierreMes = Bi("BtnCierreMes", "Cierre de Mes")));
+                    Ic(new ItemContainer(), "ItemContainerArriendos2",
+                        btnComprobanteArr = Bi("btnComprobanteArr", "Comprobante"),
+                        BtnCierreMes = Bi("BtnCierreMes", "Cierre de Mes"))));
             BtnGrillaContratos.Click += BtnGrillaContratos_Click;
             BtnGrillaMovimientos.Click += BtnGrillaMovimientos_Click;
             BtnCierreMes.Click += BtnCierreMes_Click;
 
             // Configuración (maestros).
-            var rbSistema = Rb(new RibbonBar(), "RibbonBarSistema", "Sistema",
-                ButtonItem12 = Bi("ButtonItem12", "Parámetros"),
-                BtnPerfiles = Bi("BtnPerfiles", "Perfiles"),
-                ButtonItem52 = Bi("ButtonItem52", "Abrir/Cerrar Mes"));
-            ButtonItem12.Click += ButtonItem12_Click;
-            BtnPerfiles.Click += BtnPerfiles_Click;
-            ButtonItem52.Click += ButtonItem52_Click;
             Cinta(new RibbonTabItem(), "RibbonTabConfiguracion", "Configuración", RibbonPanel1 = new RibbonPanel(), "RibbonPanel1",
                 RibbonBar2 = Rb(new RibbonBar(), "RibbonBar2", "Maestros",
                     BtnCuentasCorrientes = Bi("BtnCuentasCorrientes", "Cuentas Corrientes"),
                     ItemContainer9 = Ic(new ItemContainer(), "ItemContainer9",
                         BtnCobradores = Bi("BtnCobradores", "Cobradores"),
                         BtnCondiciondepago = Bi("BtnCondiciondepago", "Condición de Pago"),
-                        btnDocumentos = Bi("btnDocumentos", "Documentos"),
-                        BtnTipoGEstion = Bi("BtnTipoGEstion", "Tipo Gestión")),
-                    ButtonItem6 = Bi("ButtonItem6", "Tipo Compromiso"),
-                    ButtonItem46 = Bi("ButtonItem46", "Conceptos"),
+                        btnDocumentos = Bi("btnDocumentos", "Documentos")),
+                    Ic(new ItemContainer(), "ItemContainerMaestros",
+                        BtnTipoGEstion = Bi("BtnTipoGEstion", "Tipo Gestión"),
+                        ButtonItem6 = Bi("ButtonItem6", "Tipo Compromiso"),
+                        ButtonItem46 = Bi("ButtonItem46", "Conceptos")),
                     ButtonItem45 = Bi("ButtonItem45", "Mis Bancos")),
                 Rb(new RibbonBar(), "RibbonBarGrupos", "Grupos",
-                    ButtonItem5 = Bi("ButtonItem5", "Grupo 1"), ButtonItem7 = Bi("ButtonItem7", "Grupo 2"), ButtonItem8 = Bi("ButtonItem8", "Grupo 3")),
-                rbSistema);
+                    Ic(new ItemContainer(), "ItemContainerGrupos",
+                        ButtonItem5 = Bi("ButtonItem5", "Grupo 1"), ButtonItem7 = Bi("ButtonItem7", "Grupo 2"), ButtonItem8 = Bi("ButtonItem8", "Grupo 3"))),
+                Rb(new RibbonBar(), "RibbonBarSistema", "Sistema",
+                    Ic(new ItemContainer(), "ItemContainerSistema",
+                        ButtonItem12 = Bi("ButtonItem12", "Parámetros"),
+                        BtnPerfiles = Bi("BtnPerfiles", "Perfiles"),
+                        ButtonItem52 = Bi("ButtonItem52", "Abrir/Cerrar Mes"))));
             ButtonItem6.Click += ButtonItem6_Click;
             ButtonItem46.Click += ButtonItem46_Click;
             ButtonItem45.Click += ButtonItem45_Click;
             ButtonItem5.Click += ButtonItem5_Click;
             ButtonItem7.Click += ButtonItem7_Click;
             ButtonItem8.Click += ButtonItem8_Click;
+            ButtonItem12.Click += ButtonItem12_Click;
+            BtnPerfiles.Click += BtnPerfiles_Click;
+            ButtonItem52.Click += ButtonItem52_Click;
         }
 
         private void CrearBarraEstado()
@@ -635,16 +652,16 @@ namespace Finanzas
                 dgvNominasFecha = Col<DataGridViewTextBoxColumn>("dgvNominasFecha", "Fecha", "fecha"),
                 DgvNominasRun = Col<DataGridViewTextBoxColumn>("DgvNominasRun", "Rut", "rut"),
                 dgvNominasConcepto = Col<DataGridViewTextBoxColumn>("dgvNominasConcepto", "Concepto", "concepto"),
-                dgvNominasCtaContableConcepto = Col<DataGridViewTextBoxColumn>("dgvNominasCtaContableConcepto", "Cta. Concepto", "ctaContableConcepto"),
+                dgvNominasCtaContableConcepto = Col<DataGridViewTextBoxColumn>("dgvNominasCtaContableConcepto", "Cta. Concepto", "ctacontableconcepto"),
                 dgvNominasDescripcion = Col<DataGridViewTextBoxColumn>("dgvNominasDescripcion", "Descripción", "descripcion"),
-                dgvNominasCtaContableBanco = Col<DataGridViewTextBoxColumn>("dgvNominasCtaContableBanco", "Cta. Banco", "ctaContableBanco"),
-                dgvNominasCtaBanco = Col<DataGridViewTextBoxColumn>("dgvNominasCtaBanco", "Cuenta Corriente", "ctaBanco"),
-                dgvNominasTipoDoc = Col<DataGridViewTextBoxColumn>("dgvNominasTipoDoc", "Tipo Doc.", "tipoDoc"),
-                dgvNominasNumdoc = Col<DataGridViewTextBoxColumn>("dgvNominasNumdoc", "N° Doc.", "numDoc"),
-                dgvNominasNomDoc = Col<DataGridViewTextBoxColumn>("dgvNominasNomDoc", "Documento", "nomDoc"),
+                dgvNominasCtaContableBanco = Col<DataGridViewTextBoxColumn>("dgvNominasCtaContableBanco", "Cta. Banco", "ctacontablebanco"),
+                dgvNominasCtaBanco = Col<DataGridViewTextBoxColumn>("dgvNominasCtaBanco", "Cuenta Corriente", "ctabanco"),
+                dgvNominasTipoDoc = Col<DataGridViewTextBoxColumn>("dgvNominasTipoDoc", "Tipo Doc.", "tipodoc"),
+                dgvNominasNumdoc = Col<DataGridViewTextBoxColumn>("dgvNominasNumdoc", "N° Doc.", "numdoc"),
+                dgvNominasNomDoc = Col<DataGridViewTextBoxColumn>("dgvNominasNomDoc", "Documento", "nomdoc"),
                 DgvNominasMonto = Col<DataGridViewTextBoxColumn>("dgvNominasMonto", "Monto", "monto"),
                 DgvNominasPagos = Col<DataGridViewTextBoxColumn>("DgvNominasPagos", "Pagos", "pagos"),
-                dgvNominasAPagar = Col<DataGridViewTextBoxColumn>("dgvNominasAPagar", "A Pagar", "aPagar"),
+                dgvNominasAPagar = Col<DataGridViewTextBoxColumn>("dgvNominasAPagar", "A Pagar", "apagar"),
                 dgvNominasMora = Col<DataGridViewTextBoxColumn>("dgvNominasMora", "Mora", "mora"));
             foreach (var c in new[] { DgvNominasMonto, DgvNominasPagos, dgvNominasAPagar, dgvNominasMora })
             {
@@ -699,7 +716,7 @@ namespace Finanzas
             {
                 LblInfoGestiones = Lx("LblInfoGestiones"),
                 GroupPanel6 = Fila(new GroupPanel(), "GroupPanel6", "",
-                    LabelX4 = Lx("LabelX4"), TextBox1 = new TextBox { Name = "TextBox1", Visible = false }, LabelX6 = Lx("LabelX6"), TextBox2 = new TextBox { Name = "TextBox2", Visible = false },
+                    LabelX4 = Hidden(Lx("LabelX4")), TextBox1 = new TextBox { Name = "TextBox1", Visible = false }, LabelX6 = Hidden(Lx("LabelX6")), TextBox2 = new TextBox { Name = "TextBox2", Visible = false },
                     btnAgregaGestion = Bx("btnAgregaGestion", "Agregar Gestión", 110), btnEstadoGestion = Bx("btnEstadoGestion", "Realizado")),
             });
             btnAgregaGestion.Enabled = false;
@@ -1033,6 +1050,12 @@ namespace Finanzas
             return p;
         }
 
+        private static T Hidden<T>(T c) where T : Control
+        {
+            c.Visible = false;
+            return c;
+        }
+
         private static Size Medida(Control c) => c.AutoSize ? c.GetPreferredSize(Size.Empty) : c.Size;
 
         // Stacks the controls top to bottom inside a group; radio = the CheckBoxX act as one option group.
@@ -1062,11 +1085,12 @@ namespace Finanzas
             int x = 6, h = 24;
             foreach (var c in cs)
             {
+                g.Controls.Add(c);
+                if (!c.Visible) continue;
                 var s = Medida(c);
                 c.Location = new Point(x, 14 + (c is Label ? 18 : c is ButtonBase ? 16 : 0));
                 x += s.Width + 6;
                 h = Math.Max(h, s.Height + (c is ButtonBase ? 16 : 0));
-                g.Controls.Add(c);
             }
             g.Size = new Size(x, h + 22);
             return g;
@@ -1117,6 +1141,7 @@ namespace Finanzas
         {
             b.Name = name;
             b.Text = text;
+            b.Height = 106;
             b.Items.AddRange(items);
             return b;
         }
@@ -1124,6 +1149,7 @@ namespace Finanzas
         private static ItemContainer Ic(ItemContainer c, string name, params BaseItem[] items)
         {
             c.Name = name;
+            c.LayoutOrientation = eOrientation.Vertical;
             c.SubItems.AddRange(items);
             return c;
         }
@@ -1132,7 +1158,7 @@ namespace Finanzas
         private void Cinta(RibbonTabItem tab, string name, string text, RibbonPanel panel, string panelName, params RibbonBar[] bars)
         {
             panel.Name = panelName;
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
             flow.Controls.AddRange(bars);
             panel.Controls.Add(flow);
             tab.Name = name;

@@ -71,7 +71,7 @@ namespace Finanzas
             // instance is created, since that call and the export that follows block the UI
             // thread.
             Application.DoEvents();
-            Excel.Application xlApp = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel.Application xlApp = (Excel.Application)Interaction.CreateObject("Excel.Application");
             Excel.Workbook xlBook = null;
             Excel.Worksheet xlSheet = null;
             try

@@ -41,6 +41,7 @@ namespace Finanzas
         {
             base.OnVisibleChanged(e);
             if (!Visible) return;
+            MdlVariables.retornoInteger = 0;
             var datos = Tag as string[];
             tipoFolio = datos != null && int.TryParse(datos[0], out int t) ? t : 0;
             periodo = datos != null && datos.Length > 1 && !string.IsNullOrEmpty(datos[1]) ? datos[1] : DateTime.Today.Year.ToString();

@@ -471,7 +471,7 @@ namespace Finanzas
             {
                 // The digit filter is attached only when this branch runs, and ColumnIndex 17, 18
                 // and 19 are left out.
-                if (sender is System.Windows.Forms.TextBox)
+                if (e.Control is System.Windows.Forms.TextBox)
                 {
                     int col = 0;
                     col = dgvRendicion.CurrentCell.ColumnIndex;
@@ -527,7 +527,7 @@ namespace Finanzas
                     case 1:
                     case 3:
                     case 4:
-                    case object _ when 6 <= col && col <= 9:
+                    case object _ when 6 <= col && col <= 9 && col != 8:
                     case object _ when 11 <= col && col <= 13:
                     case 15:
                     case 16:

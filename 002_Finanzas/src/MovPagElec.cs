@@ -153,7 +153,7 @@ namespace Finanzas
                     if (!Information.IsDBNull(dr["tipo_documento"]))
                         _tipo = Conversions.ToString(dr["tipo_documento"]);
                     if (!Information.IsDBNull(dr["num_documento"]))
-                        _dv = Conversions.ToString(dr["num_documento"]);
+                        _numero = Conversions.ToString(dr["num_documento"]);
                     if (!Information.IsDBNull(dr["id_cheque"]))
                         _id_cheque = Conversions.ToInteger(dr["id_cheque"]);
                     if (!Information.IsDBNull(dr["idCartola"]))

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -13,6 +14,8 @@ namespace Finanzas
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += new ExceptionHandler().OnThreadException;
+            // The program writes dates and amounts into its SQL as Chilean Spanish text.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("es-CL");
             LeerConfiguracion(Path.Combine(My.MyProject.Application.Info.DirectoryPath, "Finanzas.ini"));
             try
             {

@@ -323,6 +323,7 @@ namespace Finanzas
                 tCombo.DisplayMember = "descripcion";
                 tCombo.ValueMember = "idunineg";
                 tCombo = null;
+                Retorno = true;
             }
 
             return Retorno;

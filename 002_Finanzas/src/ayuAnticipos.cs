@@ -185,9 +185,15 @@ namespace Finanzas
 
         private void txtBuscar_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Enter (char 13) only hides the panel. Nothing filters the grid here.
+            // Enter (char 13) keeps the loaded rows whose value in the column where the search began
+            // contains the typed text, and hides the panel.
             if (e.KeyChar == (char)13)
+            {
+                if (sqlDS != null && dgvAyuda.ColumnCount > Col)
+                    sqlDS.Tables[0].DefaultView.RowFilter = "CONVERT([" + dgvAyuda.Columns[Col].DataPropertyName + "], 'System.String') LIKE '%"
+                        + System.Text.RegularExpressions.Regex.Replace(txtBuscar.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''") + "%'";
                 Pn_Buscar.Visible = false;
+            }
         }
 
         private void dgvAyuda_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

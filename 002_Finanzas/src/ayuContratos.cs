@@ -102,9 +102,9 @@ namespace Finanzas
             this.Dispose();
         }
         /// <summary>
-        /// Reloads every contract, newest number first, and rebinds the grid. The typed search text
-        /// is never applied to the query, so Enter in the search box only reloads the full list.
-        /// Errors are shown in a message box and leave the grid unbound.
+        /// Reloads the contracts, newest number first, whose number (column 0) or description
+        /// (column 1) contains the typed search text, and rebinds the grid. Errors are shown in a
+        /// message box and leave the grid unbound.
         /// </summary>
         public void FILTRAR()
         {
@@ -118,8 +118,11 @@ namespace Finanzas
             {
                 conexion.Open();
                 {
-                    SQL = "SELECT numeroContrato, descripcion FROM arrContratos ORDER BY numeroContrato DESC";
+                    SQL = "SELECT numeroContrato, descripcion FROM arrContratos";
+                    if (txtBuscar.Text.Trim() != "") SQL += " WHERE " + (colum == "1" ? "descripcion" : "numeroContrato") + " LIKE @buscar";
+                    SQL += " ORDER BY numeroContrato DESC";
                     SqlCommand cmd = new SqlCommand(SQL, conexion);
+                    cmd.Parameters.AddWithValue("@buscar", "%" + txtBuscar.Text.Trim() + "%");
                     SqlDataAdapter da = new SqlDataAdapter();
                     da.SelectCommand = cmd;
                     DataSet ds = new DataSet();

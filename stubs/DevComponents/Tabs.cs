@@ -16,7 +16,7 @@ namespace DevComponents.DotNetBar
             var want = new List<TabPage>();
             foreach (var t in tabs)
             {
-                if (!pages.TryGetValue(t, out var p)) pages[t] = p = new TabPage();
+                if (!pages.TryGetValue(t, out var p)) pages[t] = p = new TabPage { BindingContext = new BindingContext() };
                 p.Text = Markup.Strip(t.Text);
                 var c = attached(t);
                 if (c != null && c.Parent != p) { p.Controls.Add(c); c.Dock = DockStyle.Fill; c.Visible = true; }

@@ -459,20 +459,22 @@ namespace Stimulsoft.Report
             }
         }
 
+        /// <summary>Draws in points (Mono's print surface ignores a millimetre page unit); positions are given in millimetres.</summary>
         private static void DrawPage(StiRenderedPage page, Graphics g)
         {
-            g.PageUnit = GraphicsUnit.Millimeter;
+            const float mm = 72f / 25.4f;
+            g.PageUnit = GraphicsUnit.Point;
             using (var font = new Font("Courier New", 8f))
             {
-                float y = 10;
+                float y = 10 * mm;
                 foreach (var line in page.Lines)
                 {
                     if (line.Positioned)
                         foreach (var c in line.Cells)
-                            g.DrawString(c.Text, c.Component?.Font ?? font, Brushes.Black, (float)c.Component.Left, (float)c.Component.Top);
+                            g.DrawString(c.Text, c.Component?.Font ?? font, Brushes.Black, (float)c.Component.Left * mm, (float)c.Component.Top * mm);
                     else
                     {
-                        g.DrawString(line.Text, font, Brushes.Black, 10, y);
+                        g.DrawString(line.Text, font, Brushes.Black, 10 * mm, y);
                         y += font.GetHeight(g);
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -12,6 +13,8 @@ using Xunit;
 public class BaseDatosFixture : IDisposable
 {
     public static readonly List<string> Mensajes = new List<string>();
+    /// <summary>The ini file pointing at the stand-in; Program.LeerConfiguracion(Ini) restores the session settings.</summary>
+    public static string Ini;
     private readonly Process servidor;
 
     public static string Raiz
@@ -40,9 +43,10 @@ public class BaseDatosFixture : IDisposable
         while ((linea = servidor.StandardOutput.ReadLine()) != null && !linea.Contains("listening")) { }
         if (linea == null) throw new InvalidOperationException("SQL Server stand-in did not start");
 
-        string ini = Path.Combine(Path.GetTempPath(), "Finanzas-test-" + puerto + ".ini");
+        string ini = Ini = Path.Combine(Path.GetTempPath(), "Finanzas-test-" + puerto + ".ini");
         File.WriteAllText(ini, "[DEFAULT]\nSERVIDOR=127.0.0.1," + puerto + "\nBASEDATOS=Finanzas\nUSUARIO=sa\nPASSWORD=x\nLOGIN_ID=prueba\nRUTEMPRESA=76000000\n");
         Program.LeerConfiguracion(ini);
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("es-CL");
         MdlVariables.MostrarMensaje = (texto, titulo, botones, icono) => { Mensajes.Add(texto); return DialogResult.Yes; };
     }
 

@@ -11,7 +11,6 @@ public class InicioTests
     {
         string ini = Path.GetTempFileName();
         File.WriteAllText(ini, "[OTRA]\nSERVIDOR=otro\n[DEFAULT]\nSERVIDOR=127.0.0.1,1500\nBASEDATOS=Empresa\nUSUARIO=sa\nPASSWORD=clave\nLOGIN_ID=jperez\n");
-        string anterior = MdlVariables.StrCon;
         try
         {
             Program.LeerConfiguracion(ini);
@@ -21,7 +20,7 @@ public class InicioTests
         }
         finally
         {
-            MdlVariables.StrCon = anterior;
+            Program.LeerConfiguracion(BaseDatosFixture.Ini);
         }
     }
 
