@@ -103,7 +103,7 @@ namespace Finanzas
 
                 foreach (DataGridViewRow drv in DgvListaGestiones.Rows)
                 {
-                    if (Convert.ToBoolean(drv.Cells["CheckBox"].Value))
+                    if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(drv.Cells["CheckBox"].Value))
                     {
                         comandoSql.Connection = conexionSql;
                         sql += "   UPDATE dbo.cobGestion ";
@@ -523,7 +523,7 @@ namespace Finanzas
                 foreach (DataGridViewRow row in DgvListaPagos.Rows)
                 {
 
-                    if (Convert.ToBoolean(row.Cells["checkbox"].Value))
+                    if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(row.Cells["checkbox"].Value))
                     {
                         contachecks = contachecks + 1;
                         if (Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectGreater(Interaction.IIf(Information.IsDBNull(row.Cells["totalFact"].Value), 0, row.Cells["totalFact"].Value), 0, false))

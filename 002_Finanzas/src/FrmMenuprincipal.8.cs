@@ -492,8 +492,8 @@ namespace Finanzas
             CmbEstadoConts.DataSource = DT;
             CmbEstadoConts.ValueMember = "Codigo";
             CmbEstadoConts.DisplayMember = "Descripcion";
-            // This assigns the number -1 as the selected item, not the row whose code is "-1".
-            CmbEstadoConts.SelectedItem = -1;
+            // Selects the row whose code is "-1" (TODAS); SelectedItem = -1 matched no item, which Mono reads as no selection.
+            CmbEstadoConts.SelectedValue = "-1";
         }
 
         private void BtnExportContratos_Click(object sender, EventArgs e)

@@ -193,8 +193,9 @@ namespace Finanzas
                     new SqlDataAdapter(cmd).Fill(ds);
                 }
                 DgvMovimientos.DataSource = ds.Tables[0];
-                DgvMovimientos.Columns.Add(new DataGridViewCheckBoxColumn { Name = "check", HeaderText = "Selección", Width = 55, DisplayIndex = 0 });
                 FormatGridGrillaMovimientos();
+                DgvMovimientos.Columns.Insert(0, new DataGridViewCheckBoxColumn { Name = "check", HeaderText = "Selección", Width = 55 });
+                if (DgvMovimientos.Columns.Contains("nommon")) DgvMovimientos.Columns["nommon"].HeaderText = "Moneda";
                 SuperTabControl1.SelectedTab = SuperTabItemMovimientos;
                 decimal total = 0;
                 if (DgvMovimientos.Columns.Contains("valor"))
@@ -231,12 +232,11 @@ namespace Finanzas
             }
         }
 
-        /// <summary>Shows only the listed columns ("name|header|width|format"), in that order after the check column; the rest are hidden.</summary>
+        /// <summary>Shows only the listed columns ("name|header|width|format") and the check column; the rest are hidden.</summary>
         private static void MostrarColumnas(DataGridView g, string check, params string[] specs)
         {
             foreach (DataGridViewColumn c in g.Columns)
                 c.Visible = c.Name == check;
-            int i = g.Columns.Contains(check) ? 1 : 0;
             foreach (var s in specs)
             {
                 var p = s.Split('|');
@@ -248,7 +248,6 @@ namespace Finanzas
                 c.Visible = true;
                 c.DefaultCellStyle.Format = p[3];
                 if (p[3].StartsWith("N")) c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                c.DisplayIndex = Math.Min(i++, g.Columns.Count - 1);
             }
         }
     }

@@ -849,7 +849,7 @@ namespace Finanzas
                 BtnFiltraAnticipos = Bx("BtnFiltraAnticipos", "Filtrar"), ButtonX17 = Bx("ButtonX17", "Cerrar"),
             });
             p.Controls.Add(GroupPanel46 = Fila(new GroupPanel(), "GroupPanel46", "",
-                LblInfoAnticipos = Lx("LblInfoAnticipos"), Campo(LabelX66 = Lx("LabelX66"), "Total", TxtTotalAnticipos = Tot("TxtTotalAnticipos")),
+                LblInfoAnticipos = Info("LblInfoAnticipos"), Campo(LabelX66 = Lx("LabelX66"), "Total", TxtTotalAnticipos = Tot("TxtTotalAnticipos")),
                 BtnContabilizarAnticipos = Bx("BtnContabilizarAnticipos", "Contabilizar", 90), BtnEliminaAnticipo = Bx("BtnEliminaAnticipo", "Eliminar")));
             BtnEliminaAnticipo.Click += BtnEliminaAnticipo_Click;
             ButtonX17.Click += ButtonX17_Click;
@@ -876,7 +876,7 @@ namespace Finanzas
                 btnFiltrarInscrip = Bx("btnFiltrarInscrip", "Filtrar"), BtnExportarInscrip = Bx("BtnExportarInscrip", "Exportar"), BtnCerrarInscrip = Bx("BtnCerrarInscrip", "Cerrar"),
             });
             p.Controls.Add(GroupPanel15 = Fila(new GroupPanel(), "GroupPanel15", "",
-                lblInfoInscrip = Lx("lblInfoInscrip"), Campo(LabelX26 = Lx("LabelX26"), "Total", txtTotalInscrip = Tot("txtTotalInscrip")),
+                lblInfoInscrip = Info("lblInfoInscrip"), Campo(LabelX26 = Lx("LabelX26"), "Total", txtTotalInscrip = Tot("txtTotalInscrip")),
                 BtnContabilizarInscrip = Bx("BtnContabilizarInscrip", "Contabilizar", 90)));
             dgvListaInscripciones.CellDoubleClick += dgvListaInscripciones_CellDoubleClick;
             dgvListaInscripciones.CurrentCellDirtyStateChanged += dgvListaInscripciones_CurrentCellDirtyStateChanged;
@@ -904,7 +904,7 @@ namespace Finanzas
                     Campo(LabelX32 = Lx("LabelX32"), "Unidad de Negocio", CmbUniNegocioSocios = Cb("CmbUniNegocioSocios", 150)),
                     BtnFiltrarSocios = Bx("BtnFiltrarSocios", "Filtrar"), BtnExportarSocios = Bx("BtnExportarSocios", "Exportar"), BtnCerrarSocios = Bx("BtnCerrarSocios", "Cerrar")),
             });
-            p.Controls.Add(GroupPanel19 = Fila(new GroupPanel(), "GroupPanel19", "", lblInfoSocios = Lx("lblInfoSocios")));
+            p.Controls.Add(GroupPanel19 = Fila(new GroupPanel(), "GroupPanel19", "", lblInfoSocios = Info("lblInfoSocios")));
         }
 
         private void CrearPropiedades()
@@ -943,7 +943,7 @@ namespace Finanzas
                 BtnFiltrarContrato = Bx("BtnFiltrarContrato", "Filtrar"), BtnExportContratos = Bx("BtnExportContratos", "Exportar"),
             });
             p.Controls.Add(GroupPanel34 = Fila(new GroupPanel(), "GroupPanel34", "",
-                lblinfocontrato = Lx("lblinfocontrato"), Campo(null, "Total", txbtotalgrilla = Tot("txbtotalgrilla")), BtnEliminaContrato = Bx("BtnEliminaContrato", "Eliminar")));
+                lblinfocontrato = Info("lblinfocontrato"), Campo(null, "Total", txbtotalgrilla = Tot("txbtotalgrilla")), BtnEliminaContrato = Bx("BtnEliminaContrato", "Eliminar")));
             BtnEliminaContrato.Visible = false;
             BtnFiltrarContrato.Click += BtnFiltrarContrato_Click;
             BtnExportContratos.Click += BtnExportContratos_Click;
@@ -985,11 +985,11 @@ namespace Finanzas
                 BtnFiltrarMov = Bx("BtnFiltrarMov", "Filtrar"), BtnCerrarMovimientos = Bx("BtnCerrarMovimientos", "Cerrar"),
             });
             p.Controls.Add(GroupPanel39 = Fila(new GroupPanel(), "GroupPanel39", "",
-                lblinfomov = Lx("lblinfomov"), Campo(LabelX58 = Lx("LabelX58"), "Total", txbtotalMov = Tot("txbtotalMov")),
+                lblinfomov = Info("lblinfomov"), Campo(LabelX58 = Lx("LabelX58"), "Total", txbtotalMov = Tot("txbtotalMov")),
                 Campo(null, "Total Debe", txtTotalDebe = TotX("txtTotalDebe")), Campo(null, "Total Haber", txtTotalHaber = TotX("txtTotalHaber")),
                 Campo(null, "Dif. Debe", txtDifDebe = TotX("txtDifDebe")), Campo(null, "Dif. Haber", txtDifHaber = TotX("txtDifHaber")),
                 Campo(LabelX53 = Lx("LabelX53"), "Comprobante", TextBox7 = Tot("TextBox7")),
-                BtnContabilizarMov = Bx("BtnContabilizarMov", "Contabilizar", 90), BtnEliminarMov = Bx("BtnEliminarMov", "Eliminar"), LblInfo = Lx("LblInfo")));
+                BtnContabilizarMov = Bx("BtnContabilizarMov", "Contabilizar", 90), BtnEliminarMov = Bx("BtnEliminarMov", "Eliminar"), LblInfo = Info("LblInfo")));
             TextBox7.Text = "";
             TxbNumContratoMov.ButtonCustomClick += TxbNumContratoMov_ButtonCustomClick;
             TxbNumContratoMov.KeyPress += TxbNumContratoMov_KeyPress;
@@ -1011,6 +1011,8 @@ namespace Finanzas
         private static TextBox Tot(string name) => new TextBox { Name = name, Width = 110, ReadOnly = true, TextAlign = HorizontalAlignment.Right, Text = "0" };
         private static TextBoxX TotX(string name) => new TextBoxX { Name = name, Width = 100, ReadOnly = true, TextAlign = HorizontalAlignment.Right, Text = "0" };
         private static LabelX Lx(string name, string text = "") => new LabelX { Name = name, Text = text, AutoSize = true, Margin = new Padding(3, 18, 3, 3) };
+
+        private static LabelX Info(string name) => new LabelX { Name = name, AutoSize = false, Size = new Size(150, 20) };
 
         private static IntegerInput Ii(string name, int w, bool ayuda = false)
         {

@@ -181,7 +181,7 @@ namespace Finanzas
                 }
                 catch (Exception ex)
                 {
-                    Interaction.MsgBox(ex, Constants.vbOKOnly);
+                    Interaction.MsgBox(ex.Message, Constants.vbOKOnly);
                 }
             }
 
