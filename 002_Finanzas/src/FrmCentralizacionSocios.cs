@@ -82,6 +82,9 @@ namespace Finanzas
                 ins.correlativocontab = Conversions.ToInteger(numero);
                 ins.ActualizarInscripcion();
             }
+            // Opened from the main window's list (BtnContabilizarInscrip): the list is filtered again without what was posted.
+            var principal = My.MyProject.Forms.FrmMenuprincipal;
+            if (principal.contabilizaGridInscripciones) principal.btnFiltrarInscrip.PerformClick();
         }
     }
 }

@@ -32,6 +32,12 @@ namespace Finanzas
         public FrmCentralizacionBase()
         {
             InitializeComponent();
+            // A caller that stopped before showing the form left its columns; the ones it adds again replace them.
+            dgvComprobante.ColumnAdded += (s, e) =>
+            {
+                for (int i = dgvComprobante.Columns.Count - 1; i >= 0; i--)
+                    if (dgvComprobante.Columns[i] != e.Column && dgvComprobante.Columns[i].Name == e.Column.Name) dgvComprobante.Columns.RemoveAt(i);
+            };
             var clases = new DataTable();
             clases.Columns.Add("codigo", typeof(int));
             clases.Columns.Add("descripcion", typeof(string));

@@ -8,6 +8,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using DevComponents.Editors;
 using DevComponents.AdvTree;
@@ -28,7 +29,7 @@ namespace Finanzas
             DgvListaPagos.CommitEdit(DataGridViewDataErrorContexts.Commit);
             foreach (DataGridViewRow dfila in DgvListaPagos.Rows)
             {
-                if (Convert.ToBoolean(dfila.Cells[0].Value))
+                if (Conversions.ToBoolean(dfila.Cells[0].Value))
                 {
                     int piIdPago = System.Convert.ToInt32(dfila.Cells["idPago"].Value);
                     // The list holds each payment id once, even when several of its documents are
@@ -51,7 +52,7 @@ namespace Finanzas
                 foreach (DataGridViewRow dfila in DgvListaPagos.Rows)
                 {
                     int piIdPago = System.Convert.ToInt32(dfila.Cells["idPago"].Value);
-                    if (pagos.Contains(piIdPago) && !Convert.ToBoolean(dfila.Cells[0].Value))
+                    if (pagos.Contains(piIdPago) && !Conversions.ToBoolean(dfila.Cells[0].Value))
                     {
                         MdlVariables.Alerta_Msgbox("Pago posee mas de 1 documento, debe contabilizar todos los documentos del pago.", "Alerta");
                         foreach (DataGridViewRow dfi in DgvListaPagos.Rows)
@@ -125,7 +126,7 @@ namespace Finanzas
                 {
                     if (!fila.IsNewRow)
                     {
-                        if (Convert.ToBoolean(fila.Cells["CheckBox"].Value))
+                        if (Conversions.ToBoolean(fila.Cells["CheckBox"].Value))
                         {
                             dtPago.Rows.Add(new object[] { fila.Cells["id"].Value, fila.Cells["codpago"].Value, fila.Cells["rut"].Value, fila.Cells["tipondcto"].Value,
                             fila.Cells["ndcto"].Value, fila.Cells["idPago"].Value, fila.Cells["total_pago"].Value, fila.Cells["forma_pago"].Value,
@@ -151,7 +152,7 @@ namespace Finanzas
                 {
                     foreach (DataGridViewRow fila in DgvListaPagos.Rows)
                     {
-                        if (Convert.ToBoolean(fila.Cells["CheckBox"].Value))
+                        if (Conversions.ToBoolean(fila.Cells["CheckBox"].Value))
                         {
                             id = dgvComprobante.Rows.Add();
                             var row = dgvComprobante.Rows[id];

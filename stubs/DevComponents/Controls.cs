@@ -71,7 +71,53 @@ namespace DevComponents.DotNetBar.Controls
 
     public class ComboBoxEx : ComboBox { }
     public class GroupPanel : GroupBox { }
-    public class DataGridViewX : DataGridView { }
+    // Compensates Mono differences for check-box cells: Mono raises no CurrentCellDirtyStateChanged on a click, and it
+    // only understands bool values (a cell holding the column's TrueValue "1" is drawn and toggled as unticked, a click
+    // commits a bool). Here a click on a box whose column has a TrueValue stores TrueValue/FalseValue, as .NET commits.
+    public class DataGridViewX : DataGridView
+    {
+        static readonly bool mono = Type.GetType("Mono.Runtime") != null;
+        bool dirty;
+        public new bool IsCurrentCellDirty => dirty || base.IsCurrentCellDirty;
+
+        bool Mapped(int col) => mono && col >= 0 && Columns[col] is DataGridViewCheckBoxColumn k && k.TrueValue != null;
+        static bool Ticked(object v, object trueValue) => v is bool b ? b : v is int i ? i != 0 : v != null && v.Equals(trueValue);
+
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            base.OnCellBeginEdit(e);
+            if (Mapped(e.ColumnIndex)) e.Cancel = true;
+        }
+
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            if (!mono || e.RowIndex < 0 || !(CurrentCell is DataGridViewCheckBoxCell c) || c.RowIndex != e.RowIndex || c.ColumnIndex != e.ColumnIndex || c.ReadOnly) return;
+            if (Mapped(e.ColumnIndex)) c.Value = Ticked(c.Value, c.TrueValue) ? c.FalseValue : c.TrueValue;
+            else if (!IsCurrentCellInEditMode) return;
+            dirty = true;
+            OnCurrentCellDirtyStateChanged(EventArgs.Empty);
+            dirty = false;
+        }
+
+        // Such a box is never in edit mode, yet Mono's CommitEdit still tries to parse its raw value.
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            if (!IsCurrentCellInEditMode && e.RowIndex >= 0 && Mapped(e.ColumnIndex)) return;
+            base.OnDataError(displayErrorDialogIfNoHandler, e);
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.RowIndex < 0 || !Mapped(e.ColumnIndex)) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            var r = e.CellBounds;
+            var on = Ticked(e.Value, ((DataGridViewCheckBoxColumn)Columns[e.ColumnIndex]).TrueValue);
+            ControlPaint.DrawCheckBox(e.Graphics, r.X + (r.Width - 13) / 2, r.Y + (r.Height - 13) / 2, 13, 13, on ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+            e.Handled = true;
+        }
+    }
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn { }
     public class DataGridViewDoubleInputColumn : DataGridViewTextBoxColumn { }
     public class DataGridViewButtonXColumn : DataGridViewButtonColumn { }
