@@ -805,9 +805,7 @@ BEGIN
          LEFT JOIN conTipoComprobante t ON t.codigo = k.tipoCompro
     WHERE DATEDIFF(day, @FecIni, k.fecha) >= 0 AND DATEDIFF(day, k.fecha, @FecFin) >= 0
       AND (ISNULL(@id_misbancos, 0) = 0 OR k.id_MisBancos = @id_misbancos)
-      AND (ISNULL(@Estado, 0) NOT IN (1, 2, 3) OR (@Estado = 2 AND k.tipoConcepto = 1) OR (@Estado = 3 AND k.tipoConcepto = 2)
-           OR (@Estado = 1 AND k.tipoConcepto = 1 AND EXISTS (SELECT 1 FROM FinCheques ch WHERE ch.id_misbancos = k.id_MisBancos
-               AND ch.Num_Cheque = k.numDocumento)))
+      AND (ISNULL(@Estado, 0) NOT IN (1, 2, 3) OR k.tipoConcepto = @Estado)
       AND (ISNULL(@Contabilizado, 0) = 0 OR (@Contabilizado = 1 AND k.contabilizado = 1) OR (@Contabilizado = 2 AND k.contabilizado = 0))
       AND (ISNULL(@AFecha, 0) = 0 OR EXISTS (SELECT 1 FROM FinCheques ch WHERE ch.id_misbancos = k.id_MisBancos AND ch.Num_Cheque = k.numDocumento
            AND ch.afecha = 1))
@@ -982,7 +980,7 @@ BEGIN
     DECLARE @saldo decimal(18,2), @desde int;
     SELECT @saldo = saldoInicial FROM cobMisBancos WHERE id_MisBancos = @id_misbancos;
     SELECT @desde = ISNULL(agno, 0) * 100 + ISNULL(mes, 0) FROM cobMisBancos WHERE id_MisBancos = @id_misbancos;
-    SELECT ISNULL(@saldo, 0) + ISNULL((SELECT SUM(CASE WHEN k.tipoConcepto = 2 THEN k.monto ELSE -k.monto END) FROM finCartola k
+    SELECT ISNULL(@saldo, 0) + ISNULL((SELECT SUM(CASE WHEN k.tipoConcepto = 3 THEN k.monto ELSE -k.monto END) FROM finCartola k
                                        WHERE k.id_MisBancos = @id_misbancos AND DATEDIFF(day, k.fecha, @fecha) > 0
                                          AND k.agno * 100 + k.mes >= ISNULL(@desde, 0)), 0) AS Saldo_Inicial;
 END
@@ -995,9 +993,9 @@ BEGIN
     DECLARE @periodo int, @desde int, @inicial decimal(18,2), @abonos decimal(18,2), @cargos decimal(18,2), @girados decimal(18,2);
     SET @periodo = @agno * 100 + @mes;
     SELECT @inicial = saldoInicial, @desde = ISNULL(agno, 0) * 100 + ISNULL(mes, 0) FROM cobMisBancos WHERE id_MisBancos = @id_misbancos;
-    SELECT @inicial = ISNULL(@inicial, 0) + ISNULL(SUM(CASE WHEN tipoConcepto = 2 THEN monto ELSE -monto END), 0)
+    SELECT @inicial = ISNULL(@inicial, 0) + ISNULL(SUM(CASE WHEN tipoConcepto = 3 THEN monto ELSE -monto END), 0)
     FROM finCartola WHERE id_MisBancos = @id_misbancos AND agno * 100 + mes < @periodo AND agno * 100 + mes >= ISNULL(@desde, 0);
-    SELECT @abonos = ISNULL(SUM(CASE WHEN tipoConcepto = 2 THEN monto ELSE 0 END), 0), @cargos = ISNULL(SUM(CASE WHEN tipoConcepto = 1 THEN monto ELSE 0 END), 0)
+    SELECT @abonos = ISNULL(SUM(CASE WHEN tipoConcepto = 3 THEN monto ELSE 0 END), 0), @cargos = ISNULL(SUM(CASE WHEN tipoConcepto IN (1, 2) THEN monto ELSE 0 END), 0)
     FROM finCartola WHERE id_MisBancos = @id_misbancos AND mes = @mes AND agno = @agno;
     SELECT @girados = ISNULL(SUM(ch.monto), 0) FROM FinCheques ch
     WHERE ch.id_misbancos = @id_misbancos AND ch.estado = 1 AND YEAR(ch.fecha_cheque) * 100 + MONTH(ch.fecha_cheque) <= @periodo
@@ -1006,8 +1004,8 @@ BEGIN
     SELECT CONVERT(datetime, NULL) AS fecha, 0 AS tipoConcepto, 0 AS concepto, CONVERT(nvarchar(255), 'SALDO INICIAL') AS descripcion,
            CONVERT(bigint, 0) AS Num_Cheque, 0 AS rut, @inicial AS monto, CONVERT(decimal(18,2), 0) AS cargos, CONVERT(decimal(18,2), 0) AS abonos,
            0 AS tipo, 1 AS orden, CONVERT(datetime, NULL) AS fecha2
-    UNION ALL SELECT NULL, 2, 0, 'MAS: ABONOS DEL MES', 0, 0, @abonos, 0, @abonos, 0, 2, NULL
-    UNION ALL SELECT NULL, 1, 0, 'MENOS: CARGOS DEL MES', 0, 0, @cargos, @cargos, 0, 0, 3, NULL
+    UNION ALL SELECT NULL, 3, 0, 'MAS: ABONOS DEL MES', 0, 0, @abonos, 0, @abonos, 0, 2, NULL
+    UNION ALL SELECT NULL, 2, 0, 'MENOS: CARGOS DEL MES', 0, 0, @cargos, @cargos, 0, 0, 3, NULL
     UNION ALL SELECT NULL, 0, 0, 'SALDO SEGUN CARTOLA', 0, 0, @inicial + @abonos - @cargos, 0, 0, 0, 5, NULL
     UNION ALL
     SELECT ISNULL(ch.fecha_ingreso, ch.fecha_cheque), 1, ch.concepto_pago, ISNULL(ch.girador, ISNULL(ch.glosa, '')), ch.Num_Cheque, ch.rut, ch.monto,
@@ -1028,7 +1026,7 @@ GO
 CREATE PROCEDURE sp_finConciliacionBancaria_NoContabilizados @id_misbancos int, @mes int, @agno int AS
 BEGIN
     SET NOCOUNT ON;
-    SELECT k.id, k.id_MisBancos, k.fecha, k.tipoConcepto, CASE k.tipoConcepto WHEN 1 THEN 'CARGO' WHEN 2 THEN 'ABONO' ELSE '' END AS descTipoConcepto,
+    SELECT k.id, k.id_MisBancos, k.fecha, k.tipoConcepto, CASE k.tipoConcepto WHEN 1 THEN 'CHEQUE' WHEN 2 THEN 'CARGO' WHEN 3 THEN 'ABONO' ELSE '' END AS descTipoConcepto,
            k.concepto, k.monto, k.descripcion, ISNULL(fc.descripcion, '') AS nomConcepto
     FROM finCartola k LEFT JOIN finConceptos fc ON fc.tipo = k.tipoConcepto AND fc.codigo = k.concepto
     WHERE k.id_MisBancos = @id_misbancos AND k.mes = @mes AND k.agno = @agno AND k.contabilizado = 0

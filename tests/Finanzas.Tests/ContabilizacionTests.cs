@@ -271,8 +271,8 @@ public class ContabilizacionTests : PruebaBD
     /// <summary>A statement line of the bank dated today with its rendición (one detail line); answers the line id.</summary>
     private static int LineaCartola(int banco, decimal monto, string descripcion, string cuenta, int ctacte)
     {
-        // The Cargos list (sp_finListadoCartola, Estado 2) shows tipoConcepto 1; FrmCartola writes a cargo as 2.
-        int linea = Entero("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, monto) VALUES (@p0, @p1, @p2, @p3, 1, 0, @p4, @p5); SELECT SCOPE_IDENTITY()",
+        // The Cargos list (sp_finListadoCartola, Estado 2) shows tipoConcepto 2, as FrmCartola writes a cargo.
+        int linea = Entero("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, monto) VALUES (@p0, @p1, @p2, @p3, 2, 0, @p4, @p5); SELECT SCOPE_IDENTITY()",
             banco, Hoy.Month, Año, Hoy, descripcion, monto);
         int rendicion = Entero("INSERT INTO finEncRendiciones (tipo_ingreso, numero, mes, periodo) VALUES (2, @p0, @p1, @p2); SELECT SCOPE_IDENTITY()", linea, Hoy.Month, Año);
         Valor("INSERT INTO finDetRendiciones (id_rendicion, linea, cuenta, monto, glosa_linea, ctacte, tipo_docto, num_docto, vencimiento) VALUES (@p0, 1, @p1, @p2, @p3, @p4, 0, 0, @p5)",

@@ -60,14 +60,14 @@ public class InformesTests
     {
         DateTime hoy = DateTime.Today, antes = hoy.AddMonths(-1);
         Sql("INSERT INTO cobMisBancos (codban, ctacorriente, nomban, ctacontable, saldoInicial) VALUES (-903, '903-0001', 'BANCO INFORMES', '1101903', 1000000)");
-        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, 903, 'COMISIONES'), (2, 903, 'DEPOSITOS')");
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (2, 903, 'COMISIONES'), (3, 903, 'DEPOSITOS')");
         string banco = Sql("SELECT id_MisBancos FROM cobMisBancos WHERE codban = -903").ToString();
         const string cartola = "INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, numDocumento, monto, contabilizado) VALUES (@p0, @p1, @p2, @p3, @p4, 903, @p5, @p6, @p7, @p8)";
-        Sql(cartola, banco, antes.Month, antes.Year, antes, 2, "DEPOSITO ANTERIOR", 0, 200000, 1);
-        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 2, "DEPOSITO CLIENTE", 0, 500000, 0);
-        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 2, "DEPOSITO MENOR", 0, 20000, 0);
+        Sql(cartola, banco, antes.Month, antes.Year, antes, 3, "DEPOSITO ANTERIOR", 0, 200000, 1);
+        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 3, "DEPOSITO CLIENTE", 0, 500000, 0);
+        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 3, "DEPOSITO MENOR", 0, 20000, 0);
         Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 1, "CHEQUE COBRADO", 7001, 150000, 1);
-        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 1, "COMISION MANTENCION", 0, 30000, 0);
+        Sql(cartola, banco, hoy.Month, hoy.Year, hoy, 2, "COMISION MANTENCION", 0, 30000, 0);
         const string cheque = "INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, fecha_ingreso, fecha_cheque, estado, monto, girador) VALUES (@p0, @p1, 0, @p2, @p2, @p3, @p4, @p5)";
         Sql(cheque, 7001, banco, hoy, 1, 150000, "PROVEEDOR UNO");
         Sql(cheque, 7002, banco, hoy, 1, 80000, "PROVEEDOR DOS");

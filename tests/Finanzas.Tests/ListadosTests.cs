@@ -67,18 +67,18 @@ public class ListadosTests : PruebaBD
     public void Cartola()
     {
         Cliente(95000001, "DISTRIBUIDORA NORTE");
-        foreach (int tipo in new[] { 1, 2 })
+        foreach (int tipo in new[] { 1, 3 })
             Assert.True(new ClsCartola(cn)
             {
                 id_MisBancos = 9502, mes = 2, agno = 2095, fecha = new DateTime(2095, 2, 5 + tipo), tipoConcepto = tipo, concepto = 1, descripcion = tipo == 1 ? "CHEQUE" : "DEPOSITO",
-                numDocumento = 950000 + tipo, rut = tipo == 2 ? 95000001 : 0, monto = 40000m * tipo, id_rendicion = "0", tipoCompro = "0", numCompro = "0", fecCompro = "", contabilizado = "0"
+                numDocumento = 950000 + tipo, rut = tipo == 3 ? 95000001 : 0, monto = 40000m * tipo, id_rendicion = "0", tipoCompro = "0", numCompro = "0", fecCompro = "", contabilizado = "0"
             }.Grabar());
         var f = Filtro("FecIni", "01-02-2095", "FecFin", "28-02-2095", "id_misbancos", "9502", "Estado", "3", "idconcepto", "0", "rutcte", null, "Contabilizado", "0", "AFecha", "0");
         var abono = Filas(new Clscancelaciones(cn).ListadoCartola(f), "id_MisBancos", 9502).Single();
         Assert.Equal("DEPOSITO", abono["descripcion"]);
         Assert.Equal("DISTRIBUIDORA NORTE", abono["nomcte"]);
         Assert.Equal("95000001-1", abono["rutcte"]);
-        Assert.Equal(80000m, Convert.ToDecimal(abono["monto"]));
+        Assert.Equal(120000m, Convert.ToDecimal(abono["monto"]));
         f["Estado"] = "0";
         Assert.Equal(2, Filas(new Clscancelaciones(cn).ListadoCartola(f), "id_MisBancos", 9502).Length);
         SinErrores();
@@ -291,7 +291,7 @@ public class ListadosTests : PruebaBD
     [Fact]
     public void DetalleDeRendicionDeUnaLineaDeCartola()
     {
-        int id = Convert.ToInt32(Valor("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, monto) VALUES (9505, 2, 2095, @p0, 1, 1, 'GASTOS', 90000); SELECT SCOPE_IDENTITY()", new DateTime(2095, 2, 8)));
+        int id = Convert.ToInt32(Valor("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, monto) VALUES (9505, 2, 2095, @p0, 2, 1, 'GASTOS', 90000); SELECT SCOPE_IDENTITY()", new DateTime(2095, 2, 8)));
         int rendicion = Convert.ToInt32(Valor("INSERT INTO finEncRendiciones (tipo_ingreso, numero, mes, periodo) VALUES (2, @p0, 2, 2095); SELECT SCOPE_IDENTITY()", id));
         foreach (int linea in new[] { 1, 2 })
             Valor("INSERT INTO finDetRendiciones (id_rendicion, linea, cuenta, monto, glosa_linea) VALUES (@p0, @p1, '420301', 45000, 'PEAJES')", rendicion, linea);

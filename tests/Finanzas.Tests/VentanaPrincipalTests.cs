@@ -272,19 +272,19 @@ public class VentanaPrincipalTests : IDisposable
     #endregion
 
     #region Cartola
-    /// <summary>A bank with this month's lines: debits (tipoConcepto 1) to post, one a cheque cashed, a posted debit, and a credit (2).</summary>
+    /// <summary>A bank with this month's lines: debits (tipoConcepto 2) to post and a posted one, a cheque cashed (1), and a credit (3).</summary>
     private static int Cartola(int k, out int conRendicion)
     {
         int banco = Banco(96000 + k, "BANCO CARTOLA");
-        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, @p0, 'GASTOS VENTANA'), (2, @p0, 'ABONOS VENTANA')", 96000 + k);
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (2, @p0, 'GASTOS VENTANA'), (3, @p0, 'ABONOS VENTANA')", 96000 + k);
         const string linea = "INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, numDocumento, monto, contabilizado, tipoCompro, id_rendicion) "
             + "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)";
         int rendicion = Id("INSERT INTO finEncRendiciones (tipo_ingreso, numero, mes, periodo) VALUES (2, @p0, @p1, @p2)", 96000 + k, Hoy.Month, Hoy.Year);
         Sql("INSERT INTO finDetRendiciones (id_rendicion, linea, cuenta, monto) VALUES (@p0, 1, '420101', 30000)", rendicion);
-        conRendicion = Id(linea, banco, Hoy.Month, Hoy.Year, Hoy, 1, 96000 + k, "COMISION", 0, 30000, 0, 0, rendicion);
+        conRendicion = Id(linea, banco, Hoy.Month, Hoy.Year, Hoy, 2, 96000 + k, "COMISION", 0, 30000, 0, 0, rendicion);
         Sql(linea, banco, Hoy.Month, Hoy.Year, Hoy, 1, 96000 + k, "CHEQUE COBRADO", 960101, 45000, 0, 0, 0);
-        Sql(linea, banco, Hoy.Month, Hoy.Year, Hoy, 1, 96000 + k, "CARGO CONTABILIZADO", 0, 20000, 1, 5, 0);
-        Sql(linea, banco, Hoy.Month, Hoy.Year, Hoy, 2, 96000 + k, "DEPOSITO", 0, 80000, 0, 0, 0);
+        Sql(linea, banco, Hoy.Month, Hoy.Year, Hoy, 2, 96000 + k, "CARGO CONTABILIZADO", 0, 20000, 1, 5, 0);
+        Sql(linea, banco, Hoy.Month, Hoy.Year, Hoy, 3, 96000 + k, "DEPOSITO", 0, 80000, 0, 0, 0);
         Sql("INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, fecha_ingreso, fecha_cheque, estado, monto, afecha) VALUES (960101, @p0, 0, @p1, @p1, 1, 45000, 1)", banco, Hoy);
         return banco;
     }
@@ -297,15 +297,15 @@ public class VentanaPrincipalTests : IDisposable
         Elegir("ComboMisBancosCartola", banco);
         var g = Grilla("DgvListaCartola");
         Assert.Equal("CARGOS", C<SuperTabItem>("SuperTabItemCartola").Text);
-        Assert.Equal(new[] { 30000m, 45000m }, Montos(g, "monto"));
-        Assert.Equal(N(75000), C<TextBox>("TxtTotalMovimientos").Text);
-        Assert.Equal("2 Resultados", C<Label>("LblInfoCartola").Text);
+        Assert.Equal(new[] { 30000m }, Montos(g, "monto"));
+        Assert.Equal(N(30000), C<TextBox>("TxtTotalMovimientos").Text);
+        Assert.Equal("1 Resultados", C<Label>("LblInfoCartola").Text);
 
         Marcar("CheckTodos");
-        Assert.Equal(new[] { 20000m, 30000m, 45000m }, Montos(g, "monto"));
-        Assert.Equal(N(95000), C<TextBox>("TxtTotalMovimientos").Text);
+        Assert.Equal(new[] { 20000m, 30000m }, Montos(g, "monto"));
+        Assert.Equal(N(50000), C<TextBox>("TxtTotalMovimientos").Text);
         Clic("SeleccionarTodosToolStripMenuItem");
-        Assert.Equal(N(75000), C<TextBox>("TxtTotalMovimientosSel").Text);
+        Assert.Equal(N(30000), C<TextBox>("TxtTotalMovimientosSel").Text);
         Assert.All(g.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(Convert.ToInt32(r.Cells["tipoCompro"].Value) > 0 ? 0 : 1, Convert.ToInt32(r.Cells["CheckBox"].Value ?? 0)));
         Clic("DesmarcarTodosToolStripMenuItem");
         Assert.Equal("0", C<TextBox>("TxtTotalMovimientosSel").Text);
@@ -361,7 +361,7 @@ public class VentanaPrincipalTests : IDisposable
         Assert.Equal(0, Convert.ToInt32(Sql("SELECT id_rendicion FROM finCartola WHERE id = @p0", linea)));
         Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM finEncRendiciones WHERE id_rendicion = @p0", rendicion)));
         Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM finDetRendiciones WHERE id_rendicion = @p0", rendicion)));
-        Assert.Equal(2, g.RowCount);
+        Assert.Equal(1, g.RowCount);
     }
     #endregion
 
