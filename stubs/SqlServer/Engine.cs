@@ -154,6 +154,12 @@ namespace SqlServerStandIn
 			lock (Gate) { s.Out = null; if (s.Tran > 0) { s.Tran = 0; EndTx(s, "ROLLBACK"); } }
 		}
 
+		// A pooled connection handed out again (reset flag 0x08) loses the transaction it left open, as on SQL Server.
+		public static void ResetConnection(Session s)
+		{
+			lock (Gate) { if (s.Tran > 0) { s.Tran = 0; EndTx(s, "ROLLBACK"); } }
+		}
+
 		static void Report(Frame f, SqlError e)
 		{
 			if (e.Proc == null) e.Proc = f.Proc;

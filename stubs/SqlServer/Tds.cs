@@ -30,6 +30,7 @@ namespace SqlServerStandIn
 					var (type, status, data) = Read();
 					if (data == null) break;
 					if ((status & 0x18) != 0) { s.NoCount = false; s.FmtOnly = false; s.KeyInfo = false; }
+					if ((status & 0x08) != 0) Engine.ResetConnection(s);
 					switch (type)
 					{
 						case 0x12: PreLogin(); break;
