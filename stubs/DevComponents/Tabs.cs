@@ -41,25 +41,26 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class SuperTabControl : Control, IItemOwner
+    // The body SuperTabControl and TabControl share: a strip with one page per visible item.
+    public class TabHost<TItem> : Control, IItemOwner where TItem : AttachedTabItem
     {
         readonly TabPageSync sync = new TabPageSync();
 
-        public SuperTabControl()
+        public TabHost()
         {
             Tabs = new SubItemsCollection(this, Arrange);
             Controls.Add(sync.Strip);
         }
 
         public SubItemsCollection Tabs { get; }
-        public SuperTabItem SelectedTab
+        public TItem SelectedTab
         {
-            get => sync.ItemOf(sync.Strip.SelectedTab) as SuperTabItem;
+            get => sync.ItemOf(sync.Strip.SelectedTab) as TItem;
             set { var p = sync.PageOf(value); if (p != null) sync.Strip.SelectedTab = p; }
         }
 
         void IItemOwner.Arrange() => Arrange();
-        internal void Arrange() => sync.Arrange(Tabs, t => (t as SuperTabItem)?.AttachedControl);
+        internal void Arrange() => sync.Arrange(Tabs, t => (t as AttachedTabItem)?.AttachedControl);
 
         protected override void OnControlAdded(ControlEventArgs e)
         {
@@ -68,12 +69,17 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class SuperTabItem : BaseItem
+    // A tab item whose page shows its attached control.
+    public class AttachedTabItem : BaseItem
     {
         Control attached;
         public Control AttachedControl { get => attached; set { attached = value; Update(); } }
         internal override void Update() { base.Update(); (Owner as IItemOwner)?.Arrange(); }
     }
+
+    public class SuperTabControl : TabHost<SuperTabItem> { }
+
+    public class SuperTabItem : AttachedTabItem { }
 
     public class SuperTabControlPanel : Panel
     {
@@ -81,39 +87,9 @@ namespace DevComponents.DotNetBar
         public SuperTabItem TabItem { get => item; set { item = value; if (value != null && value.AttachedControl == null) value.AttachedControl = this; } }
     }
 
-    public class TabControl : Control, IItemOwner
-    {
-        readonly TabPageSync sync = new TabPageSync();
+    public class TabControl : TabHost<TabItem> { }
 
-        public TabControl()
-        {
-            Tabs = new SubItemsCollection(this, Arrange);
-            Controls.Add(sync.Strip);
-        }
-
-        public SubItemsCollection Tabs { get; }
-        public TabItem SelectedTab
-        {
-            get => sync.ItemOf(sync.Strip.SelectedTab) as TabItem;
-            set { var p = sync.PageOf(value); if (p != null) sync.Strip.SelectedTab = p; }
-        }
-
-        void IItemOwner.Arrange() => Arrange();
-        internal void Arrange() => sync.Arrange(Tabs, t => (t as TabItem)?.AttachedControl);
-
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            base.OnControlAdded(e);
-            if (e.Control is Panel) { e.Control.Visible = false; Arrange(); }
-        }
-    }
-
-    public class TabItem : BaseItem
-    {
-        Control attached;
-        public Control AttachedControl { get => attached; set { attached = value; Update(); } }
-        internal override void Update() { base.Update(); (Owner as IItemOwner)?.Arrange(); }
-    }
+    public class TabItem : AttachedTabItem { }
 
     public class TabControlPanel : Panel
     {
