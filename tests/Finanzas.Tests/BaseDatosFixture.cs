@@ -44,7 +44,9 @@ public class BaseDatosFixture : IDisposable
         if (linea == null) throw new InvalidOperationException("SQL Server stand-in did not start");
 
         string ini = Ini = Path.Combine(Path.GetTempPath(), "Finanzas-test-" + puerto + ".ini");
-        File.WriteAllText(ini, "[DEFAULT]\nSERVIDOR=127.0.0.1," + puerto + "\nBASEDATOS=Finanzas\nUSUARIO=sa\nPASSWORD=x\nLOGIN_ID=prueba\nRUTEMPRESA=76000000\n");
+        // The program leaves many connections open, more than the pool's 100 over a whole run: the password's place in the
+        // connection string (clsConexion) carries a larger pool.
+        File.WriteAllText(ini, "[DEFAULT]\nSERVIDOR=127.0.0.1," + puerto + "\nBASEDATOS=Finanzas\nUSUARIO=sa\nPASSWORD=x;Max Pool Size=1000\nLOGIN_ID=prueba\nRUTEMPRESA=76000000\n");
         Program.LeerConfiguracion(ini);
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("es-CL");
         MdlVariables.MostrarMensaje = (texto, titulo, botones, icono) => { Mensajes.Add(texto); return DialogResult.Yes; };
