@@ -188,7 +188,6 @@ public class ChequesTests
         InformesTests.Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
         BaseDatosFixture.Mensajes.Clear();
         var d = AbrirDisenador();
-        Assert.Contains("¿Crear uno en Blanco?", string.Join("|", BaseDatosFixture.Mensajes));
         var disenador = (Stimulsoft.Report.Design.StiDesignerControl)InformesTests.Miembro(d, "designerControl1");
         disenador.Controls.OfType<TextBox>().Single().Text = Plantilla;
         disenador.SaveReport();
@@ -203,6 +202,17 @@ public class ChequesTests
         Assert.Equal("PlantillaCheque", disenador.Report.ReportName);
         Assert.Empty(BaseDatosFixture.Mensajes);
         d.Close();
+    }
+
+    [Fact]
+    public void ElDisenadorImportaLaPlantillaDeInformesEnUnaBaseNueva()
+    {
+        InformesTests.Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
+        BaseDatosFixture.Mensajes.Clear();
+        AbrirDisenador().Close();
+        Assert.Equal(new[] { "¿No Existe Archivo desea Cargar Uno por Default?" }, BaseDatosFixture.Mensajes);
+        var guardado = (byte[])InformesTests.Sql("SELECT archivo FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
+        Assert.Contains("{DATOS CHEQUE.NUMERO_CHEQUE}", System.Text.Encoding.UTF8.GetString(guardado));
     }
 
     [Fact]
