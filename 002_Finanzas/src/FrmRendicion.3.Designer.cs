@@ -68,17 +68,17 @@ namespace Finanzas
                     if (!Information.IsDBNull(Fila.Cells["cuenta"].Value))
                         if (!Information.IsNothing(Fila.Cells["cuenta"].Value))
                         {
-                            if (!Fila.Cells["num_docto"].ReadOnly && Operators.CompareString(Fila.Cells["num_docto"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["num_docto"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["num_docto"].Value), "", false) == 0)
                                 Descuadre = true;
-                            if (!Fila.Cells["uni_negocio"].ReadOnly && Operators.CompareString(Fila.Cells["uni_negocio"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["uni_negocio"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["uni_negocio"].Value), "", false) == 0)
                                 Descuadre = true;
-                            if (!Fila.Cells["item"].ReadOnly && Operators.CompareString(Fila.Cells["item"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["item"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["item"].Value), "", false) == 0)
                                 Descuadre = true;
-                            if (!Fila.Cells["tasa_cambio"].ReadOnly && Operators.CompareString(Fila.Cells["tasa_cambio"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["tasa_cambio"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["tasa_cambio"].Value), "", false) == 0)
                                 Descuadre = true;
-                            if (!Fila.Cells["ctacte"].ReadOnly && Operators.CompareString(Fila.Cells["ctacte"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["ctacte"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["ctacte"].Value), "", false) == 0)
                                 Descuadre = true;
-                            if (!Fila.Cells["flujo"].ReadOnly && Operators.CompareString(Fila.Cells["flujo"].Value.ToString(), "", false) == 0)
+                            if (!Fila.Cells["flujo"].ReadOnly && Operators.CompareString(Convert.ToString(Fila.Cells["flujo"].Value), "", false) == 0)
                                 Descuadre = true;
                         }
                 }

@@ -237,6 +237,31 @@ public class RendicionTests : PruebaBD
     }
 
     [Fact]
+    public void RendicionConUnidadDeNegocioVaciaPideCompletarla()
+    {
+        Valor("INSERT INTO conPlanCuentas (periodo, cuenta, descripcion, marcaNegocio) VALUES (@p0, '880201', 'GASTOS POR UNIDAD', 1)", Periodo());
+        var l = Linea(2, 8802, "880201", 0, 0, 5000m, "GASTO SIN UNIDAD");
+        var cartola = Cartola(l.Item1, l.Item2);
+        int mensajes = BaseDatosFixture.Mensajes.Count;
+        try
+        {
+            Rendicion(cartola, f =>
+            {
+                var g = Grilla(f);
+                Escribir(g, g.Rows[1], "cuenta", "880201");
+                Grabar(f);
+                Assert.Equal(new[] { "Complete Campos Obligatorios" }, BaseDatosFixture.Mensajes.Skip(mensajes).ToArray());
+                f.Close();
+            });
+            Assert.Equal(0, Rendiciones(l.Item2));
+        }
+        finally
+        {
+            cartola.Dispose();
+        }
+    }
+
+    [Fact]
     public void DepositoRepartidoEnLasFacturasDelClientePagaYSeRegrabaSinDuplicar()
     {
         Cuenta("980301", "CLIENTES", 1);
