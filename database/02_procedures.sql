@@ -826,7 +826,7 @@ BEGIN
          LEFT JOIN conTipoComprobante t ON t.codigo = ch.tipoCompro
     WHERE DATEDIFF(day, @FecIni, ISNULL(ch.fecha_cheque, ch.fecha_ingreso)) >= 0 AND DATEDIFF(day, ISNULL(ch.fecha_cheque, ch.fecha_ingreso), @FecFin) >= 0
       AND (ISNULL(@id_misbancos, 0) = 0 OR ch.id_misbancos = @id_misbancos)
-      AND ((ISNULL(@Nulos, 0) = 1 AND ch.estado = 2) OR (ISNULL(@Nulos, 0) = 0 AND ch.estado <> 2 AND (ISNULL(@Estado, -1) NOT IN (0, 1) OR ch.estado = @Estado)))
+      AND ((ISNULL(@Nulos, 0) = 1 AND ch.estado = 2) OR (ISNULL(@Nulos, 0) = 0 AND ch.estado <> 2 AND (ISNULL(@Estado, -1) NOT IN (0, 1, 5) OR ch.estado = CASE WHEN @Estado = 5 THEN 1 ELSE @Estado END)))
       AND (ISNULL(@Rut, 0) = 0 OR ch.rut = @Rut) AND (ISNULL(@concepto, 0) = 0 OR ch.concepto_pago = @concepto)
       AND (ISNULL(@contabilizado, 2) NOT IN (0, 1) OR ch.contabilizado = @contabilizado)
     ORDER BY ch.fecha_cheque, ch.Num_Cheque;
@@ -892,6 +892,9 @@ GO
 CREATE PROCEDURE sp_finRendicionDetalle @tipo int, @id int, @periodo int, @id_rendicion int = 0 AS
 BEGIN
     SET NOCOUNT ON;
+    -- A statement line without a rendición answers the line of its concept (as 4), which its posting balances against the bank.
+    IF @tipo = 2 AND NOT EXISTS (SELECT 1 FROM finEncRendiciones e WHERE (e.tipo_ingreso = 2 AND e.numero = @id) OR (ISNULL(@id_rendicion, 0) > 0 AND e.id_rendicion = @id_rendicion))
+        SET @tipo = 4;
     IF @tipo IN (1, 2)
         SELECT d.id_rendicion, e.tipo_ingreso, e.numero, e.mes, e.periodo, d.linea, d.cuenta, d.monto,
                d.glosa_linea, d.ctacte, ISNULL(d.item, 0) AS item, d.tipo_docto, d.num_docto, d.vencimiento, ISNULL(d.analisis, 0) AS analisis,

@@ -291,6 +291,18 @@ namespace Finanzas
             Name = "FrmContabilizacion";
         }
 
+        /// <summary>The posting jobs show this form modally, also when the ribbon has left it open (its window is made anew:
+        /// under Mono a modal loop on the window shown before leaves the form disabled).</summary>
+        public new DialogResult ShowDialog()
+        {
+            if (Visible)
+            {
+                Hide();
+                DestroyHandle();
+            }
+            return base.ShowDialog();
+        }
+
         protected override void Preparar()
         {
             Text = desdeAnticipos ? "Contabilización de Anticipos" : "Contabilización de Pagos";

@@ -219,6 +219,35 @@ public class ContabilizacionTests : PruebaBD
     }
 
     [Fact]
+    public void PagosConContabilizacionAbiertaDesdeLaCinta()
+    {
+        Cuenta("880601", 1);
+        Cuenta("880602");
+        Pago(88000006, 886, "880602", 88601, 88601, 50000);
+        ConParametros("ctacliente = 880601", () =>
+        {
+            var f = Principal();
+            try
+            {
+                Ribbon(f, "BtnContabilizacion");
+                var g = ListarPagos(f, 88000006, 1);
+                Marcar(g, g.Rows[0], "CheckBox");
+                using (var d = new Dialogos().Paso(c => c is FrmContabilizacion && c.Modal, c => Aceptar(c, "PAGOS 88")).Numero(88601))
+                {
+                    Pulsar(f, "BtnContabilizarPagos");
+                    d.Verificar();
+                }
+                Assert.Equal(new[] { "880602 50000 0 0 0 0", "880601 0 50000 88000006 33 88601" }, Lineas(Tipo, 88601));
+            }
+            finally
+            {
+                f.Dispose();
+            }
+        });
+        Assert.Equal(new[] { Creado(88601) }, Mensajes());
+    }
+
+    [Fact]
     public void AnticiposYLuegoUnPagoDesdeLaVentanaPrincipal()
     {
         const int rut = 97000002;
@@ -314,6 +343,60 @@ public class ContabilizacionTests : PruebaBD
             Assert.Equal(2, Entero("SELECT COUNT(*) FROM finCartola WHERE id IN (@p0, @p1) AND contabilizado = 1 AND tipoCompro = @p2 AND numCompro = 97301", comision, proveedor, Tipo));
             Assert.Equal(0, g.Rows.Count);
             Assert.Equal(Creado(97301), Mensajes().Last());
+        }
+        finally
+        {
+            f.Dispose();
+        }
+    }
+
+    [Fact]
+    public void CargoSinRendicionSeContabilizaContraLaCuentaDeSuConcepto()
+    {
+        Cuenta("880301");
+        Cuenta("880302");
+        int banco = Entero("INSERT INTO cobMisBancos (codban, ctacorriente, nomban, ctacontable) VALUES (883, '88-0301', 'BANCO 88', '880301'); SELECT SCOPE_IDENTITY()");
+        Valor("INSERT INTO finConceptos (tipo, codigo, descripcion, cuentaContable) VALUES (2, 8831, 'COMISIONES 88', '880302')");
+        Valor("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, rut, numDocumento, monto, id_rendicion) VALUES (@p0, @p1, @p2, @p3, 2, 8831, 'COMISION 88', 0, 0, 12000, 0)",
+            banco, Hoy.Month, Año, Hoy);
+        var f = Principal();
+        try
+        {
+            Ribbon(f, "ButtonItem2");
+            ((ComboBox)M(f, "ComboMisBancosCartola")).SelectedValue = banco;
+            Application.DoEvents();
+            var g = (DataGridView)M(f, "DgvListaCartola");
+            Marcar(g, g.Rows[0], "CheckBox");
+            using (var d = new Dialogos().Contabilizar<FrmCentralizacionGrilla>("CARGOS 88", 88301))
+            {
+                Pulsar(f, "BtnContabilizarCartola");
+                d.Verificar();
+            }
+            Assert.Equal(new[] { "880301 0 12000 0 0 0", "880302 12000 0 0 0 0" }, Lineas(Tipo, 88301));
+            Assert.Equal(new[] { Creado(88301) }, Mensajes());
+        }
+        finally
+        {
+            f.Dispose();
+        }
+    }
+
+    [Fact]
+    public void PagosProveedoresListaParaContabilizarSoloLosChequesEmitidos()
+    {
+        int banco = Entero("INSERT INTO cobMisBancos (codban, ctacorriente, nomban) VALUES (884, '88-0401', 'BANCO CHEQUES 88'); SELECT SCOPE_IDENTITY()");
+        const string cheque = "INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, fecha_ingreso, fecha_cheque, estado, monto) VALUES (@p0, @p1, 88000004, @p2, @p2, @p3, @p4)";
+        Valor(cheque, 0, banco, Hoy, 0, 10000);
+        Valor(cheque, 0, banco, Hoy, 0, 20000);
+        Valor(cheque, 88401, banco, Hoy, 1, 30000);
+        var f = Principal();
+        try
+        {
+            Ribbon(f, "ButtonItem1");
+            ((ComboBox)M(f, "ComboMisBancosPago")).SelectedValue = banco;
+            Application.DoEvents();
+            var g = (DataGridView)M(f, "DgvListaCheques");
+            Assert.Equal(new[] { "88401" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Num_Cheque"].Value.ToString()).ToArray());
         }
         finally
         {

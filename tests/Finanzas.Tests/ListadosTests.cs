@@ -299,7 +299,8 @@ public class ListadosTests : PruebaBD
         Assert.Equal(new[] { 1, 2 }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["linea"])).ToArray());
         Assert.Equal(90000m, Convert.ToDecimal(ds.Tables[0].Compute("SUM(monto)", "")));
         Valor("EXEC sp_finRendicion_Delete @p0", rendicion);
-        Assert.Empty(Consulta("exec sp_finRendicionDetalle 2 ,@p0,@p1,@p2", id, 2095, rendicion).Tables[0].Rows);
+        // Without its rendición the line answers its concept's line, as for a new rendición (4).
+        Assert.Equal(90000m, Convert.ToDecimal(Consulta("exec sp_finRendicionDetalle 2 ,@p0,@p1,@p2", id, 2095, rendicion).Tables[0].Rows.Cast<DataRow>().Single()["monto"]));
         SinErrores();
     }
 }

@@ -219,20 +219,20 @@ public class VentanaPrincipalTests : IDisposable
         Elegir("ComboMisBancosPago", banco);
         var g = Grilla("DgvListaCheques");
         Assert.Equal("PAGOS PROVEEDORES", C<SuperTabItem>("SuperTabItemPagosProv").Text);
-        Assert.Equal(new[] { 30000m, 50000m, 150000m }, Montos(g, "monto"));
+        Assert.Equal(new[] { 30000m }, Montos(g, "monto"));
         Assert.Equal("Contabilizar", C<Button>("BtnEmitir").Text);
         Assert.True(C<Button>("BtnEmitir").Visible);
 
         Clic("SeleccionarTodosToolStripMenuItem");
         Assert.All(Columna(g, "CheckBox"), v => Assert.Equal(1, Convert.ToInt32(v)));
-        Assert.Equal(N(230000), C<TextBox>("TxtTotalCheques").Text);
+        Assert.Equal(N(30000), C<TextBox>("TxtTotalCheques").Text);
         Clic("DesmarcarTodosToolStripMenuItem");
         Assert.All(Columna(g, "CheckBox"), v => Assert.Equal(0, Convert.ToInt32(v)));
 
         var hoja = Exportar("BtnexportarOC");
         Assert.Equal("\"N° \";\"FECHA INGRESO\";\"FECHA CHEQUE\";\"RUT \";\"PROVEEDOR\";\"CONCEPTO\";\"MONTO\"", hoja[0]);
-        Assert.Equal(4, hoja.Length);
-        Assert.Contains(hoja, l => l.Contains("\"96000002-5\";\"PROVEEDORA SUR\"") && l.Contains("150000"));
+        Assert.Equal(2, hoja.Length);
+        Assert.Contains(hoja, l => l.Contains("\"96000002-5\";\"PROVEEDORA SUR\"") && l.Contains("30000"));
 
         Clic("ButtonX3");
         Assert.False(C<SuperTabItem>("SuperTabItemPagosProv").Visible);
