@@ -92,6 +92,8 @@ namespace Finanzas
 		private void BtnFiltrarDocumentos_Click(object sender, EventArgs e)
 		{
 			generaGrillaDocumentos(false);
+			MontoTotalDoctos();
+			TotalPagos();
 		}
 
 		private void cmbPagos_SelectedValueChanged(object sender, EventArgs e)

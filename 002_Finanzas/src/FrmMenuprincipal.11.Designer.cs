@@ -468,6 +468,7 @@ namespace Finanzas
                 SuperTabItemSocios.Text = "SOCIOS";
                 var datos = new Dictionary<string, string>();
                 if (txtPeriodoSocios.Value > 0) datos["periodo"] = txtPeriodoSocios.Value.ToString();
+                else datos["periodo"] = 0.ToString();
                 if (CkRangoFechasSocios.Checked)
                 {
                     datos["fechaIni"] = Conversions.ToString(dtpFechaIniSocios.Value);

@@ -196,7 +196,7 @@ namespace Finanzas {
         }
 
         void BtnexportarOC_Click(object sender, System.EventArgs e) {
-            GridAExcel(DgvListaCheques);
+            GridAExcel(cmbTipoPago.SelectedIndex == 0 ? DgvListaCheques : DgvListaPagosProv);
         }
     }
 }

@@ -118,6 +118,7 @@ namespace Finanzas
             // blocks the UI thread. It also runs pending input events, so other handlers may fire
             // at this point.
             var dsCheques = uncheque.ListadoCheques(MiDicFiltros);
+            SuperTabItemPagosProv.Visible = true;
             if (dsCheques.Tables.Count > 0)
             {
                 DgvListaCheques.DataSource = dsCheques.Tables[0];
@@ -125,7 +126,6 @@ namespace Finanzas
                 FormatGridCheques();
             }
 
-            SuperTabItemPagosProv.Visible = true;
 
             // incializa columna tomar que muestra los botones
             BtnEmitir.Visible = Conversions.ToDouble(SuperTabItemPagosProv.Tag.ToString()) == 0d | Conversions.ToDouble(SuperTabItemPagosProv.Tag.ToString()) == 5d & ChkNoContaPago.Checked;

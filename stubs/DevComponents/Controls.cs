@@ -89,6 +89,13 @@ namespace DevComponents.DotNetBar.Controls
             if (Mapped(e.ColumnIndex)) e.Cancel = true;
         }
 
+        // Mono's double-click raises only CellDoubleClick; the cell's content double-click follows it here.
+        protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellDoubleClick(e);
+            if (mono && e.RowIndex >= 0 && e.ColumnIndex >= 0) OnCellContentDoubleClick(e);
+        }
+
         protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
             base.OnCellContentClick(e);

@@ -111,13 +111,11 @@ public class VentanaPrincipalTests : IDisposable
         Application.DoEvents();
     }
 
-    /// <summary>Double-clicks a cell as the user does: makes it current and raises the grid's (content) double-click events.</summary>
+    /// <summary>Double-clicks a cell as the user does: makes it current and raises the grid's cell double-click, as Mono's OnDoubleClick does.</summary>
     private static void DobleClic(DataGridView g, DataGridViewRow fila, string columna)
     {
         g.CurrentCell = fila.Cells[columna];
-        var e = new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, fila.Index);
-        foreach (string evento in new[] { "OnCellDoubleClick", "OnCellContentDoubleClick" })
-            typeof(DataGridView).GetMethod(evento, Todo).Invoke(g, new object[] { e });
+        typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, fila.Index) });
         Application.DoEvents();
     }
 
@@ -186,6 +184,7 @@ public class VentanaPrincipalTests : IDisposable
     {
         int banco = Cheques(1);
         Clic("BtnPagosPorEmitir");
+        Assert.Equal("N° ", Grilla("DgvListaCheques").Columns["Num_Cheque"].HeaderText);
         Elegir("ComboMisBancosPago", banco);
         var g = Grilla("DgvListaCheques");
         Assert.Equal("PAGOS POR EMITIR", C<SuperTabItem>("SuperTabItemPagosProv").Text);
@@ -263,6 +262,7 @@ public class VentanaPrincipalTests : IDisposable
         Assert.Equal(new[] { 30000m, 70000m }, Montos(g, "MONTOPAGO"));
         Assert.Equal(N(100000), C<TextBox>("TxtTotalCheques").Text);
         Assert.Equal("2 Resultados", C<Label>("LblInfoCheques").Text);
+        Assert.Equal(2, Exportar("BtnexportarOC").Count(l => l.Contains("\"PAGO VENTANA\"")));
         DobleClic(g, g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["IDPAGO"].Value) == 96032), "GLOSA");
         var f2 = Abierto<FrmGeneraCheques>(f => f.Tag, out tag);
         Assert.Equal(1, f2.tipo);
@@ -480,6 +480,23 @@ public class VentanaPrincipalTests : IDisposable
     }
 
     [Fact]
+    public void DocumentosPorCobrarFiltradosPorNumeroTotalizanLoFiltrado()
+    {
+        Sql("INSERT INTO conCtacte (rutcte, digcte, nomcte) VALUES (88000041, '3', 'DEUDOR FILTRO')");
+        const string doc = "INSERT INTO cobDocumentos (rut, tipo, numero, dv, fechaemi, fechaven, debe, haber, saldo) VALUES (88000041, 33, @p0, '3', @p1, @p1, @p2, @p3, @p4)";
+        Sql(doc, 88041, Hoy, 100000, 0, 100000);
+        Sql(doc, 88042, Hoy, 80000, 20000, 60000);
+        Clic("BtnListaDocumentos");
+        C<TextBox>("TxtRutClienteDoc").Text = "88000041";
+        Application.DoEvents();
+        C<TextBox>("txtNumDoc").Text = "88042";
+        Clic("BtnFiltrarDocumentos");
+        Assert.Equal(new[] { 60000m }, Montos(Grilla("DgvListaDocumentos"), "saldo"));
+        Assert.Equal(new[] { N(80000), N(20000), N(60000) }, new[] { "txtMontoTotalDoc", "TxtTotalPagosDoc", "TxtTotalSaldosDoc" }.Select(t => C<TextBox>(t).Text));
+        SinMensajes();
+    }
+
+    [Fact]
     public void PagosRecibidosPorClienteConTotalesYMarcaTodo()
     {
         Sql("INSERT INTO conCtacte (rutcte, digcte, nomcte) VALUES (96000051, '1', 'PAGADOR VENTANA')");
@@ -583,6 +600,16 @@ public class VentanaPrincipalTests : IDisposable
     }
 
     [Fact]
+    public void ListaSociosSinPeriodoMuestraLosSocios()
+    {
+        Sql("INSERT INTO cobSocios (numsocio, fecha, rutsoc, digsoc, [año], apepat, nombres, estado) VALUES (88071, @p0, 88000071, '1', 2088, 'ROJAS', 'EVA', 0)", Hoy);
+        Clic("BtnListaSocios");
+        Assert.Equal("", C<TextBox>("txtPeriodoSocios").Text);
+        Assert.Contains(88071, Columna(Grilla("DgvListaSocios"), "numsocio").Select(Convert.ToInt32));
+        SinMensajes();
+    }
+
+    [Fact]
     public void InscripcionesDeHoyConSuTotalYFiltroDeContabilizacion()
     {
         Sql("INSERT INTO cobSocios (numsocio, fecha, rutsoc, digsoc, [año], apepat, nombres) VALUES (96073, @p0, 96000073, '2', 2097, 'SOTO', 'LUIS')", Hoy);
@@ -662,6 +689,27 @@ public class VentanaPrincipalTests : IDisposable
         Assert.Equal(new[] { "1 Registro Eliminado. 0 Fallidos" }, BaseDatosFixture.Mensajes);
         Assert.Equal(new[] { "LOCAL 1" }, Columna(g, "descripcion"));
         Assert.Empty(cuadros);
+    }
+
+    [Fact]
+    public void DobleClicEnPropiedadYEnContratoAbreSuFormulario()
+    {
+        Sql("INSERT INTO acfBienes (id, descripcion, idTipoBien, direccion, valorArriendo) VALUES (88081, 'BODEGA DOBLE', 0, 'CALLE 88', 1000)");
+        Sql("INSERT INTO arrContratos (numeroContrato, descripcion, rutArrendatario, nombreArrendatario, activo) VALUES (88091, 'LOCAL DOBLE', '88000091', 'ARRENDATARIO DOBLE', 1)");
+        Clic("BtnGrillaPropiedade");
+        Clic("BtnFiltrarProp");
+        var g = Grilla("DgvPropiedades");
+        DobleClic(g, g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id"].Value) == 88081), "descripcion");
+        Abierto<FrmIngresoPropiedad>(f => f.Tag, out object tag);
+        Assert.Equal("88081", ((string[])tag)[0]);
+        C<TextBox>("TxbRutArrendatarioConts").Text = "88000091";
+        Clic("BtnGrillaContratos");
+        Clic("BtnFiltrarContrato");
+        g = Grilla("DgvContratos");
+        DobleClic(g, g.Rows[0], "descripcion");
+        Abierto<FrmGenerarContrato>(f => f.Tag, out tag);
+        Assert.Equal("88091", ((string[])tag)[0]);
+        SinMensajes();
     }
 
     [Fact]
