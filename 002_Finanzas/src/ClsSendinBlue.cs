@@ -25,7 +25,7 @@ namespace Finanzas
 
         private bool _isondatabase;
 
-        private string StrConnection ="Data Source=db.example,57209;Initial Catalog=Maestros;Persist Security Info=False;User ID=sa;Password=<password>;Connect Timeout=40";
+        private string StrConnection = MdlVariables.StrConMaestros;
         public ClsSendinBlue()
         {
             __nombreRemi = "";

@@ -2,11 +2,15 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors.DateTimeAdv;
+using Newtonsoft.Json;
 
 namespace Finanzas
 {
@@ -30,6 +34,7 @@ namespace Finanzas
         internal ButtonX BtnAgregar;
         internal ButtonX BtnEliminar;
         internal ButtonX BtnRendicion;
+        internal ButtonX BtnImportar;
         internal ButtonX BtnSalir;
         internal LabelX lblTotal;
         private bool cargando = true;
@@ -106,9 +111,10 @@ namespace Finanzas
             BtnRendicion = new ButtonX { Text = "Rendición", Location = new Point(10, 8), Size = new Size(90, 26) };
             BtnEliminar = new ButtonX { Text = "Eliminar", Location = new Point(105, 8), Size = new Size(90, 26) };
             lblTotal = new LabelX { Location = new Point(210, 14), AutoSize = true };
+            BtnImportar = new ButtonX { Text = "Importar movimientos", Location = new Point(640, 8), Size = new Size(145, 26) };
             BtnSalir = new ButtonX { Text = "Salir", Location = new Point(795, 8), Size = new Size(85, 26) };
             var abajo = new Panel { Dock = DockStyle.Bottom, Height = 42 };
-            abajo.Controls.AddRange(new Control[] { BtnRendicion, BtnEliminar, lblTotal, BtnSalir });
+            abajo.Controls.AddRange(new Control[] { BtnRendicion, BtnEliminar, lblTotal, BtnImportar, BtnSalir });
 
             Controls.Add(DgvDetalle);
             Controls.Add(arriba);
@@ -125,6 +131,7 @@ namespace Finanzas
             BtnAgregar.Click += (s, e) => Agregar();
             BtnEliminar.Click += (s, e) => Eliminar();
             BtnRendicion.Click += (s, e) => Rendicion();
+            BtnImportar.Click += (s, e) => ImportarMovimientos();
             DgvDetalle.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Rendicion(); };
             BtnSalir.Click += (s, e) => Close();
         }
@@ -244,6 +251,51 @@ namespace Finanzas
             }
             Cargar();
             if (fila < DgvDetalle.Rows.Count) DgvDetalle.CurrentCell = DgvDetalle.Rows[fila].Cells["DgvColumnFecha"];
+        }
+
+        /// <summary>Fetches the bank's movements of the month shown and writes each one, through ActualizaCartolaKhipu, onto the
+        /// line of the same date and amount; a movement whose reference is already on a line is skipped.</summary>
+        private void ImportarMovimientos()
+        {
+            if (Banco <= 0 || Mes <= 0 || Agno <= 0) return;
+            var banco = new ClsMisBancos(MdlVariables.StrCon) { id_misbancos = Banco.ToString() };
+            banco.Leer(true);
+            var api = new KhipuMovBancariosOffDemant();
+            string respuesta;
+            try
+            {
+                respuesta = api.ObtenerMovBancariosOffDemant(MdlVariables.idContrato, MdlVariables.idEmpresa, banco.ctacorriente, Mes, Agno, Convert.ToInt32(banco.codban));
+            }
+            catch (Exception ex)
+            {
+                MdlVariables.Alerta_Msgbox(ex.GetBaseException().Message, "Importar movimientos");
+                return;
+            }
+            if (api.responseStatusCode != HttpStatusCode.OK)
+            {
+                MdlVariables.Alerta_Msgbox("Estado " + (int)api.responseStatusCode + " " + api.responseStatusCode + ": " + respuesta, "Importar movimientos");
+                return;
+            }
+            var usadas = new List<int>();
+            int importados = 0, sinLinea = 0;
+            foreach (var mov in JsonConvert.DeserializeObject<List<DatosMovbancariosOffDemant>>(respuesta))
+            {
+                if (new ClsCartola(MdlVariables.StrCon) { transactionReference = mov.TransactionReference }.LeerTransactionReference()) continue;
+                DateTime fecha = DateTime.Parse(mov.BookingDateTime ?? mov.FechaTransaccion, CultureInfo.InvariantCulture).Date;
+                var fila = DgvDetalle.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !usadas.Contains(Convert.ToInt32(r.Cells["DgvColumnId"].Value))
+                    && Convert.ToDateTime(r.Cells["DgvColumnFecha"].Value).Date == fecha && Math.Abs(Convert.ToDecimal(r.Cells["DgvColumnMonto"].Value)) == Math.Abs(mov.Amount));
+                if (fila == null) { sinLinea++; continue; }
+                usadas.Add(Convert.ToInt32(fila.Cells["DgvColumnId"].Value));
+                int.TryParse(mov.NumeroDocumento, out int numDoc);
+                int.TryParse((mov.RutOrigen ?? "").Split('-')[0].Replace(".", ""), out int rut);
+                var linea = new ClsCartola(MdlVariables.StrCon)
+                {
+                    id = usadas.Last(), transactionReference = mov.TransactionReference, numDocumento = numDoc, rut = rut, descripcion = mov.TransactionInformation
+                };
+                if (linea.ActualizaCartolaKhipu()) importados++;
+            }
+            Cargar();
+            MdlVariables.Info_Msgbox("Movimientos importados: " + importados + "    Sin línea en la cartola: " + sinLinea, "Importar movimientos");
         }
 
         /// <summary>FrmRendicion's total replaces the current line's amount (keeping its sign), in the grid and in finCartola.</summary>

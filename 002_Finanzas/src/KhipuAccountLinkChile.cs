@@ -34,7 +34,7 @@ namespace Finanzas
             using (var httpClient = new HttpClient())
             {
 
-                string _urlKhipuAccountLink = "https://bank-link.example/api/khipuAccountLinkChile?";
+                string _urlKhipuAccountLink = MdlVariables.urlAccountLink + "/api/khipuAccountLinkChile?";
                 
                 httpClient.DefaultRequestHeaders.Add("PeldarexKey", "<API_KEY>");
 
@@ -71,7 +71,7 @@ namespace Finanzas
             using (var httpClient = new HttpClient())
             {
 
-                string _urlKhipuAccountLink = "https://bank-link.example/api/khipuAccountLinkSantander?";
+                string _urlKhipuAccountLink = MdlVariables.urlAccountLink + "/api/khipuAccountLinkSantander?";
 
                 httpClient.DefaultRequestHeaders.Add("PeldarexKey", "<API_KEY>");
 
@@ -109,7 +109,7 @@ namespace Finanzas
             using (var httpClient = new HttpClient())
             {
 
-                string _urlKhipuAccountLink = "https://bank-link.example/api/khipuAccountLinkScotiabank?";
+                string _urlKhipuAccountLink = MdlVariables.urlAccountLink + "/api/khipuAccountLinkScotiabank?";
 
                 httpClient.DefaultRequestHeaders.Add("PeldarexKey", "<API_KEY>");
 
@@ -146,7 +146,7 @@ namespace Finanzas
             using (var httpClient = new HttpClient())
             {
 
-                string _urlKhipuAccountLink = "https://bank-link.example/api/khipuAccountLinkInternacional?";
+                string _urlKhipuAccountLink = MdlVariables.urlAccountLink + "/api/khipuAccountLinkInternacional?";
 
                 httpClient.DefaultRequestHeaders.Add("PeldarexKey", "<API_KEY>");
 

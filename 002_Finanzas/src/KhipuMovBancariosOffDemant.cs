@@ -20,7 +20,7 @@ namespace Finanzas
         {
             using (var httpClient = new HttpClient())
             {
-                string _urlBancos = $"https://erp-api.example/khipu/bancos/leer1/{idContrato}/{idEmpresa}/{cuentaBancaria}/{mes}/{periodo}/{banco}";
+                string _urlBancos = MdlVariables.urlBancos + $"/khipu/bancos/leer1/{idContrato}/{idEmpresa}/{cuentaBancaria}/{mes}/{periodo}/{banco}";
 
                 httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", MdlVariables.token);
 

@@ -21,6 +21,12 @@ namespace Finanzas
         public static string rutempresa;
         public static string server_version;
         public static string token;
+        // Servicios externos: API de bancos (vínculo de cuentas y movimientos) y base Maestros; también del ini.
+        public static string urlAccountLink;
+        public static string urlBancos;
+        public static int idContrato;
+        public static int idEmpresa;
+        public static string StrConMaestros;
         public static string dirini;
         public static string dirdellog;
         public static string uni_import;

@@ -50,6 +50,13 @@ namespace Finanzas
             MdlVariables.uni_export = ini.LeeIni("DEFAULT", "UNI_EXPORT", "").ToString();
             MdlVariables.dirdellog = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(archivoIni)), ini.LeeIni("DEFAULT", "DIRLOG", "Log").ToString());
             new ClsConexion().BDD_(MdlVariables.bdempresa);
+            MdlVariables.urlAccountLink = ini.LeeIni("DEFAULT", "URL_ACCOUNTLINK", "").ToString();
+            MdlVariables.urlBancos = ini.LeeIni("DEFAULT", "URL_BANCOS", "").ToString();
+            MdlVariables.token = ini.LeeIni("DEFAULT", "TOKEN", "").ToString();
+            MdlVariables.idContrato = Convert.ToInt32(ini.LeeIni("DEFAULT", "ID_CONTRATO", "0"));
+            MdlVariables.idEmpresa = Convert.ToInt32(ini.LeeIni("DEFAULT", "ID_EMPRESA", "0"));
+            MdlVariables.StrConMaestros = "Data Source=" + ini.LeeIni("DEFAULT", "SERVIDOR_MAESTROS", MdlVariables.mi_Servidor) + ";Initial Catalog=" + ini.LeeIni("DEFAULT", "BASEDATOS_MAESTROS", "Maestros") +
+                ";Persist Security Info=False;User ID=" + ini.LeeIni("DEFAULT", "USUARIO_MAESTROS", MdlVariables.usuario) + ";Password=" + ini.LeeIni("DEFAULT", "PASSWORD_MAESTROS", MdlVariables.pass) + ";Connect Timeout=40";
         }
     }
 }

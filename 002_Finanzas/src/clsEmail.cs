@@ -38,9 +38,9 @@ namespace Finanzas {
         #region Methods
 
         public clsEmail() {
-            // Starts Outlook or attaches to it through its COM class id; the call throws if
-            // Outlook is not installed.
-            _oApp = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+            // Starts Outlook or attaches to it through its ProgID (Mono aborts on the class-id path); the
+            // call throws if Outlook is not installed.
+            _oApp = (Microsoft.Office.Interop.Outlook.Application)Interaction.CreateObject("Outlook.Application");
             Error = false;
             HasError = false;
             FontFamily = "Tahoma";
