@@ -52,11 +52,6 @@ namespace Finanzas
         internal IntegerInput txtCodigo = new IntegerInput();
     }
 
-    public class FrmMisBancos : Form
-    {
-        internal IntegerInput txtCodban = new IntegerInput();
-    }
-
     public class FrmTipoCompromiso : Form
     {
         internal IntegerInput txtCodcen = new IntegerInput();
