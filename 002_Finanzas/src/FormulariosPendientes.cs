@@ -42,32 +42,6 @@ namespace Finanzas
         internal TextBoxX txtRutctes = new TextBoxX();
     }
 
-    public class FrmCobradores : Form
-    {
-        internal IntegerInput txtCodCob = new IntegerInput();
-    }
-
-    public class FrmConceptos : Form
-    {
-        internal IntegerInput txtCodigo = new IntegerInput();
-    }
-
-    public class FrmTipoCompromiso : Form
-    {
-        internal IntegerInput txtCodcen = new IntegerInput();
-    }
-
-    public class FrmTipoGestiones : Form
-    {
-        internal IntegerInput txtCodpag = new IntegerInput();
-    }
-
-    public class FrmFormaPago : Form
-    {
-        internal IntegerInput txtCodpag = new IntegerInput();
-        public int cmIni, cmFin, fgIni, fgFin;
-    }
-
     public class FrmDatosPago : Form
     {
         public decimal saldoactual;

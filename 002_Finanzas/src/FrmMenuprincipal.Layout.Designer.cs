@@ -395,7 +395,8 @@ namespace Finanzas
                     ItemContainer6 = Ic(new ItemContainer(), "ItemContainer6",
                         BtnPagosPorEmitir = Bi("BtnPagosPorEmitir", "Pagos por Emitir"),
                         BtnPagosEmitidos = Bi("BtnPagosEmitidos", "Pagos Emitidos"),
-                        ButtonItem1 = Bi("ButtonItem1", "Pagos Proveedores"))),
+                        ButtonItem1 = Bi("ButtonItem1", "Pagos Proveedores")),
+                    ButtonItem15 = Bi("ButtonItem15", "Diseño Cheque")),
                 RibbonBar3 = Rb(new RibbonBar(), "RibbonBar3", "Nóminas",
                     BtnNominadePago = Bi("BtnNominadePago", "Nómina de Pago"),
                     ItemContainer5 = Ic(new ItemContainer(), "ItemContainer5",
@@ -414,6 +415,7 @@ namespace Finanzas
                         BtnConciliacionBancaria = Bi("BtnConciliacionBancaria", "Conciliación Bancaria"),
                         BtnVencimientoPagos = Bi("BtnVencimientoPagos", "Vencimiento Pagos"))));
             ButtonItem1.Click += ButtonItem1_Click;
+            ButtonItem15.Click += ButtonItem15_Click;
             ButtonItem2.Click += ButtonItem2_Click_2;
             ButtonItem3.Click += ButtonItem3_Click_1;
 
@@ -551,7 +553,6 @@ namespace Finanzas
             {
                 LabelItem4 = new LabelItem("LabelItem4", ""),
                 LblServidor = new LabelItem("LblServidor", "Servidor"),
-                ButtonItem15 = new ButtonItem("ButtonItem15", "") { Visible = false },
                 LblVersion = new LabelItem("LblVersion", "Version") { ItemAlignment = eItemAlignment.Far },
                 bd_ON = new ButtonItem("bd_ON", "BD") { ItemAlignment = eItemAlignment.Far },
                 bd_OFF = new ButtonItem("bd_OFF", "BD") { ItemAlignment = eItemAlignment.Far, Visible = false },

@@ -686,6 +686,12 @@ namespace Finanzas
             Finanzas.My.MyProject.Forms.FrmMDocumentos.Activate();
         }
 
+        /// <summary>Opens the cheque designer on the template that cheque printing loads.</summary>
+        private void ButtonItem15_Click(object sender, EventArgs e)
+        {
+            new FrmDiseñadorCheque { Tag = "plantillaCheque" }.Show();
+        }
+
         private void ButtonItem46_Click(object sender, EventArgs e)
         {
             Finanzas.My.MyProject.Forms.FrmConceptos.Show();
