@@ -258,13 +258,13 @@ namespace Finanzas
         private void ImportarMovimientos()
         {
             if (Banco <= 0 || Mes <= 0 || Agno <= 0) return;
-            var banco = new ClsMisBancos(MdlVariables.StrCon) { id_misbancos = Banco.ToString() };
-            banco.Leer(true);
+            // ClsMisBancos.Leer(true) does not read back the bank code and account.
+            var banco = FrmCentralizacionBase.Consulta("SELECT codban, ctacorriente FROM cobMisBancos WHERE id_MisBancos = @banco", new SqlParameter("@banco", Banco)).Rows[0];
             var api = new KhipuMovBancariosOffDemant();
             string respuesta;
             try
             {
-                respuesta = api.ObtenerMovBancariosOffDemant(MdlVariables.idContrato, MdlVariables.idEmpresa, banco.ctacorriente, Mes, Agno, Convert.ToInt32(banco.codban));
+                respuesta = api.ObtenerMovBancariosOffDemant(MdlVariables.idContrato, MdlVariables.idEmpresa, Convert.ToString(banco["ctacorriente"]), Mes, Agno, Convert.ToInt32(banco["codban"]));
             }
             catch (Exception ex)
             {

@@ -33,6 +33,7 @@ namespace Finanzas
         internal ButtonX BtnEliminar;
         internal ButtonX BtnImprimir;
         internal ButtonX BtnLimpiar;
+        internal ButtonX BtnVincular;
         internal ButtonX BtnSalir;
         private bool cargando;
 
@@ -83,8 +84,9 @@ namespace Finanzas
             BtnEliminar = new ButtonX { Text = "Eliminar", Location = new Point(100, 270), Size = new Size(85, 26) };
             BtnImprimir = new ButtonX { Text = "Imprimir", Location = new Point(190, 270), Size = new Size(85, 26) };
             BtnLimpiar = new ButtonX { Text = "Limpiar", Location = new Point(280, 270), Size = new Size(85, 26) };
+            BtnVincular = new ButtonX { Text = "Vincular", Location = new Point(370, 270), Size = new Size(85, 26) };
             BtnSalir = new ButtonX { Text = "Salir", Location = new Point(460, 270), Size = new Size(85, 26) };
-            Controls.AddRange(new Control[] { BtnGuardar, BtnEliminar, BtnImprimir, BtnLimpiar, BtnSalir });
+            Controls.AddRange(new Control[] { BtnGuardar, BtnEliminar, BtnImprimir, BtnLimpiar, BtnVincular, BtnSalir });
             Name = "FrmMisBancos";
             Text = "Mis Bancos";
             ClientSize = new Size(560, 308);
@@ -98,6 +100,7 @@ namespace Finanzas
             BtnEliminar.Click += (s, e) => Eliminar();
             BtnImprimir.Click += (s, e) => My.MyProject.Forms.FrmMenuprincipal.Informe(13, this);
             BtnLimpiar.Click += (s, e) => Limpiar();
+            BtnVincular.Click += (s, e) => Vincular();
             BtnSalir.Click += (s, e) => Close();
         }
 
@@ -201,6 +204,54 @@ namespace Finanzas
             if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la cuenta " + cuenta.ctacorriente + " de " + cuenta.nomban + "?", "Confirmación") != 6) return;
             cuenta.Borrar();
             Limpiar();
+        }
+
+        /// <summary>Links the account shown with the bank API: asks the bank user and password (and Santander's role) and calls
+        /// the link method of the bank's kind, by the SBIF code of conBancos; shows the status and answer.</summary>
+        private void Vincular()
+        {
+            if (txtCodban.Text == "" || txtCtacorriente.Text.Trim() == "") return;
+            var banco = new Bancos(MdlVariables.StrCon) { idBanco = txtCodban.Text };
+            banco.Leer();
+            int.TryParse(banco.codsbif, out int sbif);
+            if (sbif != 1 && sbif != 9 && sbif != 14 && sbif != 37)
+            {
+                MdlVariables.Alerta_Msgbox("El banco no tiene vínculo con la API de bancos", "Vincular");
+                return;
+            }
+            var usuario = new TextBoxX { Location = new Point(80, 12), Width = 180 };
+            var clave = new TextBoxX { Location = new Point(80, 42), Width = 180, UseSystemPasswordChar = true };
+            var rol = new TextBoxX { Location = new Point(80, 72), Width = 180, Enabled = sbif == 37 };
+            var aceptar = new ButtonX { Text = "Aceptar", Location = new Point(90, 105), Size = new Size(80, 26), DialogResult = DialogResult.OK };
+            using (var dialogo = new Office2007Form { Text = "Vincular cuenta " + txtCtacorriente.Text.Trim(), ClientSize = new Size(275, 140), StartPosition = FormStartPosition.CenterParent,
+                FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, AcceptButton = aceptar })
+            {
+                dialogo.Controls.AddRange(new Control[] { new LabelX { Text = "Usuario", Location = new Point(10, 15), AutoSize = true }, usuario,
+                    new LabelX { Text = "Clave", Location = new Point(10, 45), AutoSize = true }, clave,
+                    new LabelX { Text = "Rol", Location = new Point(10, 75), AutoSize = true }, rol, aceptar,
+                    new ButtonX { Text = "Cancelar", Location = new Point(180, 105), Size = new Size(80, 26), DialogResult = DialogResult.Cancel } });
+                if (dialogo.ShowDialog(this) != DialogResult.OK) return;
+            }
+            var link = new KhipuAccountLink();
+            string cuenta = txtCtacorriente.Text.Trim(), respuesta;
+            try
+            {
+                switch (sbif)
+                {
+                    case 37: respuesta = link.CreaAccountLinkKhipuSantander(usuario.Text, clave.Text, MdlVariables.rutempresa, cuenta, rol.Text); break;
+                    case 14: respuesta = link.CreaAccountLinkKhipuScotiabank(usuario.Text, clave.Text, MdlVariables.rutempresa, cuenta); break;
+                    case 9: respuesta = link.CreaAccountLinkKhipuInternacional(usuario.Text, clave.Text, MdlVariables.rutempresa, cuenta); break;
+                    default: respuesta = link.CreaAccountLinkKhipu(usuario.Text, clave.Text, MdlVariables.rutempresa, cuenta); break;
+                }
+            }
+            catch (Exception ex)
+            {
+                MdlVariables.Alerta_Msgbox(ex.GetBaseException().Message, "Vincular");
+                return;
+            }
+            string texto = "Estado " + (int)link.responseStatusCode + " " + link.responseStatusCode + ": " + respuesta;
+            if (link.responseStatusCode == System.Net.HttpStatusCode.OK) MdlVariables.Info_Msgbox(texto, "Vincular");
+            else MdlVariables.Alerta_Msgbox(texto, "Vincular");
         }
 
         private void Limpiar()
