@@ -831,6 +831,10 @@ namespace Finanzas
 					{
 						_ctaArrPorCobrar = Conversions.ToInteger(sqlDataReader["cuentaArrPorCobrar"]);
 					}
+					if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqlDataReader["corredeposito"])))
+					{
+						_corredeposito = Conversions.ToInteger(sqlDataReader["corredeposito"]);
+					}
 					if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqlDataReader["comprasnocon"])))
 					{
 						_comprasnocon = Conversions.ToString(sqlDataReader["comprasnocon"]);
