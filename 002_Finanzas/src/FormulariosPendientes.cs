@@ -8,7 +8,6 @@ namespace Finanzas
     // Forms that the main window opens and that this source does not hold. Each one carries only
     // the members its callers use, so that the program builds and the callers run.
 
-    public class FrmAbreCierraMes : Form { }
     public class FrmAgregarGestion : Form { }
     public class FrmAnticipos : Form { }
     public class FrmCierreMes : Form { }
@@ -18,13 +17,7 @@ namespace Finanzas
     public class FrmFactoring : Form { }
     public class FrmGenerarDeuda : Form { }
     public class FrmGestionCobranza : Form { }
-    public class FrmGrupo1 : Form { }
-    public class FrmGrupo2 : Form { }
-    public class FrmGrupo3 : Form { }
-    public class FrmMDocumentos : Form { }
     public class FrmNominaPagos : Form { }
-    public class FrmParametros : Form { }
-    public class FrmPerfiles : Form { }
     public class FrmRecDesc : Form { }
     public class FrmRecargosDectosMaestro : Form { }
     public class InfDepBanco : Form { }
