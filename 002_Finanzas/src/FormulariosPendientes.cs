@@ -78,11 +78,6 @@ namespace Finanzas
         public decimal saldoactual;
     }
 
-    public class FrmGeneraCheques : Form
-    {
-        public int tipo;
-    }
-
     public class FrmIngresoPropiedad : Form
     {
         internal TextBoxX TxbIdPropiedad = new TextBoxX();

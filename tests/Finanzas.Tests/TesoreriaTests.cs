@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Finanzas;
+using Xunit;
+
+/// <summary>Issue 13: the treasury forms as the main window opens them (keys 83xxx).</summary>
+[Collection("BaseDatos")]
+public class TesoreriaTests : IDisposable
+{
+    private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    private static readonly DateTime Hoy = DateTime.Today;
+    private readonly FrmMenuprincipal frm = new FrmMenuprincipal();
+    /// <summary>Forms (by type name) the code opens modally: the action runs on the form, which is then closed.</summary>
+    private readonly Dictionary<string, Action<Form>> modales = new Dictionary<string, Action<Form>>();
+    private readonly Timer cerrador = new Timer { Interval = 100 };
+
+    public TesoreriaTests()
+    {
+        cerrador.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f.Visible && modales.TryGetValue(f.GetType().Name, out var accion))
+                {
+                    modales.Remove(f.GetType().Name);
+                    accion(f);
+                    if (f.Visible) f.Close();
+                }
+        };
+        cerrador.Start();
+        frm.Show();
+        Application.DoEvents();
+        BaseDatosFixture.Mensajes.Clear();
+    }
+
+    public void Dispose()
+    {
+        cerrador.Dispose();
+        frm.Dispose();
+    }
+
+    private static object Sql(string sql, params object[] valores) => InformesTests.Sql(sql, valores);
+
+    private static T M<T>(object o, string nombre) => (T)InformesTests.Miembro(o, nombre);
+
+    private void Ribbon(string nombre)
+    {
+        M<BaseItem>(frm, nombre).RaiseClick();
+        Application.DoEvents();
+    }
+
+    private static void Clic(Form f, string boton)
+    {
+        M<Button>(f, boton).PerformClick();
+        Application.DoEvents();
+    }
+
+    private static int Banco(int codban) => Convert.ToInt32(Sql("INSERT INTO cobMisBancos (codban, ctacorriente, nomban) VALUES (@p0, @p1, 'BANCO TESORERIA'); SELECT SCOPE_IDENTITY()", codban, codban + "-01"));
+
+    private static void Proveedor(int rut, string nombre) => Sql("INSERT INTO conCtacte (rutcte, digcte, nomcte) VALUES (@p0, '7', @p1)", rut, nombre);
+
+    [Fact]
+    public void ChequeIngresadoSeListaPorEmitirSeImprimeYSeAnula()
+    {
+        int banco = Banco(83001);
+        Proveedor(83000001, "PROVEEDORA TESORERIA");
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, 83001, 'PAGO PROVEEDORES')");
+        Ribbon("BtnIngresodePagos");
+        var f = Finanzas.My.MyProject.Forms.FrmGeneraCheques;
+        Assert.True(f.Visible);
+        M<ComboBox>(f, "cmbMisBancos").SelectedValue = banco;
+        M<TextBox>(f, "txtRut").Text = "83000001";
+        M<ComboBox>(f, "cmbConcepto").SelectedValue = 83001;
+        M<TextBox>(f, "txtGlosa").Text = "FACTURA 83001";
+        Clic(f, "BtnGuardar");
+        Assert.Equal(new[] { "Complete banco, rut o girador, concepto y monto" }, BaseDatosFixture.Mensajes);
+        Assert.Null(Sql("SELECT id_cheque FROM FinCheques WHERE id_misbancos = @p0", banco));
+
+        M<TextBox>(f, "txtMonto").Text = "456.789";
+        BaseDatosFixture.Mensajes.Clear();
+        Clic(f, "BtnGuardar");
+        Assert.Equal(new[] { "Cheque grabado, por emitir" }, BaseDatosFixture.Mensajes);
+        Assert.Equal("PROVEEDORA TESORERIA", M<Label>(f, "lblNombre").Text);
+        int id = Convert.ToInt32(Sql("SELECT id_cheque FROM FinCheques WHERE id_misbancos = @p0 AND estado = 0 AND Num_Cheque = 0 AND monto = 456789 AND rut = 83000001", banco));
+        f.Close();
+
+        // The bank first: choosing it hides Emitir (FrmMenuprincipal.8.Designer.cs:138), the ribbon entry shows it again.
+        M<ComboBox>(frm, "ComboMisBancosPago").SelectedValue = banco;
+        Ribbon("BtnPagosPorEmitir");
+        var grilla = M<DataGridView>(frm, "DgvListaCheques");
+        var fila = Assert.Single(grilla.Rows.Cast<DataGridViewRow>());
+        Assert.Equal(id, Convert.ToInt32(fila.Cells["id_cheque"].Value));
+        Assert.Equal("PROVEEDORA TESORERIA", fila.Cells["nomcte"].Value);
+
+        // Printed as ChequesTests prints: its template, the PDF queue, the number asked by FrmNumeroChequeRango.
+        if (!(new CIniClass { Archivo = MdlVariables.dirini }.LeeIni("DEFAULT", "IMPRESORA_CHEQUE", "") is string i && i == "PDF"))
+            File.AppendAllText(MdlVariables.dirini, "IMPRESORA_CHEQUE=PDF\n");
+        Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
+        Sql("INSERT INTO VenFormatos (nombre_archivo, archivo) VALUES ('plantillaCheque', @p0)",
+            System.Text.Encoding.UTF8.GetBytes((string)typeof(ChequesTests).GetField("Plantilla", Todo).GetValue(null)));
+        fila.Cells[0].Value = "1";
+        modales["FrmNumeroChequeRango"] = d => { M<TextBox>(d, "txtNumero").Text = "830001"; Clic(d, "BtnAceptar"); };
+        var desde = DateTime.Now.AddSeconds(-1);
+        BaseDatosFixture.Mensajes.Clear();
+        M<Button>(frm, "BtnEmitir").PerformClick();
+        Assert.Equal(new[] { "Se Emitieron 1 Cheques Correctamente : 830001" }, BaseDatosFixture.Mensajes);
+        string impreso = (string)typeof(ChequesTests).GetMethod("TextoImpreso", Todo).Invoke(null, new object[] { desde });
+        Assert.Contains("CHEQUE 830001", impreso);
+        Assert.Contains("PAGUESE A PROVEEDORA TESORERIA", impreso);
+
+        Ribbon("BtnPagosEmitidos");
+        fila = Assert.Single(grilla.Rows.Cast<DataGridViewRow>());
+        grilla.CurrentCell = fila.Cells["nomcte"];
+        typeof(DataGridView).GetMethod("OnCellContentDoubleClick", Todo).Invoke(grilla, new object[] { new DataGridViewCellEventArgs(grilla.CurrentCell.ColumnIndex, fila.Index) });
+        Application.DoEvents();
+        f = Application.OpenForms.OfType<FrmGeneraCheques>().Last();
+        Assert.Equal("830001", M<TextBox>(f, "txtNumCheque").Text);
+        Assert.Equal("EMITIDO", M<Label>(f, "lblEstado").Text);
+        BaseDatosFixture.Mensajes.Clear();
+        Clic(f, "BtnAnular");
+        Assert.Equal(new[] { "¿Desea anular el cheque?" }, BaseDatosFixture.Mensajes);
+        Assert.Equal("NULO", M<Label>(f, "lblEstado").Text);
+        Assert.Equal(2, Convert.ToInt32(Sql("SELECT estado FROM FinCheques WHERE id_cheque = @p0", id)));
+        f.Close();
+    }
+}
