@@ -815,7 +815,7 @@ BEGIN
 END
 GO
 CREATE PROCEDURE sp_finListadoCheques @FecIni datetime, @FecFin datetime, @id_misbancos int, @Estado int, @Nulos int, @Rut int, @concepto int,
-    @contabilizado int = 2 AS
+    @contabilizado int = 2, @Nomina int = 0 AS
 BEGIN
     SET NOCOUNT ON;
     SELECT ch.id_cheque, ch.Num_Cheque, ch.id_misbancos, ch.concepto_pago AS codigo, ISNULL(fc.descripcion, '') AS desc_concepto, ch.estado,
@@ -829,6 +829,7 @@ BEGIN
       AND ((ISNULL(@Nulos, 0) = 1 AND ch.estado = 2) OR (ISNULL(@Nulos, 0) = 0 AND ch.estado <> 2 AND (ISNULL(@Estado, -1) NOT IN (0, 1) OR ch.estado = @Estado)))
       AND (ISNULL(@Rut, 0) = 0 OR ch.rut = @Rut) AND (ISNULL(@concepto, 0) = 0 OR ch.concepto_pago = @concepto)
       AND (ISNULL(@contabilizado, 2) NOT IN (0, 1) OR ch.contabilizado = @contabilizado)
+      AND (ISNULL(@Nomina, 0) = 0 OR ch.id_cheque IN (SELECT id_cheque FROM finNomina WHERE nomina = @Nomina))
     ORDER BY ch.fecha_cheque, ch.Num_Cheque;
 END
 GO

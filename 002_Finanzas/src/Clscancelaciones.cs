@@ -674,6 +674,7 @@ namespace Finanzas
             sql = sql + ", '" + filtro["Rut"] + "'";
             sql = sql + ", '" + filtro["concepto"] + "'";
             sql = sql + ", '" + filtro["contabilizado"] + "'";
+            sql = sql + ", " + Conversions.ToInteger(filtro["Nomina"]);
             _bd.SetSentencia(sql);
             return _bd.ObtenerDataset();
         }

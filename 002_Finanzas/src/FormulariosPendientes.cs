@@ -22,7 +22,6 @@ namespace Finanzas
     public class FrmGrupo2 : Form { }
     public class FrmGrupo3 : Form { }
     public class FrmMDocumentos : Form { }
-    public class FrmNominaPagos : Form { }
     public class FrmParametros : Form { }
     public class FrmPerfiles : Form { }
     public class FrmRecDesc : Form { }
@@ -31,7 +30,6 @@ namespace Finanzas
     public class InfDepositos : Form { }
     public class InfPagos : Form { }
     public class InfRcheques : Form { }
-    public class ayuNominas : Form { }
     public class ayuPlandeCuenta : Form { }
     public class ayuPropiedad : Form { }
     public class ayuSocios : Form { }

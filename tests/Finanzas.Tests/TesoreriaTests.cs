@@ -127,4 +127,72 @@ public class TesoreriaTests : IDisposable
         Assert.Equal(2, Convert.ToInt32(Sql("SELECT estado FROM FinCheques WHERE id_cheque = @p0", id)));
         f.Close();
     }
+
+    [Fact]
+    public void NominaDeDosLineasSeGrabaSeListaYEscribeElArchivoDelBanco()
+    {
+        int banco = Banco(83002);
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, 83002, 'PAGO NOMINA')");
+        const string payee = "INSERT INTO conCtacte (rutcte, digcte, nomcte, cuentapago, bancopago, tipocuenta, emacte) VALUES (@p0, '7', @p1, @p2, 1, 'CTD', @p3)";
+        Sql(payee, 83000011, "PROVEEDOR UNO", "00012345", "uno@proveedor.cl");
+        Sql(payee, 83000012, "PROVEEDOR DOS", "00067890", "dos@proveedor.cl");
+        Ribbon("BtnNominadePago");
+        var f = Finanzas.My.MyProject.Forms.FrmNominaPagos;
+        M<TextBox>(f, "txtNomina").Text = "83001";
+        M<ComboBox>(f, "cmbMisBancos").SelectedValue = banco;
+        M<ComboBox>(f, "cmbConcepto").SelectedValue = 83002;
+        var lineas = M<DataGridView>(f, "DgvLineas");
+        lineas.Rows.Add("83000011", "33", "830011", Hoy, 100000m);
+        lineas.Rows.Add("83000012", "33", "830012", Hoy, 50000m);
+        Clic(f, "BtnGuardar");
+        Assert.Equal(new[] { "Nómina 83001 grabada" }, BaseDatosFixture.Mensajes);
+        Assert.Equal(150000m, Convert.ToDecimal(Sql("SELECT SUM(monto) FROM finNomina WHERE nomina = 83001 AND id_misbancos = @p0 AND concepto = '83002'", banco)));
+
+        Ribbon("BtnMostrarNomina");
+        var fila = M<DataGridView>(frm, "dgvNominas").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["dgvNominasNomina"].Value) == 83001);
+        Assert.Equal(150000m, Convert.ToDecimal(fila.Cells["dgvNominasMonto"].Value));
+        Assert.Equal(2, Convert.ToInt32(fila.Cells["DgvNominasPagos"].Value));
+
+        string carpeta = Path.Combine(Path.GetTempPath(), "Finanzas-Nomina-83001");
+        Directory.CreateDirectory(carpeta);
+        string antes = MdlVariables.uni_export;
+        MdlVariables.uni_export = carpeta;
+        modales["DialogForm"] = d => d.DialogResult = DialogResult.OK;
+        BaseDatosFixture.Mensajes.Clear();
+        Clic(f, "BtnArchivoBanco");
+        MdlVariables.uni_export = antes;
+        Assert.Equal(new[] { "Archivo generado en " + carpeta }, BaseDatosFixture.Mensajes);
+        var registros = File.ReadAllLines(Path.Combine(carpeta, "Nomina83001_0.txt"));
+        Assert.Equal(2, registros.Length);
+        Assert.StartsWith("TEC", registros[0]);
+        Assert.Contains("0830000117PROVEEDOR UNO", registros[0]);
+        Assert.Contains("00000100000", registros[0]);
+        Assert.Contains("0830000127PROVEEDOR DOS", registros[1]);
+        f.Close();
+    }
+
+    [Fact]
+    public void LaNominaElegidaEnAyuNominasFiltraLosCheques()
+    {
+        int banco = Banco(83003);
+        const string cheque = "INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, fecha_ingreso, fecha_cheque, estado, monto, girador) VALUES (@p0, @p1, 0, @p2, @p2, 1, 1000, 'NOMINA'); SELECT SCOPE_IDENTITY()";
+        int pagado = Convert.ToInt32(Sql(cheque, 830031, banco, Hoy));
+        Sql(cheque, 830032, banco, Hoy);
+        Sql("INSERT INTO finNomina (id_misbancos, nomina, fecha_nomina, concepto, rut, monto, id_cheque) VALUES (@p0, 83003, @p1, '1', 0, 1000, @p2)", banco, Hoy, pagado);
+        M<ComboBox>(frm, "ComboMisBancosPago").SelectedValue = banco;
+        Ribbon("BtnPagosEmitidos");
+        var grilla = M<DataGridView>(frm, "DgvListaCheques");
+        Assert.Equal(2, grilla.Rows.Count);
+
+        modales["ayuNominas"] = d =>
+        {
+            var g = M<DataGridView>(d, "dgvAyuda");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["Nomina"].Value) == 83003).Cells[0];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(0, g.CurrentCell.RowIndex) });
+        };
+        frm.GetType().GetMethod("txtNomina_ButtonCustomClick", Todo).Invoke(frm, new object[] { null, EventArgs.Empty });
+        Assert.Equal("83003", M<TextBox>(frm, "txtNomina").Text);
+        M<Button>(frm, "BtnFiltrarOC").PerformClick();
+        Assert.Equal(830031L, Convert.ToInt64(Assert.Single(grilla.Rows.Cast<DataGridViewRow>()).Cells["Num_Cheque"].Value));
+    }
 }
