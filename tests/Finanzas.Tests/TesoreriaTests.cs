@@ -195,4 +195,30 @@ public class TesoreriaTests : IDisposable
         M<Button>(frm, "BtnFiltrarOC").PerformClick();
         Assert.Equal(830031L, Convert.ToInt64(Assert.Single(grilla.Rows.Cast<DataGridViewRow>()).Cells["Num_Cheque"].Value));
     }
+
+    [Fact]
+    public void DepositoDeUnPagoYUnAnticipoMarcados()
+    {
+        int banco = Banco(83005);
+        Sql("INSERT INTO venCondicionPago (codpag, nompag, depositable) VALUES (83005, 'CHEQUE AL DIA', 1)");
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (3, 83005, 'DEPOSITOS')");
+        int pago = Convert.ToInt32(Sql("INSERT INTO cobPagoDocumentos (idPago, ndcto, tipondcto, fpago, monto, serie, banco, fecha, rut) VALUES (83005, 830051, 33, 83005, 70000, '830051', 1, @p0, 83000051); SELECT SCOPE_IDENTITY()", Hoy));
+        int anticipo = Convert.ToInt32(Sql("INSERT INTO cobAnticipos (rut, monto, fechapago, codpag, numero) VALUES (83000052, 30000, @p0, 83005, 830052); SELECT SCOPE_IDENTITY()", Hoy));
+        Ribbon("BtnPreparaDepositos");
+        var f = Finanzas.My.MyProject.Forms.FrmDepositos;
+        int folio = Convert.ToInt32(M<TextBox>(f, "txtFolio").Text);
+        M<ComboBox>(f, "cmbMisBancos").SelectedValue = banco;
+        M<TextBox>(f, "txtNumeroDep").Text = "DEP83005";
+        M<ComboBox>(f, "cmbConcepto").SelectedValue = 83005;
+        var g = M<DataGridView>(f, "DgvPendientes");
+        foreach (DataGridViewRow r in g.Rows)
+            r.Cells["CheckBox"].Value = (Convert.ToInt32(r.Cells["origen"].Value) == 1 ? pago : anticipo) == Convert.ToInt32(r.Cells["ID"].Value);
+        Clic(f, "BtnDepositar");
+        Assert.Equal(new[] { "Depósito folio " + folio + " grabado con 2 documentos" }, BaseDatosFixture.Mensajes);
+        const string deposito = "|{0}|DEP83005|{1}|83005";
+        Assert.Equal(string.Format("s" + deposito, folio, banco), Sql("SELECT depositado + '|' + CONVERT(nvarchar(10), foliodep) + '|' + numerodep + '|' + CONVERT(nvarchar(10), bancodep) + '|' + CONVERT(nvarchar(10), conceptoDeposito) FROM cobPagoDocumentos WHERE id = @p0", pago));
+        Assert.Equal(string.Format("s" + deposito, folio, banco), Sql("SELECT depositado + '|' + CONVERT(nvarchar(10), foliodep) + '|' + numerodep + '|' + CONVERT(nvarchar(10), bancodep) + '|' + CONVERT(nvarchar(10), conceptoDeposito) FROM cobAnticipos WHERE id_anticipo = @p0", anticipo));
+        Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => Convert.ToInt32(r.Cells["ID"].Value) == pago && Convert.ToInt32(r.Cells["origen"].Value) == 1);
+        f.Close();
+    }
 }
