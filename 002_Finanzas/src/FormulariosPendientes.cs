@@ -14,7 +14,6 @@ namespace Finanzas
     public class FrmCierreMes : Form { }
     public class FrmComprobanteArriendo : Form { }
     public class FrmCuentasCorrientes : Form { }
-    public class FrmFactoring : Form { }
     public class FrmGenerarDeuda : Form { }
     public class FrmGestionCobranza : Form { }
     public class FrmGrupo1 : Form { }

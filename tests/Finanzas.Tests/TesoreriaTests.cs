@@ -221,4 +221,23 @@ public class TesoreriaTests : IDisposable
         Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => Convert.ToInt32(r.Cells["ID"].Value) == pago && Convert.ToInt32(r.Cells["origen"].Value) == 1);
         f.Close();
     }
+
+    [Fact]
+    public void FactoringNumeradoDespuesDelUltimoSeGraba()
+    {
+        Sql("INSERT INTO finFactoring (numero, monto) VALUES (83040, 1)");
+        Ribbon("BtnFactory");
+        var f = Finanzas.My.MyProject.Forms.FrmFactoring;
+        Assert.Equal(Convert.ToInt64(Sql("SELECT MAX(numero) FROM finFactoring")) + 1, Convert.ToInt64(M<TextBox>(f, "txtNumero").Text));
+        M<TextBox>(f, "txtNumero").Text = "83041";
+        M<TextBox>(f, "txtCodpago").Text = "3";
+        M<TextBox>(f, "txtRutcte").Text = "83000061";
+        M<TextBox>(f, "txtCuenta").Text = "110501";
+        M<TextBox>(f, "txtMonto").Text = "500.000";
+        M<TextBox>(f, "txtGlosa").Text = "FACTURA 830061";
+        Clic(f, "BtnGuardar");
+        Assert.Equal(new[] { "Factoring 83041 grabado" }, BaseDatosFixture.Mensajes);
+        Assert.Equal("83000061|110501|500000|500000", Sql("SELECT CONVERT(nvarchar(10), rutcte) + '|' + cuenta + '|' + CONVERT(nvarchar(20), CONVERT(bigint, monto)) + '|' + CONVERT(nvarchar(20), CONVERT(bigint, saldo)) FROM finFactoring WHERE numero = 83041"));
+        f.Close();
+    }
 }
