@@ -126,6 +126,8 @@ namespace Finanzas
             BtnEliminar.Click += (s, e) => Eliminar();
             BtnRendicion.Click += (s, e) => Rendicion();
             DgvDetalle.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Rendicion(); };
+            TxtNumDoc.ButtonCustom.Visible = true;
+            TxtNumDoc.ButtonCustomClick += (s, e) => BuscarCheque();
             BtnSalir.Click += (s, e) => Close();
         }
 
@@ -196,6 +198,18 @@ namespace Finanzas
             }
             TxtDescripcion.Text = TxtNumDoc.Text = TxtRut.Text = TxtMonto.Text = "";
             Cargar();
+        }
+
+        /// <summary>On a cheque line: the bank's issued cheques not yet in the statement (ayuCheques2) fill number, amount and RUT.</summary>
+        private void BuscarCheque()
+        {
+            if (CmbTipoConcepto.SelectedValue == null || Convert.ToInt32(CmbTipoConcepto.SelectedValue) != 1 || Banco <= 0) return;
+            MdlVariables.retornoString = "";
+            using (var ayuda = new ayuCheques2 { Tag = Banco }) ayuda.ShowDialog(this);
+            if (string.IsNullOrEmpty(MdlVariables.retornoString)) return;
+            TxtNumDoc.Text = MdlVariables.retornoString;
+            TxtMonto.Text = MdlVariables.retornoString2;
+            TxtRut.Text = MdlVariables.retornoInteger.ToString();
         }
 
         private ClsCartola LineaActual()

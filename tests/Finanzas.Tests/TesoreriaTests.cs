@@ -14,7 +14,10 @@ public class TesoreriaTests : IDisposable
 {
     private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     private static readonly DateTime Hoy = DateTime.Today;
-    private readonly FrmMenuprincipal frm = new FrmMenuprincipal();
+    /// <summary>One main window for the class: each window shown starts a user-sensor worker that never ends and keeps a
+    /// pooled connection, so one window per test would use up the pool for the tests that follow.</summary>
+    private static FrmMenuprincipal principal;
+    private readonly FrmMenuprincipal frm = principal ?? (principal = new FrmMenuprincipal());
     /// <summary>Forms (by type name) the code opens modally: the action runs on the form, which is then closed.</summary>
     private readonly Dictionary<string, Action<Form>> modales = new Dictionary<string, Action<Form>>();
     private readonly Timer cerrador = new Timer { Interval = 100 };
@@ -40,7 +43,8 @@ public class TesoreriaTests : IDisposable
     public void Dispose()
     {
         cerrador.Dispose();
-        frm.Dispose();
+        M<TextBox>(frm, "txtNomina").Text = "";
+        frm.Hide();
     }
 
     private static object Sql(string sql, params object[] valores) => InformesTests.Sql(sql, valores);
@@ -88,12 +92,11 @@ public class TesoreriaTests : IDisposable
         int id = Convert.ToInt32(Sql("SELECT id_cheque FROM FinCheques WHERE id_misbancos = @p0 AND estado = 0 AND Num_Cheque = 0 AND monto = 456789 AND rut = 83000001", banco));
         f.Close();
 
-        // The bank first: choosing it hides Emitir (FrmMenuprincipal.8.Designer.cs:138), the ribbon entry shows it again.
-        M<ComboBox>(frm, "ComboMisBancosPago").SelectedValue = banco;
+        // All banks: choosing one would hide Emitir (FrmMenuprincipal.8.Designer.cs:138).
         Ribbon("BtnPagosPorEmitir");
         var grilla = M<DataGridView>(frm, "DgvListaCheques");
-        var fila = Assert.Single(grilla.Rows.Cast<DataGridViewRow>());
-        Assert.Equal(id, Convert.ToInt32(fila.Cells["id_cheque"].Value));
+        Func<DataGridViewRow> cheque = () => grilla.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id_cheque"].Value) == id);
+        var fila = cheque();
         Assert.Equal("PROVEEDORA TESORERIA", fila.Cells["nomcte"].Value);
 
         // Printed as ChequesTests prints: its template, the PDF queue, the number asked by FrmNumeroChequeRango.
@@ -102,7 +105,7 @@ public class TesoreriaTests : IDisposable
         Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
         Sql("INSERT INTO VenFormatos (nombre_archivo, archivo) VALUES ('plantillaCheque', @p0)",
             System.Text.Encoding.UTF8.GetBytes((string)typeof(ChequesTests).GetField("Plantilla", Todo).GetValue(null)));
-        fila.Cells[0].Value = "1";
+        foreach (DataGridViewRow r in grilla.Rows) r.Cells[0].Value = r == fila ? "1" : "0";
         modales["FrmNumeroChequeRango"] = d => { M<TextBox>(d, "txtNumero").Text = "830001"; Clic(d, "BtnAceptar"); };
         var desde = DateTime.Now.AddSeconds(-1);
         BaseDatosFixture.Mensajes.Clear();
@@ -113,7 +116,7 @@ public class TesoreriaTests : IDisposable
         Assert.Contains("PAGUESE A PROVEEDORA TESORERIA", impreso);
 
         Ribbon("BtnPagosEmitidos");
-        fila = Assert.Single(grilla.Rows.Cast<DataGridViewRow>());
+        fila = cheque();
         grilla.CurrentCell = fila.Cells["nomcte"];
         typeof(DataGridView).GetMethod("OnCellContentDoubleClick", Todo).Invoke(grilla, new object[] { new DataGridViewCellEventArgs(grilla.CurrentCell.ColumnIndex, fila.Index) });
         Application.DoEvents();
@@ -179,10 +182,10 @@ public class TesoreriaTests : IDisposable
         int pagado = Convert.ToInt32(Sql(cheque, 830031, banco, Hoy));
         Sql(cheque, 830032, banco, Hoy);
         Sql("INSERT INTO finNomina (id_misbancos, nomina, fecha_nomina, concepto, rut, monto, id_cheque) VALUES (@p0, 83003, @p1, '1', 0, 1000, @p2)", banco, Hoy, pagado);
-        M<ComboBox>(frm, "ComboMisBancosPago").SelectedValue = banco;
         Ribbon("BtnPagosEmitidos");
+        M<Button>(frm, "BtnFiltrarOC").PerformClick();
         var grilla = M<DataGridView>(frm, "DgvListaCheques");
-        Assert.Equal(2, grilla.Rows.Count);
+        Assert.Equal(2, grilla.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToInt32(r.Cells["id_misbancos"].Value) == banco));
 
         modales["ayuNominas"] = d =>
         {
@@ -238,6 +241,34 @@ public class TesoreriaTests : IDisposable
         Clic(f, "BtnGuardar");
         Assert.Equal(new[] { "Factoring 83041 grabado" }, BaseDatosFixture.Mensajes);
         Assert.Equal("83000061|110501|500000|500000", Sql("SELECT CONVERT(nvarchar(10), rutcte) + '|' + cuenta + '|' + CONVERT(nvarchar(20), CONVERT(bigint, monto)) + '|' + CONVERT(nvarchar(20), CONVERT(bigint, saldo)) FROM finFactoring WHERE numero = 83041"));
+        f.Close();
+    }
+
+    [Fact]
+    public void EnLaCartolaElBotonDelNumeroTraeUnChequeDeAyuCheques2()
+    {
+        int banco = Banco(83007);
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, 83007, 'CHEQUES GIRADOS')");
+        Sql("INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, concepto_pago, fecha_ingreso, fecha_cheque, estado, monto) VALUES (830071, @p0, 83000071, 83007, @p1, @p1, 1, 45000)", banco, Hoy);
+        // ayuCheques2 reads the company name from the main window's default instance.
+        Finanzas.My.MyProject.Forms.FrmMenuprincipal = frm;
+        Ribbon("BtnIngresoCartolas");
+        var f = Finanzas.My.MyProject.Forms.FrmCartola;
+        M<ComboBox>(f, "cmbMisBancos").SelectedValue = banco;
+        M<ComboBox>(f, "CmbTipoConcepto").SelectedValue = 1;
+        modales["ayuCheques2"] = d =>
+        {
+            var g = M<DataGridView>(d, "dgvAyuda");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt64(r.Cells["Num_Cheque"].Value) == 830071).Cells["Num_Cheque"];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex) });
+        };
+        var numero = M<TextBox>(f, "TxtNumDoc");
+        numero.GetType().GetMethod("OnButtonCustomClick", Todo).Invoke(numero, new object[] { EventArgs.Empty });
+        Finanzas.My.MyProject.Forms.FrmMenuprincipal = null;
+        Assert.Equal("830071", numero.Text);
+        Assert.Equal("83000071", M<TextBox>(f, "TxtRut").Text);
+        Assert.Equal(45000m, decimal.Parse(M<TextBox>(f, "TxtMonto").Text));
+        Assert.Empty(BaseDatosFixture.Mensajes);
         f.Close();
     }
 }
