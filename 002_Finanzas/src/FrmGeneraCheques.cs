@@ -159,6 +159,7 @@ namespace Finanzas
             lblEstado.Text = (cheque.Estado == 2 ? "NULO" : cheque.Estado == 1 ? "EMITIDO" : "POR EMITIR")
                 + (cheque.contabilizado == 1 ? " - CONTABILIZADO " + cheque.numCompro : "");
             DgvDetalle.DataSource = cheque.CancelacionesCheque().Tables[0];
+            if (DgvDetalle.Columns.Contains("id_cheque")) DgvDetalle.Columns["id_cheque"].Visible = false;
         }
 
         private void MostrarPago(int idPago)
