@@ -13,18 +13,14 @@ namespace Finanzas
     public class FrmCierreMes : Form { }
     public class FrmComprobanteArriendo : Form { }
     public class FrmCuentasCorrientes : Form { }
-    public class FrmDepositos : Form { }
-    public class FrmFactoring : Form { }
     public class FrmGenerarDeuda : Form { }
     public class FrmGestionCobranza : Form { }
-    public class FrmNominaPagos : Form { }
     public class FrmRecDesc : Form { }
     public class FrmRecargosDectosMaestro : Form { }
     public class InfDepBanco : Form { }
     public class InfDepositos : Form { }
     public class InfPagos : Form { }
     public class InfRcheques : Form { }
-    public class ayuNominas : Form { }
     public class ayuPlandeCuenta : Form { }
     public class ayuPropiedad : Form { }
     public class ayuSocios : Form { }
@@ -38,11 +34,6 @@ namespace Finanzas
     public class FrmDatosPago : Form
     {
         public decimal saldoactual;
-    }
-
-    public class FrmGeneraCheques : Form
-    {
-        public int tipo;
     }
 
     public class FrmIngresoPropiedad : Form
