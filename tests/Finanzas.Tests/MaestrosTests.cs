@@ -11,15 +11,23 @@ using Xunit;
 
 /// <summary>Issue 12: the master-data forms opened from the main window's ribbon save, find (by code and lookup) and delete (keys 81xxx).</summary>
 [Collection("BaseDatos")]
-public class FormulariosMaestrosTests : IDisposable
+public class FormulariosMaestrosTests : IDisposable, IClassFixture<FormulariosMaestrosTests.Ventana>
 {
+    /// <summary>One main window for the class's tests.</summary>
+    public sealed class Ventana : IDisposable
+    {
+        public readonly FrmMenuprincipal Frm = new FrmMenuprincipal();
+        public Ventana() { Frm.Show(); Application.DoEvents(); }
+        public void Dispose() => Frm.Dispose();
+    }
+
     private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     private readonly FrmMenuprincipal frm;
     private readonly Timer vigia = new Timer { Interval = 50 };
     /// <summary>Forms (by type name) to act on once they show: the form opened from the ribbon, the lookup dialogs it opens.</summary>
     private readonly Dictionary<string, Action<Form>> pendientes = new Dictionary<string, Action<Form>>();
 
-    public FormulariosMaestrosTests()
+    public FormulariosMaestrosTests(Ventana ventana)
     {
         vigia.Tick += (s, e) =>
         {
@@ -31,15 +39,12 @@ public class FormulariosMaestrosTests : IDisposable
                 }
         };
         vigia.Start();
-        frm = new FrmMenuprincipal();
-        frm.Show();
-        Application.DoEvents();
+        frm = ventana.Frm;
         BaseDatosFixture.Mensajes.Clear();
     }
 
     public void Dispose()
     {
-        frm.Dispose();
         vigia.Dispose();
     }
 
@@ -208,6 +213,7 @@ public class FormulariosMaestrosTests : IDisposable
         // Saving the new default took the mark off the bank's other account (after the question), not off the other bank's.
         Assert.Contains("El banco ya tiene otra cuenta por defecto. ¿Desea reemplazarla?", BaseDatosFixture.Mensajes);
         Assert.Equal("81-09", Sql("SELECT ctacorriente FROM cobMisBancos WHERE codban IN (81006, 81007) AND [default] = 1"));
+        Sql("DELETE FROM cobMisBancos WHERE codban IN (81006, 81007); DELETE FROM conBancos WHERE idBanco = '081006'");
     }
 
     [Fact]
