@@ -34,7 +34,6 @@ namespace Finanzas
     public class ayuNominas : Form { }
     public class ayuPlandeCuenta : Form { }
     public class ayuPropiedad : Form { }
-    public class ayuSocios : Form { }
     public class ayuitemCuenta : Form { }
 
     public class FrmCancelaciones : Form
@@ -115,35 +114,5 @@ namespace Finanzas
         internal ComboBoxEx cmbTipoCompromiso = new ComboBoxEx();
         internal ComboBoxEx cmbTipoGestion = new ComboBoxEx();
         internal ComboBoxEx cmbCobrador = new ComboBoxEx();
-    }
-
-    public class FrmIngresoSocios : Form
-    {
-        internal IntegerInput txtRut = new IntegerInput();
-        internal TextBoxX txtDig = new TextBoxX();
-        internal LabelX lblInscrito = new LabelX();
-        internal LabelX lblestado = new LabelX();
-        internal CheckBoxX CheckFallecido = new CheckBoxX();
-        internal ButtonX btnInscripcion = new ButtonX();
-
-        public void verificarPermisoAprobacion() { }
-        public void activarConsulta() { }
-    }
-
-    public class frmInscripcionSocios : Form
-    {
-        internal IntegerInput TxtCorrelativo = new IntegerInput();
-        internal IntegerInput txtRutSocio = new IntegerInput();
-        internal TextBoxX txtDig = new TextBoxX();
-        internal TextBoxX TxtNombres = new TextBoxX();
-        public int docto, unineg, concepto;
-        internal IntegerInput txtMonto = new IntegerInput();
-        internal RibbonControl RibbonControl1 = new RibbonControl();
-        internal LabelX lblcontabilizar = new LabelX();
-        internal ButtonItem BtnContabilizar = new ButtonItem();
-        internal ButtonItem BtnGuardar = new ButtonItem();
-        internal ButtonItem BtnPagar = new ButtonItem();
-
-        public void activaCantInscripciones() { }
     }
 }

@@ -6,13 +6,16 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace Finanzas
 {
     /// <summary>
-    /// Posts the inscriptions ticked in the main window's dgvListaInscripciones (BtnContabilizarInscrip). Each one is
+    /// Posts the inscription handed over in Tag (a correlativo, from frmInscripcionSocios) or else the ones ticked in the
+    /// main window's dgvListaInscripciones (BtnContabilizarInscrip). Each one is
     /// debited to its concept's account (finConceptos tipo 4) as a document of the member, and credited to the account
     /// of its document type (venDocumentosSii); the lines go through Clscentralizacion.centralizaGrillaInscripciones and
     /// each inscription is left contabilizado with the voucher's type and number.
     /// </summary>
     public class FrmCentralizacionSocios : FrmCentralizacionBase
     {
+        private int entregado;
+
         public FrmCentralizacionSocios()
         {
             Name = "FrmCentralizacionSocios";
@@ -23,10 +26,15 @@ namespace Finanzas
         protected override void Preparar()
         {
             Columnas("correlativo", "cuenta", "debe", "haber", "glosa_linea", "ctacte", "tipo_docto", "num_docto", "vencimiento", "uni_negocio");
-            foreach (DataGridViewRow g in My.MyProject.Forms.FrmMenuprincipal.dgvListaInscripciones.Rows)
+            entregado = Tag is int n ? n : 0;
+            var correlativos = new List<int>();
+            if (entregado != 0) correlativos.Add(entregado);
+            else
+                foreach (DataGridViewRow g in My.MyProject.Forms.FrmMenuprincipal.dgvListaInscripciones.Rows)
+                    if (!g.IsNewRow && Conversions.ToBoolean(g.Cells[0].Value)) correlativos.Add(Conversions.ToInteger(g.Cells["correlativo"].Value));
+            foreach (int correlativo in correlativos)
             {
-                if (g.IsNewRow || !Conversions.ToBoolean(g.Cells[0].Value)) continue;
-                var ins = new ClsInscripciones(MdlVariables.StrCon) { correlativo = Conversions.ToInteger(g.Cells["correlativo"].Value) };
+                var ins = new ClsInscripciones(MdlVariables.StrCon) { correlativo = correlativo };
                 if (!ins.LeerInscripcion() || ins.contabilizado == 1) continue;
                 var concepto = new clsConceptos(MdlVariables.StrCon) { tipo = "4", codigo = ins.concepto.ToString() };
                 concepto.Leer();
@@ -83,6 +91,7 @@ namespace Finanzas
                 ins.ActualizarInscripcion();
             }
             // Opened from the main window's list (BtnContabilizarInscrip): the list is filtered again without what was posted.
+            if (entregado != 0) return;
             var principal = My.MyProject.Forms.FrmMenuprincipal;
             if (principal.contabilizaGridInscripciones) principal.btnFiltrarInscrip.PerformClick();
         }

@@ -467,7 +467,7 @@ namespace Finanzas
                 SuperTabItemSocios.Visible = true;
                 SuperTabItemSocios.Text = "SOCIOS";
                 var datos = new Dictionary<string, string>();
-                if (txtPeriodoSocios.Value > 0) datos["periodo"] = txtPeriodoSocios.Value.ToString();
+                datos["periodo"] = txtPeriodoSocios.Value.ToString();
                 if (CkRangoFechasSocios.Checked)
                 {
                     datos["fechaIni"] = Conversions.ToString(dtpFechaIniSocios.Value);
