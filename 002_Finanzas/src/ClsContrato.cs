@@ -347,6 +347,7 @@ namespace Finanzas
             }
 
             dr.Close();
+            _bd.CerrarBD();
             return resultado;
         }
         /// <summary>
@@ -415,6 +416,7 @@ namespace Finanzas
             if (dr.Read())
                 resultado = true;
             dr.Close();
+            _bd.CerrarBD();
             resultado = resultado;
             return resultado;
         }
@@ -437,12 +439,13 @@ namespace Finanzas
             sql = sql + " and c.activo=1 "; 
 
             SqlDataReader dr = _bd.obtenerDatos(sql);
-            // When no row is found the reader is left open on this path.
-            if (dr.Read())
+            bool hay = dr.Read();
+            dr.Close();
+            _bd.CerrarBD();
+            if (hay)
             {
                 resultado = -1;
                 count = Conversions.ToInteger(_bd.obtenerEscalar(sql));
-                dr.Close();
                 resultado = count;
             }
             else

@@ -290,6 +290,7 @@ namespace Finanzas
 			}
 
 			dr.Close();
+			_bd.CerrarBD();
 			return val;
 		}
 

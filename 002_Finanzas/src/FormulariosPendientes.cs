@@ -12,11 +12,9 @@ namespace Finanzas
     public class FrmAgregarGestion : Form { }
     public class FrmAnticipos : Form { }
     public class FrmCierreMes : Form { }
-    public class FrmComprobanteArriendo : Form { }
     public class FrmCuentasCorrientes : Form { }
     public class FrmDepositos : Form { }
     public class FrmFactoring : Form { }
-    public class FrmGenerarDeuda : Form { }
     public class FrmGestionCobranza : Form { }
     public class FrmGrupo1 : Form { }
     public class FrmGrupo2 : Form { }
@@ -33,7 +31,6 @@ namespace Finanzas
     public class InfRcheques : Form { }
     public class ayuNominas : Form { }
     public class ayuPlandeCuenta : Form { }
-    public class ayuPropiedad : Form { }
     public class ayuitemCuenta : Form { }
 
     public class FrmCancelaciones : Form
@@ -80,16 +77,6 @@ namespace Finanzas
     public class FrmGeneraCheques : Form
     {
         public int tipo;
-    }
-
-    public class FrmIngresoPropiedad : Form
-    {
-        internal TextBoxX TxbIdPropiedad = new TextBoxX();
-    }
-
-    public class FrmGenerarContrato : Form
-    {
-        internal TextBoxX txtNumCheque = new TextBoxX();
     }
 
     public class FrmFlujoVencimientos : Form

@@ -15,11 +15,14 @@ public class SociosArriendosTests : PruebaBD, IDisposable
     private static readonly DateTime Hoy = DateTime.Today;
     private readonly int mensajes = BaseDatosFixture.Mensajes.Count;
     private readonly List<Timer> relojes = new List<Timer>();
+    /// <summary>One main window for the class: each one built holds connections the classes' readers leave open.</summary>
+    private static FrmMenuprincipal principal;
     private readonly FrmMenuprincipal f;
 
     public SociosArriendosTests()
     {
-        f = Finanzas.My.MyProject.Forms.FrmMenuprincipal;
+        if (principal == null || principal.IsDisposed) principal = new FrmMenuprincipal();
+        f = principal;
         f.Show();
         Application.DoEvents();
     }
@@ -28,7 +31,7 @@ public class SociosArriendosTests : PruebaBD, IDisposable
     {
         relojes.ForEach(r => r.Dispose());
         foreach (Form abierto in Application.OpenForms.Cast<Form>().Where(a => !(a is FrmMenuprincipal)).ToList()) abierto.Dispose();
-        f.Dispose();
+        f.Hide();
         base.Dispose();
     }
 
@@ -183,6 +186,147 @@ public class SociosArriendosTests : PruebaBD, IDisposable
         finally
         {
             Valor("DELETE FROM cobInscripcionSocios WHERE rutsoc = 85000002");
+        }
+    }
+
+    /// <summary>Picks the row of the property in the ayuPropiedad the form opens, with a double-click.</summary>
+    private Func<bool> Propiedad(int id) => Modal<ayuPropiedad>(a =>
+    {
+        var g = M<DataGridView>(a, "dgvAyuda");
+        DobleClic(g, g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id"].Value) == id).Index, "descripcion");
+    });
+
+    [Fact]
+    public void PropiedadYContratoConDosPropiedadesGrabadosYListados()
+    {
+        Valor("INSERT INTO acfTipoBien (id, descripcion) VALUES (850, 'DEPTO 85')");
+        Valor("INSERT INTO conCtacte (rutcte, digcte, nomcte) VALUES (85000010, '1', 'ARRENDATARIO 85')");
+        Valor("INSERT INTO acfBienes (id, descripcion, idTipoBien, direccion, valorArriendo, estado) VALUES (85001, 'BODEGA 85', 850, 'CALLE 85', 200000, 0)");
+        int id = Entero("SELECT ISNULL(MAX(id), 0) + 1 FROM acfBienes"), numero = Entero("SELECT ISNULL(MAX(numeroContrato), 0) + 1 FROM arrContratos");
+        try
+        {
+            Clic(f, "BtnAgregarPropiedad");
+            var p = Abierto<FrmIngresoPropiedad>();
+            Assert.Equal(id.ToString(), M<Control>(p, "TxbIdPropiedad").Text);
+            M<Control>(p, "txtDescripcion").Text = "DEPTO 85-A";
+            M<ComboBox>(p, "cmbTipoBien").SelectedValue = 850;
+            M<Control>(p, "txtDireccion").Text = "AVENIDA 85";
+            M<Control>(p, "txtValorArriendo").Text = "350.000";
+            Clic(p, "BtnGuardar");
+            Assert.Equal(new[] { "Propiedad N° " + id + " grabada" }, Mensajes());
+            p.Close();
+
+            Clic(f, "BtnGrillaPropiedade");
+            var g = M<DataGridView>(f, "DgvPropiedades");
+            var fila = g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+            Assert.Equal("DEPTO 85-A 350000", fila.Cells["descripcion"].Value + " " + Convert.ToDecimal(fila.Cells["valorArriendo"].Value).ToString("0"));
+            DobleClic(g, fila.Index, "descripcion");
+            DobleClic(g, fila.Index, "descripcion");
+            var leida = Application.OpenForms.OfType<FrmIngresoPropiedad>().Single();
+            Assert.Equal("DEPTO 85-A AVENIDA 85 350000", M<Control>(leida, "txtDescripcion").Text + " " + M<Control>(leida, "txtDireccion").Text + " " + M<Control>(leida, "txtValorArriendo").Text);
+            leida.Close();
+
+            Clic(f, "BtnGenerarContrato");
+            var c = Abierto<FrmGenerarContrato>();
+            Assert.Equal(numero.ToString(), M<Control>(c, "txtNumCheque").Text);
+            M<Control>(c, "txtDescripcion").Text = "CONTRATO 85";
+            M<Control>(c, "txtRutArrendatario").Text = "85000010";
+            Salir(M<Control>(c, "txtRutArrendatario"));
+            Assert.Equal("ARRENDATARIO 85", M<Control>(c, "txtNombreArrendatario").Text);
+            M<Control>(c, "txtDiaVencimiento").Text = "5";
+            foreach (int bien in new[] { id, 85001 })
+            {
+                var elegida = Propiedad(bien);
+                Clic(c, "BtnAgregar");
+                Assert.True(elegida());
+            }
+            Assert.Equal("550.000,00", M<Control>(c, "txtTotalCanon").Text);
+            Clic(c, "BtnGuardar");
+            Assert.Equal(new[] { "Propiedad N° " + id + " grabada", "Contrato N° " + numero + " grabado" }, Mensajes());
+            Assert.Equal("550000 5 1", Convert.ToDecimal(Valor("SELECT totalCanon FROM arrContratos WHERE numeroContrato = @p0", numero)).ToString("0") + " " +
+                Valor("SELECT fechaVencimiento FROM arrContratos WHERE numeroContrato = @p0", numero) + " " + Valor("SELECT activo FROM arrContratos WHERE numeroContrato = @p0", numero));
+            Assert.Equal(2, Entero("SELECT COUNT(*) FROM acfBienes WHERE id IN (@p0, 85001) AND estado = 1", id));
+            c.Close();
+
+            Clic(f, "BtnGrillaContratos");
+            var gc = M<DataGridView>(f, "DgvContratos");
+            var contrato = gc.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["numeroContrato"].Value) == numero);
+            Assert.Equal("CONTRATO 85 ARRENDATARIO 85", contrato.Cells["descripcion"].Value + " " + contrato.Cells["nombreArrendatario"].Value);
+            DobleClic(gc, contrato.Index, "descripcion");
+            var leido = Application.OpenForms.OfType<FrmGenerarContrato>().Single();
+            Assert.Equal(new[] { id + " 350000", "85001 200000" }, M<DataGridView>(leido, "dgvLineas").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["idBien"].Value + " " + Convert.ToDecimal(r.Cells["valorArriendo"].Value).ToString("0")));
+        }
+        finally
+        {
+            Valor("DELETE FROM arrContratosRef WHERE numeroContrato = @p0", numero);
+            Valor("DELETE FROM arrContratos WHERE numeroContrato = @p0", numero);
+            Valor("DELETE FROM acfBienes WHERE id IN (@p0, 85001)", id);
+        }
+    }
+
+    /// <summary>An active contract with one property: canon 300000, payment day 10.</summary>
+    private static void Contrato(int numero)
+    {
+        Valor("INSERT INTO arrContratos (numeroContrato, descripcion, rutArrendatario, nombreArrendatario, activo, totalCanon, paridad, fechaVencimiento, idUniNeg) " +
+            "VALUES (@p0, 'LOCAL 85', '85000020', 'ARRENDATARIO 85', 1, 300000, 1, 10, 0)", numero);
+        Valor("INSERT INTO arrContratosRef (numeroContrato, idLinea, idbien, valorArriendo, paridad, montoTotal) VALUES (@p0, 1, 85002, 300000, 1, 300000)", numero);
+    }
+
+    [Fact]
+    public void DeudaDelMesGeneradaYVistaEnMovimientos()
+    {
+        Contrato(85101);
+        try
+        {
+            Clic(f, "BtnGenerarfDeuda");
+            var d = Abierto<FrmGenerarDeuda>();
+            M<Control>(d, "txtPeriodo").Text = "2085";
+            M<ComboBox>(d, "cmbMes").SelectedIndex = 2;
+            Assert.Equal("ARRIENDO MARZO", M<Control>(d, "txtConcepto").Text);
+            var g = M<DataGridView>(d, "dgvContratos");
+            g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["numeroContrato"].Value) == 85101).Cells["check"].Value = true;
+            Clic(d, "BtnGenerar");
+            Assert.Equal(new[] { "Deuda generada para 1 contratos" }, Mensajes());
+
+            M<Control>(f, "TxbNumContratoMov").Text = "85101";
+            M<Control>(f, "TxbPeriodoMov").Text = "2085";
+            Clic(f, "BtnGrillaMovimientos");
+            var m = M<DataGridView>(f, "DgvMovimientos");
+            Assert.Equal("3 10-03-2085 ARRIENDO MARZO 300000", string.Join(" ", m.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["mes"].Value + " " +
+                Convert.ToDateTime(r.Cells["fecha"].Value).ToString("dd-MM-yyyy") + " " + r.Cells["concepto"].Value + " " + Convert.ToDecimal(r.Cells["valor"].Value).ToString("0"))));
+        }
+        finally
+        {
+            Valor("DELETE FROM arrMovimientos WHERE numeroContrato = 85101");
+            Valor("DELETE FROM arrContratosRef WHERE numeroContrato = 85101");
+            Valor("DELETE FROM arrContratos WHERE numeroContrato = 85101");
+        }
+    }
+
+    [Fact]
+    public void ComprobanteDeArriendoDelMes()
+    {
+        Contrato(85201);
+        Valor("INSERT INTO arrMovimientos (numeroContrato, periodo, mes, fecha, idBien, concepto, tipoConcepto, valor, paridad) VALUES (85201, 2085, 4, @p0, 85002, 'ARRIENDO ABRIL', 1, 300000, 1)", new DateTime(2085, 4, 10));
+        try
+        {
+            Clic(f, "btnComprobanteArr");
+            var v = Abierto<FrmComprobanteArriendo>();
+            M<Control>(v, "txtContrato").Text = "85201";
+            M<DateTimePicker>(v, "dtpFecha").Value = new DateTime(2085, 4, 1);
+            Clic(v, "BtnMostrar");
+            Assert.Equal(new[] { "85201 ARRENDATARIO 85 ARRIENDO ABRIL 300000" }, M<DataGridView>(v, "dgvComprobante").Rows.Cast<DataGridViewRow>().Select(r =>
+                r.Cells["numeroContrato"].Value + " " + r.Cells["nombreArrendatario"].Value + " " + r.Cells["concepto"].Value + " " + Convert.ToDecimal(r.Cells["valor"].Value).ToString("0")));
+            M<DateTimePicker>(v, "dtpFecha").Value = new DateTime(2085, 5, 1);
+            Clic(v, "BtnMostrar");
+            Assert.Equal(new[] { "No hay movimientos de arriendo para el comprobante" }, Mensajes());
+        }
+        finally
+        {
+            Valor("DELETE FROM arrMovimientos WHERE numeroContrato = 85201");
+            Valor("DELETE FROM arrContratosRef WHERE numeroContrato = 85201");
+            Valor("DELETE FROM arrContratos WHERE numeroContrato = 85201");
         }
     }
 }
