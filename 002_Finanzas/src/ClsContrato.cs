@@ -347,7 +347,6 @@ namespace Finanzas
             }
 
             dr.Close();
-            _bd.CerrarBD();
             return resultado;
         }
         /// <summary>
@@ -416,7 +415,6 @@ namespace Finanzas
             if (dr.Read())
                 resultado = true;
             dr.Close();
-            _bd.CerrarBD();
             resultado = resultado;
             return resultado;
         }
@@ -439,13 +437,12 @@ namespace Finanzas
             sql = sql + " and c.activo=1 "; 
 
             SqlDataReader dr = _bd.obtenerDatos(sql);
-            bool hay = dr.Read();
-            dr.Close();
-            _bd.CerrarBD();
-            if (hay)
+            // When no row is found the reader is left open on this path.
+            if (dr.Read())
             {
                 resultado = -1;
                 count = Conversions.ToInteger(_bd.obtenerEscalar(sql));
+                dr.Close();
                 resultado = count;
             }
             else

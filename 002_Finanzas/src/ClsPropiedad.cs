@@ -290,7 +290,6 @@ namespace Finanzas
 			}
 
 			dr.Close();
-			_bd.CerrarBD();
 			return val;
 		}
 

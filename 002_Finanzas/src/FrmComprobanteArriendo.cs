@@ -28,18 +28,18 @@ namespace Finanzas
 
         private void InitializeComponent()
         {
-            txtRut = new TextBoxX { Location = new Point(95, 10), Width = 120, MaxLength = 12 };
+            txtRut = new TextBoxX { Location = new Point(110, 10), Width = 120, MaxLength = 12 };
             txtRut.ButtonCustom.Visible = true;
-            dtpFecha = new DateTimeInput { Format = DateTimePickerFormat.Custom, CustomFormat = "MM/yyyy", Location = new Point(265, 10), Width = 90 };
-            txtContrato = new TextBoxX { Location = new Point(440, 10), Width = 90 };
+            dtpFecha = new DateTimeInput { Format = DateTimePickerFormat.Custom, CustomFormat = "MM/yyyy", Location = new Point(280, 10), Width = 90 };
+            txtContrato = new TextBoxX { Location = new Point(455, 10), Width = 90 };
             txtContrato.ButtonCustom.Visible = true;
-            BtnMostrar = new ButtonX { Text = "Mostrar", Location = new Point(550, 8), Size = new Size(90, 26) };
+            BtnMostrar = new ButtonX { Text = "Mostrar", Location = new Point(565, 8), Size = new Size(90, 26) };
             lblEmpresa = new LabelX { Location = new Point(10, 42), AutoSize = true };
             var arriba = new Panel { Dock = DockStyle.Top, Height = 66 };
             arriba.Controls.AddRange(new Control[] {
                 new LabelX { Text = "Rut Arrendatario", Location = new Point(10, 13), AutoSize = true }, txtRut,
-                new LabelX { Text = "Mes", Location = new Point(230, 13), AutoSize = true }, dtpFecha,
-                new LabelX { Text = "N° Contrato", Location = new Point(370, 13), AutoSize = true }, txtContrato, BtnMostrar, lblEmpresa });
+                new LabelX { Text = "Mes", Location = new Point(245, 13), AutoSize = true }, dtpFecha,
+                new LabelX { Text = "N° Contrato", Location = new Point(385, 13), AutoSize = true }, txtContrato, BtnMostrar, lblEmpresa });
 
             dgvComprobante = new DataGridViewX { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, BackgroundColor = Color.White };
             BtnSalir = new ButtonX { Text = "Salir", Location = new Point(780, 8), Size = new Size(90, 26) };

@@ -61,7 +61,7 @@ namespace Finanzas
 
         private void InitializeComponent()
         {
-            var arriba = new Panel { Dock = DockStyle.Top, Height = 178 };
+            var arriba = new Panel { Dock = DockStyle.Top, Height = 204 };
             txtNumCheque = Campo(arriba, "N° Contrato", new TextBoxX { ReadOnly = true });
             txtDescripcion = Campo(arriba, "Descripción", new TextBoxX { MaxLength = 150 });
             cmbActivo = Campo(arriba, "Estado", new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList });
@@ -81,8 +81,8 @@ namespace Finanzas
             txtTotalCanon = Campo(arriba, "Total Canon", new TextBoxX { ReadOnly = true, TextAlign = HorizontalAlignment.Right });
             cmbUniNeg = Campo(arriba, "Unidad Negocio", new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList });
             cmbSucursal = Campo(arriba, "Sucursal", new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList });
-            BtnAgregar = new ButtonX { Text = "Agregar Propiedad", Location = new Point(318, 140), Size = new Size(140, 26) };
-            BtnQuitar = new ButtonX { Text = "Quitar Propiedad", Location = new Point(463, 140), Size = new Size(140, 26) };
+            BtnAgregar = new ButtonX { Text = "Agregar Propiedad", Location = new Point(8, 170), Size = new Size(140, 26) };
+            BtnQuitar = new ButtonX { Text = "Quitar Propiedad", Location = new Point(153, 170), Size = new Size(140, 26) };
             arriba.Controls.AddRange(new Control[] { BtnAgregar, BtnQuitar });
 
             dgvLineas = new DataGridViewX { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
@@ -111,7 +111,7 @@ namespace Finanzas
             Controls.Add(abajo);
             Name = "FrmGenerarContrato";
             Text = "Contrato de Arriendo";
-            ClientSize = new Size(935, 420);
+            ClientSize = new Size(935, 446);
             StartPosition = FormStartPosition.CenterScreen;
 
             Load += (s, e) => Cargar();

@@ -39,15 +39,15 @@ namespace Finanzas
             txtPeriodo = new IntegerInput { Location = new Point(70, 10), Width = 60 };
             cmbMes = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(175, 10), Width = 110 };
             txtDia = new IntegerInput { Location = new Point(420, 10), Width = 40, MinValue = 1, MaxValue = 31, Text = "1" };
-            txtParidad = new TextBoxX { Location = new Point(575, 10), Width = 80, Text = "1", TextAlign = HorizontalAlignment.Right };
+            txtParidad = new TextBoxX { Location = new Point(590, 10), Width = 80, Text = "1", TextAlign = HorizontalAlignment.Right };
             txtConcepto = new TextBoxX { Location = new Point(70, 40), Width = 285, MaxLength = 100 };
             txtIdConcepto = new IntegerInput { Location = new Point(420, 40), Width = 40, Text = "1" };
             var arriba = new Panel { Dock = DockStyle.Top, Height = 72 };
             arriba.Controls.AddRange(new Control[] {
                 new LabelX { Text = "Período", Location = new Point(10, 13), AutoSize = true }, txtPeriodo,
                 new LabelX { Text = "Mes", Location = new Point(140, 13), AutoSize = true }, cmbMes,
-                new LabelX { Text = "Día (sin día de pago)", Location = new Point(295, 13), AutoSize = true }, txtDia,
-                new LabelX { Text = "Paridad (sin paridad)", Location = new Point(470, 13), AutoSize = true }, txtParidad,
+                new LabelX { Text = "Día (si falta)", Location = new Point(295, 13), AutoSize = true }, txtDia,
+                new LabelX { Text = "Paridad (si falta)", Location = new Point(470, 13), AutoSize = true }, txtParidad,
                 new LabelX { Text = "Concepto", Location = new Point(10, 43), AutoSize = true }, txtConcepto,
                 new LabelX { Text = "Código", Location = new Point(365, 43), AutoSize = true }, txtIdConcepto });
 

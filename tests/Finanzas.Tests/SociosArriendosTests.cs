@@ -15,12 +15,15 @@ public class SociosArriendosTests : PruebaBD, IDisposable
     private static readonly DateTime Hoy = DateTime.Today;
     private readonly int mensajes = BaseDatosFixture.Mensajes.Count;
     private readonly List<Timer> relojes = new List<Timer>();
-    /// <summary>One main window for the class: each one built holds connections the classes' readers leave open.</summary>
+    /// <summary>One main window for the class: each one built holds connections the classes' readers leave open. Those
+    /// connections go to a pool of this class's own (another Application Name), so they leave the other tests' pool alone.</summary>
     private static FrmMenuprincipal principal;
     private readonly FrmMenuprincipal f;
+    private readonly string cadena = MdlVariables.StrCon;
 
     public SociosArriendosTests()
     {
+        MdlVariables.StrCon = cadena + ";Application Name=SociosArriendosTests";
         if (principal == null || principal.IsDisposed) principal = new FrmMenuprincipal();
         f = principal;
         f.Show();
@@ -32,6 +35,7 @@ public class SociosArriendosTests : PruebaBD, IDisposable
         relojes.ForEach(r => r.Dispose());
         foreach (Form abierto in Application.OpenForms.Cast<Form>().Where(a => !(a is FrmMenuprincipal)).ToList()) abierto.Dispose();
         f.Hide();
+        MdlVariables.StrCon = cadena;
         base.Dispose();
     }
 
