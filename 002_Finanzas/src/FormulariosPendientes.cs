@@ -11,9 +11,7 @@ namespace Finanzas
     public class FrmAgregarGestion : Form { }
     public class FrmAnticipos : Form { }
     public class FrmCierreMes : Form { }
-    public class FrmComprobanteArriendo : Form { }
     public class FrmCuentasCorrientes : Form { }
-    public class FrmGenerarDeuda : Form { }
     public class FrmGestionCobranza : Form { }
     public class FrmRecDesc : Form { }
     public class FrmRecargosDectosMaestro : Form { }
@@ -22,8 +20,6 @@ namespace Finanzas
     public class InfPagos : Form { }
     public class InfRcheques : Form { }
     public class ayuPlandeCuenta : Form { }
-    public class ayuPropiedad : Form { }
-    public class ayuSocios : Form { }
     public class ayuitemCuenta : Form { }
 
     public class FrmCancelaciones : Form
@@ -34,16 +30,6 @@ namespace Finanzas
     public class FrmDatosPago : Form
     {
         public decimal saldoactual;
-    }
-
-    public class FrmIngresoPropiedad : Form
-    {
-        internal TextBoxX TxbIdPropiedad = new TextBoxX();
-    }
-
-    public class FrmGenerarContrato : Form
-    {
-        internal TextBoxX txtNumCheque = new TextBoxX();
     }
 
     public class FrmFlujoVencimientos : Form
@@ -70,33 +56,4 @@ namespace Finanzas
         internal ComboBoxEx cmbCobrador = new ComboBoxEx();
     }
 
-    public class FrmIngresoSocios : Form
-    {
-        internal IntegerInput txtRut = new IntegerInput();
-        internal TextBoxX txtDig = new TextBoxX();
-        internal LabelX lblInscrito = new LabelX();
-        internal LabelX lblestado = new LabelX();
-        internal CheckBoxX CheckFallecido = new CheckBoxX();
-        internal ButtonX btnInscripcion = new ButtonX();
-
-        public void verificarPermisoAprobacion() { }
-        public void activarConsulta() { }
-    }
-
-    public class frmInscripcionSocios : Form
-    {
-        internal IntegerInput TxtCorrelativo = new IntegerInput();
-        internal IntegerInput txtRutSocio = new IntegerInput();
-        internal TextBoxX txtDig = new TextBoxX();
-        internal TextBoxX TxtNombres = new TextBoxX();
-        public int docto, unineg, concepto;
-        internal IntegerInput txtMonto = new IntegerInput();
-        internal RibbonControl RibbonControl1 = new RibbonControl();
-        internal LabelX lblcontabilizar = new LabelX();
-        internal ButtonItem BtnContabilizar = new ButtonItem();
-        internal ButtonItem BtnGuardar = new ButtonItem();
-        internal ButtonItem BtnPagar = new ButtonItem();
-
-        public void activaCantInscripciones() { }
-    }
 }
