@@ -37,11 +37,6 @@ namespace Finanzas
     public class ayuSocios : Form { }
     public class ayuitemCuenta : Form { }
 
-    public class FrmCancelaciones : Form
-    {
-        internal TextBoxX txtRutctes = new TextBoxX();
-    }
-
     public class FrmCobradores : Form
     {
         internal IntegerInput txtCodCob = new IntegerInput();
@@ -71,11 +66,6 @@ namespace Finanzas
     {
         internal IntegerInput txtCodpag = new IntegerInput();
         public int cmIni, cmFin, fgIni, fgFin;
-    }
-
-    public class FrmDatosPago : Form
-    {
-        public decimal saldoactual;
     }
 
     public class FrmGeneraCheques : Form

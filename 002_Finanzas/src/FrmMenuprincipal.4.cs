@@ -332,7 +332,7 @@ namespace Finanzas
                                 //verifica si el form esta abierto para el rut
                                 if (((FrmCancelaciones)FrmAbierto).txtRutctes.Text == used2[0])
                                 {
-                                    FrmAbierto.ShowDialog();
+                                    FrmAbierto.Show();
                                     FrmAbierto.Activate();
                                     return;
                                 }

@@ -581,7 +581,7 @@ namespace Finanzas
                     if (Operators.CompareString(abierto.Name, "FrmCancelaciones", false) == 0)
                         if (Operators.CompareString(((FrmCancelaciones)abierto).txtRutctes.Text, datos[0], false) == 0)
                         {
-                            abierto.ShowDialog();
+                            abierto.Show();
                             abierto.Activate();
                             return;
                         }

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Finanzas;
+using Xunit;
+
+/// <summary>Issue 14: the collection forms as the main window and FrmRendicion open them, on rows of keys 84xxx.</summary>
+[Collection("BaseDatos")]
+public class FormulariosCobranzaTests : PruebaBD
+{
+    private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    private static readonly DateTime Hoy = DateTime.Today;
+
+    /// <summary>Acts on the modal windows in the order given, one step per window as it shows (nested ones too); message boxes shown
+    /// directly are recorded and closed.</summary>
+    private sealed class Guion : IDisposable
+    {
+        private readonly List<Timer> relojes = new List<Timer>();
+        public readonly List<string> Cuadros = new List<string>();
+        private Exception error;
+        private int pasos, hechos;
+
+        /// <summary>The next step: acts on the first visible form of that type once the steps before it have started.</summary>
+        public Guion Paso(string tipo, Action<Form> accion)
+        {
+            int orden = pasos++;
+            var reloj = new Timer { Interval = 100 };
+            reloj.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.IsDisposed || !f.Visible) continue;
+                    if (f.GetType().Name.Contains("MessageBox")) { Cuadros.Add(f.Text); f.Close(); }
+                    else if (hechos == orden && f.GetType().Name == tipo)
+                    {
+                        hechos++;
+                        reloj.Stop();
+                        try { accion(f); } catch (Exception ex) { error = error ?? ex; }
+                        if (!f.IsDisposed && f.Visible) f.Close();
+                        return;
+                    }
+                }
+            };
+            relojes.Add(reloj);
+            reloj.Start();
+            return this;
+        }
+
+        public void Verificar()
+        {
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.Equal(pasos, hechos);
+            Assert.Empty(Cuadros);
+        }
+
+        public void Dispose() => relojes.ForEach(r => r.Dispose());
+    }
+
+    private static T M<T>(object o, string nombre)
+    {
+        for (var t = o.GetType(); t != null; t = t.BaseType)
+        {
+            var p = t.GetProperty(nombre, Todo);
+            if (p != null) return (T)p.GetValue(o);
+            var c = t.GetField(nombre, Todo);
+            if (c != null) return (T)c.GetValue(o);
+        }
+        throw new MissingMemberException(nombre);
+    }
+
+    private static void Clic(object o, string boton)
+    {
+        var c = M<object>(o, boton);
+        if (c is BaseItem b) b.RaiseClick(); else ((Button)c).PerformClick();
+        Application.DoEvents();
+    }
+
+    private static void Texto(object o, string caja, string texto)
+    {
+        var c = M<Control>(o, caja);
+        c.Text = texto;
+        typeof(Control).GetMethod("OnLeave", Todo).Invoke(c, new object[] { EventArgs.Empty });
+    }
+
+    private static void Tildar(DataGridView g, DataGridViewRow fila, string columna)
+    {
+        g.CurrentCell = fila.Cells[columna];
+        g.CurrentCell.Value = ((DataGridViewCheckBoxColumn)g.Columns[columna]).TrueValue ?? true;
+        Application.DoEvents();
+    }
+
+    private static DataGridViewRow Fila(DataGridView g, string columna, object valor) =>
+        g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[columna].Value) == Convert.ToString(valor));
+
+    private static decimal Dec(object v) => Convert.ToDecimal(v);
+
+    /// <summary>One payment line entered in FrmDatosPago.</summary>
+    private static Action<Form> DatosPago(int fpago, int banco, string serie, string monto) => d =>
+    {
+        Texto(d, "txtFpago", fpago.ToString());
+        if (banco > 0) M<Control>(d, "txtBanco").Text = banco.ToString();
+        M<Control>(d, "txtSerie").Text = serie;
+        M<Control>(d, "txtMonto").Text = monto;
+        Clic(d, "btnAceptar");
+    };
+
+    /// <summary>The main window on the documents tab, listing the customer's documents.</summary>
+    private static FrmMenuprincipal Documentos(int rut)
+    {
+        var frm = new FrmMenuprincipal();
+        frm.Show();
+        Application.DoEvents();
+        Clic(frm, "BtnListaDocumentos");
+        M<Control>(frm, "TxtRutClienteDoc").Text = rut.ToString();
+        Application.DoEvents();
+        return frm;
+    }
+
+    private static void Cliente(int rut, string nombre) =>
+        Valor("INSERT INTO conCtacte (rutcte, digcte, nomcte) VALUES (@p0, @p1, @p2)", rut, MdlVariables.dv(rut.ToString()), nombre);
+
+    private static void Documento(int rut, long numero, decimal monto) =>
+        Valor("INSERT INTO cobDocumentos (rut, tipo, numero, dv, fechaemi, fechaven, debe, haber, saldo) VALUES (@p0, 33, @p1, @p2, @p3, @p3, @p4, 0, @p4)",
+            rut, numero, MdlVariables.dv(rut.ToString()), Hoy, monto);
+
+    private static void FormasDePago()
+    {
+        if (Convert.ToInt32(Valor("SELECT COUNT(*) FROM venCondicionPago WHERE codpag = 84001")) > 0) return;
+        Valor("INSERT INTO venCondicionPago (codpag, nompag, tippag, dctoaFecha) VALUES (84001, 'EFECTIVO 84', 1, 0), (84002, 'CHEQUE 84', 2, 1)");
+    }
+
+    [Fact]
+    public void DosDocumentosPagadosEnEfectivoYChequeBajanSuSaldoEnLaLista()
+    {
+        FormasDePago();
+        Cliente(84000001, "PAGADOR COBRANZA");
+        Documento(84000001, 840001, 100000m);
+        Documento(84000001, 840002, 60000m);
+        var frm = Documentos(84000001);
+        try
+        {
+            var g = M<DataGridView>(frm, "DgvListaDocumentos");
+            Assert.Equal(2, g.Rows.Count);
+            Tildar(g, Fila(g, "numero", 840001), "check");
+            Tildar(g, Fila(g, "numero", 840002), "check");
+            using (var guion = new Guion())
+            {
+                guion.Paso("FrmCancelaciones", f =>
+                {
+                    Assert.Equal("84000001", M<Control>(f, "txtRutctes").Text);
+                    var docs = M<DataGridView>(f, "dgvDocumentos");
+                    Assert.Equal(new[] { "33 840001 100000", "33 840002 60000" }, docs.Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells["tipo"].Value + " " + r.Cells["numero"].Value + " " + Dec(r.Cells["saldo"].Value).ToString("0")).OrderBy(x => x));
+                    Fila(docs, "numero", 840002).Cells["pagar"].Value = 30000m;
+                    Clic(f, "btnAgregarPago");
+                    Clic(f, "btnAgregarPago");
+                    Clic(f, "btnGuardar");
+                    Assert.True(f.IsDisposed || !f.Visible);
+                })
+                .Paso("FrmDatosPago", DatosPago(84001, 0, "", "70000"))
+                .Paso("FrmDatosPago", DatosPago(84002, 12, "5551234", "60000"));
+                Clic(frm, "btnPagos");
+                guion.Verificar();
+            }
+            Assert.Equal(new[] { "840001 70000 84001 1 0", "840001 30000 84002 2 5551234", "840002 30000 84002 2 5551234" },
+                Filas("SELECT ndcto, monto, fpago, tippag, serie FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
+            Assert.Equal(1, Convert.ToInt32(Valor("SELECT COUNT(DISTINCT idPago) FROM cobPagoDocumentos WHERE rut = 84000001")));
+            g = M<DataGridView>(frm, "DgvListaDocumentos");
+            Assert.Equal(new[] { 30000m }, g.Rows.Cast<DataGridViewRow>().Select(r => Dec(r.Cells["saldo"].Value)).ToArray());
+            Assert.Equal(new[] { "Pago grabado" }, Nuevos());
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    private int visto = BaseDatosFixture.Mensajes.Count;
+
+    /// <summary>Messages the code showed since the last call.</summary>
+    private string[] Nuevos()
+    {
+        var r = BaseDatosFixture.Mensajes.Skip(visto).ToArray();
+        visto = BaseDatosFixture.Mensajes.Count;
+        return r;
+    }
+
+    /// <summary>The rows of a query, each as its values joined by spaces (amounts without decimals).</summary>
+    private static string[] Filas(string sql, params object[] valores)
+    {
+        var t = new System.Data.DataTable();
+        using (var c = new System.Data.SqlClient.SqlConnection(MdlVariables.StrCon))
+        using (var da = new System.Data.SqlClient.SqlDataAdapter(sql, c))
+        {
+            for (int i = 0; i < valores.Length; i++) da.SelectCommand.Parameters.AddWithValue("@p" + i, valores[i]);
+            da.Fill(t);
+        }
+        return t.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal d ? d.ToString("0") : Convert.ToString(v)))).ToArray();
+    }
+}
