@@ -10,7 +10,6 @@ namespace Finanzas
 
     public class FrmAbreCierraMes : Form { }
     public class FrmAgregarGestion : Form { }
-    public class FrmAnticipos : Form { }
     public class FrmCierreMes : Form { }
     public class FrmComprobanteArriendo : Form { }
     public class FrmCuentasCorrientes : Form { }

@@ -179,6 +179,94 @@ public class FormulariosCobranzaTests : PruebaBD
         }
     }
 
+    [Fact]
+    public void PagoConAnticipoDelClienteSaldaElDocumento()
+    {
+        Cliente(84000002, "ANTICIPANTE COBRANZA");
+        Documento(84000002, 840003, 45000m);
+        int anticipo = Convert.ToInt32(Valor("INSERT INTO cobAnticipos (rut, monto, saldo, fechamov, tipo) VALUES (84000002, 50000, 50000, @p0, 1); SELECT SCOPE_IDENTITY()", Hoy));
+        var frm = Documentos(84000002);
+        try
+        {
+            var g = M<DataGridView>(frm, "DgvListaDocumentos");
+            Tildar(g, Fila(g, "numero", 840003), "check");
+            using (var guion = new Guion())
+            {
+                guion.Paso("FrmCancelaciones", f => Clic(f, "btnAnticipo"))
+                    .Paso("ayuAnticipos", a =>
+                    {
+                        var ayuda = M<DataGridView>(a, "dgvAyuda");
+                        Assert.Equal(anticipo, Convert.ToInt32(ayuda.Rows.Cast<DataGridViewRow>().Single().Cells["id_anticipo"].Value));
+                        ayuda.CurrentCell = ayuda.Rows[0].Cells["id_anticipo"];
+                        typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(ayuda, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    });
+                Clic(frm, "btnPagos");
+                guion.Verificar();
+            }
+            Assert.Equal(new[] { "840003 45000 3 " + anticipo }, Filas("SELECT ndcto, monto, tippag, idanticipo FROM cobPagoDocumentos WHERE rut = 84000002"));
+            Assert.Equal(5000m, Dec(Valor("SELECT saldo FROM cobAnticipos WHERE id_anticipo = @p0", anticipo)));
+            Assert.Equal(0, M<DataGridView>(frm, "DgvListaDocumentos").Rows.Count);
+            Assert.Equal(new[] { "Anticipo aplicado a documento(s) 840003" }, Nuevos());
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void AnticipoGrabadoSeListaYSeElimina()
+    {
+        Cliente(84000003, "CLIENTE ANTICIPO");
+        var frm = new FrmMenuprincipal();
+        frm.Show();
+        try
+        {
+            Clic(frm, "BtnAnticipos");
+            var a = Application.OpenForms.OfType<FrmAnticipos>().Single();
+            Texto(a, "txtRut", "84000003");
+            Assert.Equal("CLIENTE ANTICIPO", M<Control>(a, "lblNombre").Text);
+            Clic(a, "btnGuardar");
+            Assert.Equal(new[] { "Ingrese el monto" }, Nuevos());
+            M<Control>(a, "txtMonto").Text = "75000";
+            M<Control>(a, "txtComentario").Text = "ABONO CONTRATO";
+            Clic(a, "btnGuardar");
+            int id = Convert.ToInt32(M<Control>(a, "txtId").Text);
+            Assert.Equal(new[] { "Anticipo N° " + id + " grabado" }, Nuevos());
+
+            Clic(frm, "BtnListarAnticipos");
+            M<Control>(frm, "txtRutAnticipo").Text = "84000003";
+            Clic(frm, "BtnFiltraAnticipos");
+            var g = M<DataGridView>(frm, "DgvListaAnticipos");
+            Assert.Equal(new[] { id + " ANTICIPO 75000 ABONO CONTRATO" }, g.Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["id"].Value + " " + r.Cells["tipo_anticipo"].Value + " " + Dec(r.Cells["monto_anticipo"].Value).ToString("0") + " " + r.Cells["glosa"].Value));
+
+            Clic(a, "btnNuevo");
+            Texto(a, "txtRut", "84000003");
+            using (var guion = new Guion())
+            {
+                guion.Paso("ayuAnticipos", d =>
+                {
+                    var ayuda = M<DataGridView>(d, "dgvAyuda");
+                    ayuda.CurrentCell = ayuda.Rows[0].Cells["id_anticipo"];
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(ayuda, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                });
+                typeof(DevComponents.Editors.VisualControlBase).GetMethod("OnButtonCustomClick", Todo).Invoke(M<object>(a, "txtId"), new object[] { EventArgs.Empty });
+                guion.Verificar();
+            }
+            Assert.Equal("75000", M<Control>(a, "txtMonto").Text);
+            Clic(a, "btnEliminar");
+            Assert.Equal(new[] { "¿Desea eliminar el anticipo N° " + id + "?" }, Nuevos());
+            Assert.Equal(0, Convert.ToInt32(Valor("SELECT COUNT(*) FROM cobAnticipos WHERE rut = 84000003")));
+            Assert.Equal("", M<Control>(a, "txtId").Text);
+            a.Close();
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
     private int visto = BaseDatosFixture.Mensajes.Count;
 
     /// <summary>Messages the code showed since the last call.</summary>
