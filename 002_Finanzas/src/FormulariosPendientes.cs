@@ -12,7 +12,6 @@ namespace Finanzas
     public class FrmAgregarGestion : Form { }
     public class FrmCierreMes : Form { }
     public class FrmComprobanteArriendo : Form { }
-    public class FrmCuentasCorrientes : Form { }
     public class FrmDepositos : Form { }
     public class FrmFactoring : Form { }
     public class FrmGenerarDeuda : Form { }
@@ -31,10 +30,8 @@ namespace Finanzas
     public class InfPagos : Form { }
     public class InfRcheques : Form { }
     public class ayuNominas : Form { }
-    public class ayuPlandeCuenta : Form { }
     public class ayuPropiedad : Form { }
     public class ayuSocios : Form { }
-    public class ayuitemCuenta : Form { }
 
     public class FrmCobradores : Form
     {

@@ -40,7 +40,7 @@ public class FormulariosCobranzaTests : PruebaBD
                         hechos++;
                         reloj.Stop();
                         try { accion(f); } catch (Exception ex) { error = error ?? ex; }
-                        if (!f.IsDisposed && f.Visible) f.Close();
+                        if (!f.IsDisposed && f.Visible) { f.FormClosing += (o, a) => a.Cancel = false; f.Close(); }
                         return;
                     }
                 }
@@ -265,6 +265,121 @@ public class FormulariosCobranzaTests : PruebaBD
         {
             frm.Dispose();
         }
+    }
+
+    /// <summary>The accounting period FrmRendicion works in, so the accounts are created where it reads them.</summary>
+    private static int Periodo()
+    {
+        var c = new ClsParametrosCon(MdlVariables.StrCon);
+        c.Leer();
+        var p = new ClsParametro(MdlVariables.StrCon);
+        p.Leer();
+        return c.Periodo > 0 ? c.Periodo : p.periodo > 0 ? p.periodo : Hoy.Year;
+    }
+
+    /// <summary>A January statement line of a new bank whose concept posts to the account; FrmCartola shows it selected and presses
+    /// Rendición, the guion acting on FrmRendicion and on the windows it opens.</summary>
+    private static void Rendicion(int concepto, string cuenta, Guion guion)
+    {
+        int banco = Convert.ToInt32(Valor("INSERT INTO cobMisBancos (codban, ctacorriente, nomban) VALUES (84, @p0, 'BANCO 84'); SELECT SCOPE_IDENTITY()", "84-" + concepto));
+        Valor("INSERT INTO finConceptos (tipo, codigo, descripcion, cuentaContable) VALUES (3, @p0, 'ABONO 84', @p1)", concepto, cuenta);
+        Valor("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, rut, monto) VALUES (@p0, 1, @p1, @p2, 3, @p3, 'ABONO 84', 0, 10000)",
+            banco, Hoy.Year, new DateTime(Hoy.Year, 1, 15), concepto);
+        using (var cartola = new FrmCartola())
+        {
+            cartola.Show();
+            M<ComboBox>(cartola, "cmbMes").SelectedIndex = 0;
+            M<ComboBox>(cartola, "cmbAgno").Text = Hoy.Year.ToString();
+            M<ComboBox>(cartola, "cmbMisBancos").SelectedValue = banco;
+            Application.DoEvents();
+            var g = M<DataGridView>(cartola, "DgvDetalle");
+            g.CurrentCell = g.Rows[0].Cells["DgvColumnFecha"];
+            Clic(cartola, "BtnRendicion");
+            guion.Verificar();
+        }
+    }
+
+    /// <summary>F4 on a cell of the rendición grid.</summary>
+    private static void F4(DataGridView g, string columna)
+    {
+        g.CurrentCell = g.Rows[0].Cells[columna];
+        typeof(Control).GetMethod("OnKeyDown", Todo).Invoke(g, new object[] { new KeyEventArgs(Keys.F4) });
+        Application.DoEvents();
+    }
+
+    /// <summary>Picks the row of a lookup whose cell holds the value, as a double-click does.</summary>
+    private static void Elegir(Form ayuda, string columna, object valor)
+    {
+        var g = M<DataGridView>(ayuda, "dgvAyuda");
+        var fila = Fila(g, columna, valor);
+        g.CurrentCell = fila.Cells[columna];
+        typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, fila.Index) });
+    }
+
+    [Fact]
+    public void CuentaEItemSeEligenConF4EnLaRendicion()
+    {
+        int periodo = Periodo();
+        Valor("INSERT INTO conPlanCuentas (periodo, cuenta, descripcion, marcaItem) VALUES (@p0, '840101', 'VENTAS 84', 1), (@p0, '840102', 'GASTOS 84', 1)", periodo);
+        Valor("INSERT INTO ConItem (codigo, descripcion, cuenta, activo) VALUES (84001, 'FLETES 84', '840102', 1), (84002, 'VIATICOS 84', '840102', 1), " +
+            "(84003, 'OTRA CUENTA 84', '840101', 1), (84004, 'INACTIVO 84', '840102', 0)");
+        DataGridView g = null;
+        using (var guion = new Guion())
+        {
+            guion.Paso("FrmRendicion", f =>
+            {
+                g = M<DataGridView>(f, "dgvRendicion");
+                F4(g, "cuenta");
+                Assert.Equal("840102", g.Rows[0].Cells["cuenta"].Value);
+                F4(g, "item");
+                Assert.Equal(84002, Convert.ToInt32(g.Rows[0].Cells["item"].Value));
+            })
+            .Paso("ayuPlandeCuenta", a => Elegir(a, "cuenta", "840102"))
+            .Paso("ayuitemCuenta", a =>
+            {
+                Assert.Equal(new[] { "84001", "84002" }, M<DataGridView>(a, "dgvAyuda").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["codigo"].Value)));
+                Elegir(a, "codigo", 84002);
+            });
+            Rendicion(84101, "840101", guion);
+        }
+    }
+
+    [Fact]
+    public void ClienteInexistenteSeCreaDesdeLaRendicion()
+    {
+        Valor("INSERT INTO conPlanCuentas (periodo, cuenta, descripcion, marcaCtacte) VALUES (@p0, '840201', 'CLIENTES 84', 1)", Periodo());
+        using (var guion = new Guion())
+        {
+            guion.Paso("FrmRendicion", f =>
+            {
+                var g = M<DataGridView>(f, "dgvRendicion");
+                g.CurrentCell = g.Rows[0].Cells["ctacte"];
+                Assert.True(g.BeginEdit(true));
+                var caja = (TextBox)g.EditingControl;
+                caja.Text = "";
+                foreach (char c in "84000004")
+                {
+                    var e = new KeyPressEventArgs(c);
+                    typeof(Control).GetMethod("OnKeyPress", Todo).Invoke(caja, new object[] { e });
+                    if (e.KeyChar != '\0') caja.SelectedText = e.KeyChar.ToString();
+                }
+                g.EndEdit();
+                Application.DoEvents();
+                Assert.Equal("84000004", Convert.ToString(g.Rows[0].Cells["ctacte"].Value));
+            })
+            .Paso("FrmCuentasCorrientes", c =>
+            {
+                Assert.Equal("84000004", M<Control>(c, "txtRut").Text);
+                M<Control>(c, "txtNombre").Text = "CLIENTE NUEVO 84";
+                Clic(c, "btnGuardar");
+                Assert.False(c.Visible);
+            });
+            Rendicion(84201, "840201", guion);
+        }
+        Assert.Equal(new[] { "CLIENTE NUEVO 84 " + MdlVariables.dv("84000004") + " 0" }, Filas("SELECT nomcte, digcte, bancopago FROM conCtacte WHERE rutcte = 84000004"));
+        Assert.True(MdlVariables.nuevo_registro_ok);
+        Assert.False(MdlVariables.nuevo_registro);
+        Assert.Equal(new[] { "Cuenta Corriente No Existe ¿Desea Crearla?", "Cuenta corriente grabada" }, Nuevos());
     }
 
     private int visto = BaseDatosFixture.Mensajes.Count;
