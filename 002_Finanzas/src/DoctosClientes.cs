@@ -257,7 +257,7 @@ namespace Finanzas {
         public bool LeerGestion() {
             bool result;
             try {
-                var strSql = " SELECT rut, tipo, numero, glosa, fechages, fechacom, cheque FROM cobGestion ";
+                var strSql = " SELECT rut, tipo, numero, glosa, fechages, fechacom, cheque, tipogestion FROM cobGestion ";
                 strSql = strSql + " WHERE  id = " + Numero(_id);
 
                 var reader = _bd.obtenerDatos(strSql);
@@ -269,6 +269,7 @@ namespace Finanzas {
                     if (!Information.IsDBNull(reader["fechages"])) _fechages = Conversions.ToDate(reader["fechages"]);
                     if (!Information.IsDBNull(reader["fechacom"])) fechacom = Conversions.ToDate(reader["fechacom"]);
                     if (!Information.IsDBNull(reader["cheque"])) _cheque = Conversions.ToString(reader["cheque"]);
+                    if (!Information.IsDBNull(reader["tipogestion"])) _tipogestion = Conversions.ToString(reader["tipogestion"]);
                     _isondatabase = true;
                     result = true;
                 }
@@ -295,8 +296,7 @@ namespace Finanzas {
                     strSql = strSql + "       ,fechages = '" + Conversions.ToString(_fechages) + "'";
                     strSql = strSql + "       ,fechacom = '" + Texto(_fechacom) + "'";
                     strSql = strSql + "       ,cheque = " + Numero(_cheque);
-                    // Only the update path writes tipogestion, and only the insert path writes
-                    // cobrador.
+                    // Only the insert path writes cobrador.
                     strSql = strSql + "       ,tipogestion = " + Numero(_tipogestion);
                     strSql = strSql + " WHERE  id = " + Numero(_id);
                 }
@@ -309,6 +309,7 @@ namespace Finanzas {
                     strSql += "                   ,fechacom ";
                     strSql += "                   ,cheque ";
                     strSql += "                   ,cobrador ";
+                    strSql += "                   ,tipogestion ";
                     strSql += ")";
                     strSql = strSql + " VALUES ( " + Numero(_rut);
                     strSql = strSql + "         ," + Numero(_tipo);
@@ -319,6 +320,7 @@ namespace Finanzas {
                     strSql = strSql + "         , " + Numero(_cheque);
                     // cobrador is an int, so its text cannot break the statement.
                     strSql = strSql + "         , " + Conversions.ToString(_cobrador);
+                    strSql = strSql + "         , " + Numero(_tipogestion ?? "0");
                     strSql += " )";
 
                 }

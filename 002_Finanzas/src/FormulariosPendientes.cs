@@ -9,13 +9,11 @@ namespace Finanzas
     // the members its callers use, so that the program builds and the callers run.
 
     public class FrmAbreCierraMes : Form { }
-    public class FrmAgregarGestion : Form { }
     public class FrmCierreMes : Form { }
     public class FrmComprobanteArriendo : Form { }
     public class FrmDepositos : Form { }
     public class FrmFactoring : Form { }
     public class FrmGenerarDeuda : Form { }
-    public class FrmGestionCobranza : Form { }
     public class FrmGrupo1 : Form { }
     public class FrmGrupo2 : Form { }
     public class FrmGrupo3 : Form { }

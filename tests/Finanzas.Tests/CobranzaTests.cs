@@ -382,6 +382,63 @@ public class FormulariosCobranzaTests : PruebaBD
         Assert.Equal(new[] { "Cuenta Corriente No Existe ¿Desea Crearla?", "Cuenta corriente grabada" }, Nuevos());
     }
 
+    [Fact]
+    public void GestionAgregadaALosDocumentosMarcadosSeEditaDesdeLaLista()
+    {
+        Cliente(84000005, "CLIENTE GESTION 84");
+        Documento(84000005, 840051, 20000m);
+        Valor("INSERT INTO cobTipoGestion (codigo, descripcion) VALUES (84, 'LLAMADA 84')");
+        Valor("INSERT INTO cobGestion (rut, tipo, numero, glosa, fechages, estado) VALUES (84000005, 33, 840051, 'PRIMERA 84', @p0, 0)", Hoy);
+        var frm = new FrmMenuprincipal();
+        var principal = Finanzas.My.MyProject.Forms.FrmMenuprincipal;
+        Finanzas.My.MyProject.Forms.FrmMenuprincipal = frm;
+        try
+        {
+            frm.Show();
+            Clic(frm, "BtnListarGestiones");
+            M<Control>(frm, "txtCliente").Text = "84000005";
+            Clic(frm, "BtnFiltrarGestiones");
+            var g = M<DataGridView>(frm, "DgvListaGestiones");
+            Tildar(g, Fila(g, "glosa", "PRIMERA 84"), "CheckBox");
+            using (var guion = new Guion())
+            {
+                guion.Paso("FrmAgregarGestion", a =>
+                {
+                    Assert.Equal("84000005-" + MdlVariables.dv("84000005"), a.Text);
+                    Assert.Equal(new[] { "840051" }, M<DataGridView>(a, "dgvDocumentos").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["numero"].Value)));
+                    M<Control>(a, "txtGlosa").Text = "SEGUNDA 84";
+                    M<Control>(a, "txtTipoGestion").Text = "84";
+                    Clic(a, "btnGrabar");
+                    Assert.False(a.Visible);
+                });
+                Clic(frm, "btnAgregaGestion");
+                guion.Verificar();
+            }
+            Clic(frm, "BtnFiltrarGestiones");
+            g = M<DataGridView>(frm, "DgvListaGestiones");
+            Assert.Equal("LLAMADA 84", Fila(g, "glosa", "SEGUNDA 84").Cells["descripcion"].Value);
+
+            g.CurrentCell = Fila(g, "glosa", "SEGUNDA 84").Cells["glosa"];
+            typeof(DataGridView).GetMethod("OnCellContentDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex) });
+            Application.DoEvents();
+            var gc = Application.OpenForms.OfType<FrmGestionCobranza>().Single();
+            Assert.Equal("84000005", M<Control>(gc, "txtRut").Text);
+            Assert.Equal("SEGUNDA 84", M<Control>(gc, "txtGlosa").Text);
+            M<Control>(gc, "txtGlosa").Text = "SEGUNDA 84 EDITADA";
+            Clic(gc, "btnGuardar");
+            Assert.True(gc.IsDisposed);
+            Clic(frm, "BtnFiltrarGestiones");
+            Assert.Equal(new[] { "PRIMERA 84 ", "SEGUNDA 84 EDITADA LLAMADA 84" }, M<DataGridView>(frm, "DgvListaGestiones").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["glosa"].Value + " " + r.Cells["descripcion"].Value).OrderBy(x => x));
+            Assert.Equal(new[] { "Gestión grabada", "Gestión grabada" }, Nuevos());
+        }
+        finally
+        {
+            Finanzas.My.MyProject.Forms.FrmMenuprincipal = principal;
+            frm.Dispose();
+        }
+    }
+
     private int visto = BaseDatosFixture.Mensajes.Count;
 
     /// <summary>Messages the code showed since the last call.</summary>
