@@ -180,6 +180,30 @@ public class FormulariosCobranzaTests : PruebaBD
     }
 
     [Fact]
+    public void PagarDocumentosConElPagoDelRibbonAbiertoParaElMismoRutLoMuestra()
+    {
+        Cliente(84000006, "CLIENTE RIBBON 84");
+        Documento(84000006, 840061, 15000m);
+        var frm = Documentos(84000006);
+        try
+        {
+            Clic(frm, "BtnPagarDocumentos");
+            var abierto = Application.OpenForms.OfType<FrmCancelaciones>().Single();
+            M<Control>(abierto, "txtRutctes").Text = "84000006";
+            var g = M<DataGridView>(frm, "DgvListaDocumentos");
+            Tildar(g, Fila(g, "numero", 840061), "check");
+            Clic(frm, "btnPagos");
+            Assert.Same(abierto, Application.OpenForms.OfType<FrmCancelaciones>().Single());
+            Assert.True(abierto.Visible);
+            abierto.Close();
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
     public void PagoConAnticipoDelClienteSaldaElDocumento()
     {
         Cliente(84000002, "ANTICIPANTE COBRANZA");
