@@ -127,16 +127,10 @@ public class FormulariosCobranzaTests : PruebaBD
         Valor("INSERT INTO cobDocumentos (rut, tipo, numero, dv, fechaemi, fechaven, debe, haber, saldo) VALUES (@p0, 33, @p1, @p2, @p3, @p3, @p4, 0, @p4)",
             rut, numero, MdlVariables.dv(rut.ToString()), Hoy, monto);
 
-    private static void FormasDePago()
-    {
-        if (Convert.ToInt32(Valor("SELECT COUNT(*) FROM venCondicionPago WHERE codpag = 84001")) > 0) return;
-        Valor("INSERT INTO venCondicionPago (codpag, nompag, tippag, dctoaFecha) VALUES (84001, 'EFECTIVO 84', 1, 0), (84002, 'CHEQUE 84', 2, 1)");
-    }
-
     [Fact]
     public void DosDocumentosPagadosEnEfectivoYChequeBajanSuSaldoEnLaLista()
     {
-        FormasDePago();
+        Valor("INSERT INTO venCondicionPago (codpag, nompag, tippag, dctoaFecha) VALUES (84001, 'EFECTIVO 84', 1, 0), (84002, 'CHEQUE 84', 2, 1)");
         Cliente(84000001, "PAGADOR COBRANZA");
         Documento(84000001, 840001, 100000m);
         Documento(84000001, 840002, 60000m);
