@@ -33,6 +33,7 @@ namespace Finanzas
         internal ButtonX btnSalir;
         internal LabelX lblTotales;
         private int conceptocobranza;
+        private readonly Cls_MDocumentos documento = new Cls_MDocumentos(MdlVariables.StrCon);
 
         public FrmCancelaciones()
         {
@@ -154,9 +155,10 @@ namespace Finanzas
         }
 
         /// <summary>Alias of a numeric document type, through the first commit's document lookup by its SII code.</summary>
-        private static string AliasDe(long tipo)
+        private string AliasDe(long tipo)
         {
-            var documento = new Cls_MDocumentos(MdlVariables.StrCon) { CodSII = tipo.ToString() };
+            documento.CodSII = tipo.ToString();
+            documento.Alias_doc = "";
             return documento.BuscaCodSII() ? (documento.Alias_doc ?? "").Trim() : "";
         }
 

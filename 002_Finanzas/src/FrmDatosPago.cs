@@ -34,6 +34,8 @@ namespace Finanzas
         internal LabelX lblSaldo;
         internal ButtonX btnAceptar;
         internal ButtonX btnCancelar;
+        private readonly ClsDatosPago datos = new ClsDatosPago(MdlVariables.StrCon);
+        private readonly FormaPago forma = new FormaPago(MdlVariables.StrCon);
 
         public FrmDatosPago()
         {
@@ -99,9 +101,9 @@ namespace Finanzas
         /// <summary>The payment condition's settings through ClsDatosPago; the due date is open only for post-dated instruments.</summary>
         private bool LeerFormaPago()
         {
-            var datos = new ClsDatosPago(MdlVariables.StrCon) { codpag = txtFpago.Value };
+            datos.codpag = txtFpago.Value;
             bool existe = txtFpago.Value > 0 && datos.Leer();
-            var forma = new FormaPago(MdlVariables.StrCon) { codpag = txtFpago.Text };
+            forma.codpag = txtFpago.Text;
             lblFormaPago.Text = existe && forma.Leer() ? forma.nompag : "";
             dtpVencimiento.Enabled = !existe || datos.DctoaFecha == 1;
             if (existe)

@@ -10,8 +10,21 @@ using Xunit;
 
 /// <summary>Issue 14: the collection forms as the main window and FrmRendicion open them, on rows of keys 84xxx.</summary>
 [Collection("BaseDatos")]
-public class FormulariosCobranzaTests : PruebaBD
+public class FormulariosCobranzaTests : PruebaBD, IDisposable
 {
+    /// <summary>The program's classes each keep a pooled connection open (BD.obtenerDatos) until they are collected: the dialogs'
+    /// default instances are let go and collected after each test, so later tests do not wait on a full pool.</summary>
+    void IDisposable.Dispose()
+    {
+        Dispose();
+        var formularios = Finanzas.My.MyProject.Forms;
+        formularios.FrmDatosPago.Dispose();
+        formularios.FrmCuentasCorrientes.Dispose();
+        formularios.FrmAgregarGestion.Dispose();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+    }
+
     private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     private static readonly DateTime Hoy = DateTime.Today;
 
@@ -317,11 +330,13 @@ public class FormulariosCobranzaTests : PruebaBD
         }
     }
 
-    /// <summary>F4 on a cell of the rendición grid.</summary>
+    /// <summary>F4 on a cell of the rendición grid; the keys FrmRendicion then sends (SendKeys) are taken by it before going on.</summary>
     private static void F4(DataGridView g, string columna)
     {
+        g.FindForm().Activate();
         g.CurrentCell = g.Rows[0].Cells[columna];
         typeof(Control).GetMethod("OnKeyDown", Todo).Invoke(g, new object[] { new KeyEventArgs(Keys.F4) });
+        SendKeys.Flush();
         Application.DoEvents();
     }
 
