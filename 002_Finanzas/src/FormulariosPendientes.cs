@@ -8,29 +8,13 @@ namespace Finanzas
     // Forms that the main window opens and that this source does not hold. Each one carries only
     // the members its callers use, so that the program builds and the callers run.
 
-    public class FrmAgregarGestion : Form { }
-    public class FrmAnticipos : Form { }
     public class FrmCierreMes : Form { }
-    public class FrmCuentasCorrientes : Form { }
-    public class FrmGestionCobranza : Form { }
     public class FrmRecDesc : Form { }
     public class FrmRecargosDectosMaestro : Form { }
     public class InfDepBanco : Form { }
     public class InfDepositos : Form { }
     public class InfPagos : Form { }
     public class InfRcheques : Form { }
-    public class ayuPlandeCuenta : Form { }
-    public class ayuitemCuenta : Form { }
-
-    public class FrmCancelaciones : Form
-    {
-        internal TextBoxX txtRutctes = new TextBoxX();
-    }
-
-    public class FrmDatosPago : Form
-    {
-        public decimal saldoactual;
-    }
 
     public class FrmFlujoVencimientos : Form
     {
