@@ -373,10 +373,11 @@ namespace Finanzas
                 switch (informe)
                 {
                     case 1:
+                    case 2:
                     case 3:
                         ClsMisBancos miBanco = new ClsMisBancos(MdlVariables.StrCon);
-                        // The bank book and the reconciliation both start from the first bank
-                        // record.
+                        // The bank book, the statement and the reconciliation all start from the
+                        // first bank record.
                         Report["mibanco"] = miBanco.PrimerRegistro();
                         // The reports' SQL filters by month and year: the current ones.
                         Report["Mes"] = DateTime.Today.Month;

@@ -2,7 +2,8 @@
 // sit in which band follows the field order in Report.cs; within a band they are ordered like the column titles.
 // It registers the database and the ten data sources with their SqlCommand handlers, binds the data bands, sets
 // number and date formats, and hooks every other handler to the component its generated name points to.
-// Geometry and fonts were not recoverable.
+// Geometry and fonts were not recoverable. Built with DECIMALES (FinConciliacionBancaria_Decimales.dll), amounts
+// show two decimals.
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -47,7 +48,11 @@ namespace Reports
             this.DataBand1.DataSourceName = "Mov_No_Contablilizados";
             this.DataBand2.DataSourceName = "Mov_Contabilizados";
             foreach (StiText t in new StiText[] { Text4, Text10, Text29, Text31, Text33, Text47, Text50, Text51 })
+#if DECIMALES
+                t.TextFormat = new StiFormatService("#,##0.00");
+#else
                 t.TextFormat = new StiFormatService("#,##0");
+#endif
             foreach (StiText t in new StiText[] { DataCartola_fecha, Text12, Text17, Text19, Text27, Text41 })
                 t.TextFormat = new StiFormatService("dd-MM-yyyy");
             this.Text36.TextFormat = new StiFormatService("dd-MM-yyyy HH:mm");
