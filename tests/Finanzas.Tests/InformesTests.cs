@@ -37,7 +37,7 @@ public class InformesTests
     }
 
     /// <summary>Text of the newest report viewer, which is then closed.</summary>
-    private static string TextoDelVisor()
+    internal static string TextoDelVisor()
     {
         Application.DoEvents();
         var visor = Application.OpenForms.OfType<FrmVisorStimulsoft>().LastOrDefault();
@@ -47,7 +47,7 @@ public class InformesTests
         return texto;
     }
 
-    private static string Linea(string texto, string contiene)
+    internal static string Linea(string texto, string contiene)
     {
         return texto.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Contains(contiene)) ?? "(sin línea " + contiene + ")";
     }
