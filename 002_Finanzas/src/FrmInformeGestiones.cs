@@ -47,15 +47,15 @@ namespace Finanzas
 
         private void InitializeComponent()
         {
-            TxtClienteI = new IntegerInput { Location = new Point(140, 12), Width = 110, Value = 0 };
-            dtpFechaCompromisoD = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(140, 40), Width = 110,
+            TxtClienteI = new IntegerInput { Location = new Point(175, 12), Width = 110, Value = 0 };
+            dtpFechaCompromisoD = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(175, 40), Width = 110,
                 Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1) };
-            dtpFechaCompromisoH = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(260, 40), Width = 110 };
-            cmbTipoCompromiso = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(140, 68), Width = 230 };
-            cmbTipoGestion = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(140, 96), Width = 230 };
-            cmbCobrador = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(140, 124), Width = 230 };
-            BtnInforme = new ButtonX { Text = "Informe", Location = new Point(190, 162), Size = new Size(85, 26) };
-            BtnSalir = new ButtonX { Text = "Salir", Location = new Point(285, 162), Size = new Size(85, 26) };
+            dtpFechaCompromisoH = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(295, 40), Width = 110 };
+            cmbTipoCompromiso = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(175, 68), Width = 230 };
+            cmbTipoGestion = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(175, 96), Width = 230 };
+            cmbCobrador = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(175, 124), Width = 230 };
+            BtnInforme = new ButtonX { Text = "Informe", Location = new Point(225, 162), Size = new Size(85, 26) };
+            BtnSalir = new ButtonX { Text = "Salir", Location = new Point(320, 162), Size = new Size(85, 26) };
             Controls.AddRange(new Control[] {
                 new LabelX { Text = "Rut Cliente", Location = new Point(12, 15), AutoSize = true }, TxtClienteI,
                 new LabelX { Text = "Compromiso Desde / Hasta", Location = new Point(12, 43), AutoSize = true }, dtpFechaCompromisoD, dtpFechaCompromisoH,
@@ -64,7 +64,7 @@ namespace Finanzas
                 new LabelX { Text = "Cobrador", Location = new Point(12, 127), AutoSize = true }, cmbCobrador, BtnInforme, BtnSalir });
             Name = "FrmInformeGestiones";
             Text = "Informe de Gestiones";
-            ClientSize = new Size(385, 200);
+            ClientSize = new Size(420, 200);
             StartPosition = FormStartPosition.CenterScreen;
             BtnInforme.Click += (s, e) => My.MyProject.Forms.FrmMenuprincipal.Informe(5, this);
             BtnSalir.Click += (s, e) => Close();

@@ -62,9 +62,9 @@ namespace Finanzas
             TxtRut = new IntegerInput { Location = new Point(670, 10), Width = 90, Value = 0 };
             CmbEstado = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(60, 40), Width = 120 };
             ChkNulos = new CheckBoxX { Text = "Nulos", Location = new Point(190, 42), AutoSize = true };
-            CmbConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(320, 40), Width = 180 };
-            CmbContabilizado = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(510, 40), Width = 150 };
-            BtnListar = new ButtonX { Text = "Listar", Location = new Point(680, 38), Size = new Size(80, 26) };
+            CmbConcepto = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(320, 40), Width = 150 };
+            CmbContabilizado = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(560, 40), Width = 150 };
+            BtnListar = new ButtonX { Text = "Listar", Location = new Point(720, 38), Size = new Size(80, 26) };
             var arriba = new Panel { Dock = DockStyle.Top, Height = 72 };
             arriba.Controls.AddRange(new Control[] {
                 new LabelX { Text = "Banco", Location = new Point(10, 13), AutoSize = true }, CmbBanco,
@@ -72,7 +72,8 @@ namespace Finanzas
                 new LabelX { Text = "Hasta", Location = new Point(480, 13), AutoSize = true }, DtpHasta,
                 new LabelX { Text = "Rut", Location = new Point(635, 13), AutoSize = true }, TxtRut,
                 new LabelX { Text = "Estado", Location = new Point(10, 43), AutoSize = true }, CmbEstado, ChkNulos,
-                new LabelX { Text = "Concepto", Location = new Point(260, 43), AutoSize = true }, CmbConcepto, CmbContabilizado, BtnListar });
+                new LabelX { Text = "Concepto", Location = new Point(260, 43), AutoSize = true }, CmbConcepto,
+                new LabelX { Text = "Contab.", Location = new Point(480, 43), AutoSize = true }, CmbContabilizado, BtnListar });
             DgvCheques = new DataGridViewX { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 RowHeadersVisible = false, BackgroundColor = Color.White };
             lblTotal = new LabelX { Dock = DockStyle.Bottom, Height = 24 };
