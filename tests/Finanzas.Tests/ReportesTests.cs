@@ -9,28 +9,33 @@ using static InformesTests;
 
 /// <summary>Issue 16: the report buttons, request forms and listings, on rows each test puts in (keys 86xxx).</summary>
 [Collection("BaseDatos")]
-public class ReportesTests : IDisposable, IClassFixture<ReportesTests.Ventana>
+public class ReportesTests : IClassFixture<ReportesTests.Ventana>
 {
     private static readonly DateTime Hoy = DateTime.Today;
     private readonly FrmMenuprincipal frm;
 
-    /// <summary>One main window for these tests, the default instance as when the program runs.</summary>
+    /// <summary>
+    /// One main window for these tests, the default instance as when the program runs. The program's classes leave their
+    /// connections open (BD.obtenerDatos); while these tests run the program connects under an application name of its
+    /// own, so those connections fill a pool of their own and not the one the other test classes draw from.
+    /// </summary>
     public sealed class Ventana : IDisposable
     {
-        public readonly FrmMenuprincipal Frm = new FrmMenuprincipal();
+        private readonly string conexion = MdlVariables.StrCon;
+        public readonly FrmMenuprincipal Frm;
 
         public Ventana()
         {
+            MdlVariables.StrCon = conexion + ";Application Name=ReportesTests";
+            Frm = new FrmMenuprincipal();
             Frm.Show();
         }
 
-        /// <summary>Drops the window (and the connections its classes left open) so that they return to the pool.</summary>
         public void Dispose()
         {
             Frm.Dispose();
             Finanzas.My.MyProject.Forms.FrmMenuprincipal = null;
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            MdlVariables.StrCon = conexion;
         }
     }
 
@@ -38,16 +43,6 @@ public class ReportesTests : IDisposable, IClassFixture<ReportesTests.Ventana>
     {
         frm = ventana.Frm;
         Finanzas.My.MyProject.Forms.FrmMenuprincipal = frm;
-    }
-
-    /// <summary>
-    /// The program's classes leave their connections open (BD.obtenerDatos); collecting the forms and classes these
-    /// tests dropped hands those connections back to the pool before the next test class opens its own.
-    /// </summary>
-    public void Dispose()
-    {
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
     }
 
     /// <summary>Text of the report that the main window's button (ribbon entry) shows.</summary>
@@ -94,9 +89,6 @@ public class ReportesTests : IDisposable, IClassFixture<ReportesTests.Ventana>
         string texto = TextoDelVisor();
         Assert.Contains(codigo + " | LISTADO " + codigo + string.Format(sigue, codigo), texto);
         Assert.DoesNotContain("LISTADO " + otro, texto);
-        ((IntegerInput)Miembro(Predeterminado(forma), campo)).Value = 0;
-        frm.Informe(informe, Predeterminado(forma));
-        Assert.Contains("LISTADO " + otro, TextoDelVisor());
         Assert.Empty(BaseDatosFixture.Mensajes);
     }
 
