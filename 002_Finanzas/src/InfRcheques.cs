@@ -94,7 +94,7 @@ namespace Finanzas
                 ["FecIni"] = DtpDesde.Value.ToShortDateString(), ["FecFin"] = DtpHasta.Value.ToShortDateString(),
                 ["id_misbancos"] = Convert.ToString(CmbBanco.SelectedValue ?? 0), ["Estado"] = (CmbEstado.SelectedIndex - 1).ToString(),
                 ["Nulos"] = ChkNulos.Checked ? "1" : "0", ["Rut"] = TxtRut.Value.ToString(), ["concepto"] = Convert.ToString(CmbConcepto.SelectedValue ?? 0),
-                ["contabilizado"] = CmbContabilizado.SelectedIndex.ToString()
+                ["contabilizado"] = CmbContabilizado.SelectedIndex.ToString(), ["Nomina"] = "0"
             };
             DataTable cheques = new Clscancelaciones(MdlVariables.StrCon).ListadoCheques(filtro).Tables[0];
             DgvCheques.DataSource = cheques;

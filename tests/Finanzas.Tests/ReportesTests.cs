@@ -83,9 +83,11 @@ public class ReportesTests : IClassFixture<ReportesTests.Ventana>
         int codigo = 86000 + informe, otro = 86100 + informe;
         Sql(string.Format(insertar, codigo, "LISTADO " + codigo));
         Sql(string.Format(insertar, otro, "LISTADO " + otro));
-        ((IntegerInput)Miembro(Predeterminado(forma), campo)).Value = codigo;
+        var maestro = Predeterminado(forma);
+        ((IntegerInput)Miembro(maestro, campo)).Value = codigo;
         BaseDatosFixture.Mensajes.Clear();
-        frm.Informe(informe, Predeterminado(forma));
+        frm.Informe(informe, maestro);
+        maestro.Dispose();
         string texto = TextoDelVisor();
         Assert.Contains(codigo + " | LISTADO " + codigo + string.Format(sigue, codigo), texto);
         Assert.DoesNotContain("LISTADO " + otro, texto);
