@@ -1,98 +1,28 @@
 using System;
 using System.Data;
-using System.Drawing;
+using System.Data.SqlClient;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 
 namespace Finanzas
 {
     /// <summary>
-    /// Pick an active item (ConItem) of the account in Tag, or of any account when Tag is empty. Typing in the grid opens the
-    /// search box, Enter there filters on the column the typing began in; Enter or a double-click on a row returns its code in
+    /// Pick an active item (ConItem) of the account in Tag, or of any account when Tag is empty; returns its code in
     /// MdlVariables.retornoInteger (0 when nothing is picked).
     /// </summary>
-    public class ayuitemCuenta : Office2007Form
+    public class ayuitemCuenta : AyudaGrilla
     {
-        internal DataGridViewX dgvAyuda;
-        internal Panel Pn_Buscar;
-        internal TextBoxX txtBuscar;
-        internal ButtonX ButtonX5;
-        internal LabelX lbNomFantasia;
-        private DataTable items;
-        private int colum;
-
         public ayuitemCuenta()
+            : base("ayuitemCuenta", "Items de Gasto", new DataGridViewTextBoxColumn { Name = "codigo", DataPropertyName = "codigo", HeaderText = "Código", Width = 70 })
         {
-            InitializeComponent();
         }
 
-        private void InitializeComponent()
+        protected override DataTable Leer()
         {
-            dgvAyuda = new DataGridViewX { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.CellSelect, MultiSelect = false, BackgroundColor = Color.Lavender, AutoGenerateColumns = false };
-            dgvAyuda.Columns.Add(new DataGridViewTextBoxColumn { Name = "codigo", DataPropertyName = "codigo", HeaderText = "Código", Width = 70 });
-            dgvAyuda.Columns.Add(new DataGridViewTextBoxColumn { Name = "descripcion", DataPropertyName = "descripcion", HeaderText = "Descripción", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            txtBuscar = new TextBoxX { Location = new Point(7, 8), Width = 200, CharacterCasing = CharacterCasing.Upper };
-            ButtonX5 = new ButtonX { Text = "X", Location = new Point(213, 7), Size = new Size(23, 22) };
-            Pn_Buscar = new Panel { Location = new Point(31, 12), Size = new Size(247, 40), BorderStyle = BorderStyle.Fixed3D, Visible = false };
-            Pn_Buscar.Controls.AddRange(new Control[] { txtBuscar, ButtonX5 });
-            lbNomFantasia = new LabelX { Dock = DockStyle.Bottom, Height = 19, TextAlign = ContentAlignment.MiddleRight };
-            Controls.Add(Pn_Buscar);
-            Controls.Add(dgvAyuda);
-            Controls.Add(lbNomFantasia);
-            Name = "ayuitemCuenta";
-            Text = "Items de Gasto";
-            ClientSize = new Size(420, 300);
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            ShowIcon = false;
-            StartPosition = FormStartPosition.CenterScreen;
-
-            Load += (s, e) => Cargar();
-            dgvAyuda.KeyPress += (s, e) =>
-            {
-                if (e.KeyChar < ' ' || e.KeyChar > '~' || dgvAyuda.CurrentCell == null) return;
-                colum = dgvAyuda.CurrentCell.ColumnIndex;
-                Pn_Buscar.Visible = true;
-                Pn_Buscar.BringToFront();
-                txtBuscar.Text = e.KeyChar.ToString();
-                txtBuscar.Focus();
-                txtBuscar.SelectionStart = 1;
-            };
-            txtBuscar.KeyPress += (s, e) =>
-            {
-                if (e.KeyChar != (char)13) return;
-                items.DefaultView.RowFilter = "CONVERT([" + dgvAyuda.Columns[colum].DataPropertyName + "], 'System.String') LIKE '%"
-                    + System.Text.RegularExpressions.Regex.Replace(txtBuscar.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''") + "%'";
-                Pn_Buscar.Visible = false;
-                dgvAyuda.Focus();
-            };
-            ButtonX5.Click += (s, e) => Pn_Buscar.Visible = false;
-            dgvAyuda.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Elegir(); };
-            dgvAyuda.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = true; Elegir(); } };
-        }
-
-        private void Cargar()
-        {
-            lbNomFantasia.Text = My.MyProject.Forms.FrmMenuprincipal.unRegistro.nombrefantasia.ToUpper();
             string cuenta = Tag == null || Tag is DBNull ? "" : Convert.ToString(Tag).Trim();
-            try
-            {
-                items = FrmCentralizacionBase.Consulta("SELECT codigo, descripcion FROM ConItem WHERE activo = 1 AND (@cuenta = '' OR cuenta = @cuenta) ORDER BY codigo",
-                    new System.Data.SqlClient.SqlParameter("@cuenta", cuenta));
-                dgvAyuda.DataSource = items.DefaultView;
-            }
-            catch (Exception ex)
-            {
-                MdlVariables.Alerta_Msgbox(ex.Message, "Alerta");
-            }
+            return FrmCentralizacionBase.Consulta("SELECT codigo, descripcion FROM ConItem WHERE activo = 1 AND (@cuenta = '' OR cuenta = @cuenta) ORDER BY codigo",
+                new SqlParameter("@cuenta", cuenta));
         }
 
-        private void Elegir()
-        {
-            if (dgvAyuda.CurrentRow == null) return;
-            MdlVariables.retornoInteger = Convert.ToInt32(dgvAyuda.CurrentRow.Cells["codigo"].Value);
-            Close();
-        }
+        protected override void Devolver(DataGridViewRow fila) => MdlVariables.retornoInteger = Convert.ToInt32(fila.Cells["codigo"].Value);
     }
 }
