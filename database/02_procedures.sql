@@ -726,7 +726,7 @@ BEGIN
     WHERE (ISNULL(@codcob, '') IN ('', '0') OR CONVERT(nvarchar(20), c.cobrador) = @codcob)
       AND (ISNULL(@tipo, 0) NOT IN (1, 2) OR (@tipo = 1 AND d.dias_mora <= 0) OR (@tipo = 2 AND d.dias_mora > 0))
       AND (@minimo <= 0 OR d.saldo >= @minimo)
-    ORDER BY d.cuenta, d.rut, d.fechaven, d.numero;
+    ORDER BY c.cobrador, d.cuenta, d.rut, d.fechaven, d.numero;
 END
 GO
 
@@ -841,7 +841,7 @@ BEGIN
            p.GLOSA, p.UNINEG AS codUniNeg, ISNULL(u.descripcion, '') AS unineg, p.ITEM, p.num_compro AS comprobante, d.TIPODOCTO, d.NUMDOCTO,
            d.MONTODOCTO, d.MONTOPAGO, p.TOTPAGO, p.TIPO, p.contabilizado
     FROM finPago p LEFT JOIN FinPagoDetalle d ON d.IDPAGO = p.IDPAGO LEFT JOIN conCtacte c ON c.rutcte = p.RUT
-         LEFT JOIN finConceptos fc ON fc.tipo = 1 AND fc.codigo = p.CONCEPTO LEFT JOIN conUnidadNegocio u ON u.idunineg = p.UNINEG
+         LEFT JOIN finConceptos fc ON fc.tipo = 2 AND fc.codigo = p.CONCEPTO LEFT JOIN conUnidadNegocio u ON u.idunineg = p.UNINEG
     WHERE DATEDIFF(day, @FecIni, p.FECHA) >= 0 AND DATEDIFF(day, p.FECHA, @FecFin) >= 0
       AND (ISNULL(@id_misbancos, 0) = 0 OR p.IDBANCO = @id_misbancos) AND (ISNULL(@Rut, 0) = 0 OR p.RUT = @Rut)
       AND (ISNULL(@concepto, 0) = 0 OR p.CONCEPTO = @concepto) AND (ISNULL(@contabilizado, 2) NOT IN (0, 1) OR p.contabilizado = @contabilizado)

@@ -830,7 +830,7 @@ namespace Finanzas
                 sql = sql + "        ,'" + EscaparTexto(_tipoCuenta) + "'";    
                 sql = sql + ")";
             }
-            _bd.EjecutarSQL(sql);
+            if (!_bd.EjecutarSQL(sql)) return false;
             _isondatabase = true;
 
             return true;

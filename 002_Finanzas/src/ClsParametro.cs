@@ -1060,8 +1060,7 @@ namespace Finanzas
 		/// <summary>
 		/// Chooses INSERT or UPDATE from _isondatabase, which only Leer_Periodo sets, so call
 		/// Leer_Periodo for the same year first. Otherwise the flag is false and an INSERT is tried
-		/// for a year that may already exist. Exceptions are not caught and reach the caller; when
-		/// it does return, the result is always true.
+		/// for a year that may already exist. Returns false when EjecutarSQL fails.
 		/// </summary>
 		public bool Grabar_Periodo()
 		{
@@ -1130,7 +1129,7 @@ namespace Finanzas
 				sSQL = sSQL + ",          '" + DateAndTime.Now.ToShortDateString() + "'";
 				sSQL += " )";
 			}
-			_bd.EjecutarSQL(sSQL);
+			if (!_bd.EjecutarSQL(sSQL)) return false;
 			// After a successful INSERT the row now exists, so a second save of this object
 			// becomes an UPDATE.
 			_isondatabase = true;

@@ -319,8 +319,7 @@ namespace Finanzas
 		}
 
 		/// <summary>
-		/// Always returns true. A database error is not caught here, so it reaches the caller as an
-		/// exception from EjecutarSQL.
+		/// Returns false when EjecutarSQL fails (it has already shown the error).
 		/// </summary>
 		public bool Grabar()
 		{
@@ -358,7 +357,7 @@ namespace Finanzas
 			SQLString = SQLString + ", '0" + TextoSQL(_lineas_detalle) + "'";
 			// The same "0" prefix is used for maniva.
 			SQLString = SQLString + ", '0" + TextoSQL(_maniva) + "'";
-			_bd.EjecutarSQL(SQLString);
+			if (!_bd.EjecutarSQL(SQLString)) return false;
 			_isondatabase = true;
 			return true;
 		}

@@ -83,8 +83,7 @@ namespace Finanzas
             periodo.mes10 = chkMes[9].Checked;
             periodo.mes11 = chkMes[10].Checked;
             periodo.mes12 = chkMes[11].Checked;
-            periodo.Grabar_Periodo();
-            MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
+            if (periodo.Grabar_Periodo()) MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
         }
     }
 }

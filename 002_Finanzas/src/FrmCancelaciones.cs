@@ -195,8 +195,8 @@ namespace Finanzas
         }
 
         /// <summary>
-        /// Spreads the payment lines over the documents in order and records each part under one new idPago; saldopago holds
-        /// what is left of the line after that part.
+        /// Spreads the payment lines over the documents in order and records each part under its line's own new idPago (the
+        /// next free one plus the line's index); saldopago holds what is left of the line after that part.
         /// </summary>
         private void Guardar()
         {
@@ -213,7 +213,7 @@ namespace Finanzas
             }
             var lineas = dgvPagos.Rows.Cast<DataGridViewRow>().Select(r => new { fila = r, resto = new decimal[] { Monto(r.Cells["monto"].Value) } }).ToList();
             var pago = new Clscancelaciones(MdlVariables.StrCon);
-            pago.IdPago = Conversions.ToInteger(new BD(MdlVariables.StrCon).obtenerEscalar("SELECT ISNULL(MAX(idPago), 0) + 1 FROM cobPagoDocumentos"));
+            int idPago = Conversions.ToInteger(new BD(MdlVariables.StrCon).obtenerEscalar("SELECT ISNULL(MAX(idPago), 0) + 1 FROM cobPagoDocumentos"));
             pago.rut = Rut.ToString();
             pago.dv = MdlVariables.dv(pago.rut);
             pago.fechamov = dtpFecha.Value.Date;
@@ -229,6 +229,7 @@ namespace Finanzas
                     lineas[l].resto[0] -= parte;
                     porPagar -= parte;
                     pago.ID = "0";
+                    pago.IdPago = idPago + l;
                     pago.ndocumento = Convert.ToInt64(doc.Cells["numero"].Value);
                     pago.tipo = Convert.ToInt64(doc.Cells["tipo"].Value);
                     pago.monto = (double)parte;

@@ -89,6 +89,12 @@ namespace Finanzas
                 ins.tipo = Conversions.ToInteger(tipo);
                 ins.correlativocontab = Conversions.ToInteger(numero);
                 ins.ActualizarInscripcion();
+                // The posted inscription becomes the member's open document, which FrmCancelaciones (Pagar) lists and pays.
+                new ClsFacturas(MdlVariables.StrCon)
+                {
+                    rutcte = ins.rutsoc, digcte = ins.digsoc, ndocumento = ins.correlativo, tipo = ins.tipodocto, fechaemi = ins.fecha,
+                    fecharec = ins.fecha, fechaven = ins.fecha, monto = Convert.ToInt32(ins.monto)
+                }.Grabar();
             }
             // Opened from the main window's list (BtnContabilizarInscrip): the list is filtered again without what was posted.
             if (entregado != 0) return;

@@ -219,7 +219,7 @@ namespace Finanzas
             cliente.status = Numero(cliente.status);
             cliente.maxcred = Numero(cliente.maxcred);
             cliente.uticred = Numero(cliente.uticred);
-            cliente.Grabar();
+            if (!cliente.Grabar()) return;
             MdlVariables.nuevo_registro_ok = true;
             MdlVariables.Info_Msgbox("Cuenta corriente grabada", "Información");
             if (MdlVariables.nuevo_registro) Close();

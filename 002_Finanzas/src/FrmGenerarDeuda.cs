@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -104,7 +105,10 @@ namespace Finanzas
                 return;
             }
             dgvContratos.EndEdit();
-            int generadas = 0;
+            // Contracts charged: the month's rows of the concept that the run adds (the procedure adds none for one already charged).
+            Func<int> cargos = () => FrmCentralizacionBase.Consulta("SELECT numDoc FROM arrMovimientos WHERE periodo = @periodo AND mes = @mes AND tipoConcepto = @concepto",
+                new SqlParameter("@periodo", txtPeriodo.Value), new SqlParameter("@mes", mes), new SqlParameter("@concepto", txtIdConcepto.Value)).Rows.Count;
+            int antes = cargos();
             foreach (DataGridViewRow r in dgvContratos.Rows)
             {
                 if (!Convert.ToBoolean(r.Cells["check"].Value)) continue;
@@ -119,8 +123,9 @@ namespace Finanzas
                 c.idConcepto = txtIdConcepto.Value;
                 c.TotalCanon = decimal.Parse(c.TotalCanon ?? "0", NumberStyles.Number, CultureInfo.CurrentCulture).ToString(CultureInfo.InvariantCulture);
                 c.Paridad = (paridad != 0m ? paridad : paridadDigitada).ToString(CultureInfo.InvariantCulture);
-                if ((bool)c.GrabarDeuda()) generadas++;
+                c.GrabarDeuda();
             }
+            int generadas = cargos() - antes;
             lblInfo.Text = generadas + " contratos procesados";
             MdlVariables.Info_Msgbox("Deuda generada para " + generadas + " contratos", "Información");
         }

@@ -76,8 +76,7 @@ namespace Finanzas
                 return;
             }
             grupo.nomgru1 = txtNomgru1.Text;
-            grupo.GrabarG1();
-            MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
+            if (grupo.GrabarG1()) MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
         }
 
         private void Eliminar()

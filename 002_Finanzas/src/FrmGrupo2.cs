@@ -96,8 +96,7 @@ namespace Finanzas
                 return;
             }
             grupo.nomgru2 = txtNomgru2.Text;
-            grupo.GrabarG2();
-            MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
+            if (grupo.GrabarG2()) MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
         }
 
         private void Eliminar()

@@ -103,8 +103,7 @@ namespace Finanzas
                 return;
             }
             grupo.nomgru3 = txtNomgru3.Text;
-            grupo.GrabarG3();
-            MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
+            if (grupo.GrabarG3()) MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
         }
 
         private void Eliminar()

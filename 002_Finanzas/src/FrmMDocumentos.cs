@@ -89,8 +89,7 @@ namespace Finanzas
             documento.Alias_doc = txtAlias.Text;
             documento.Folio = txtFolio.Text;
             documento.CodSII = txtCodSII.Value.ToString();
-            documento.Grabar();
-            MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
+            if (documento.Grabar()) MdlVariables.Info_Msgbox("Grabado Correctamente", "Información");
         }
 
         private void Eliminar()

@@ -135,7 +135,8 @@ namespace Finanzas {
         void DgvComboMisBancos_SelectedIndexChanged(object sender, System.EventArgs e) {
             if (DgvListaCheques.Tag != null)
                 Filtrar_Cheques();
-            BtnEmitir.Visible = (Conversions.ToDouble(SuperTabItemPagosProv.Tag) == 5 & ComboMisBancosPago.SelectedIndex > 0);
+            // Filtrar_Cheques' rule: shown in state 0, and in state 5 (unposted) once a bank is chosen.
+            BtnEmitir.Visible = Conversions.ToDouble(SuperTabItemPagosProv.Tag) == 0 | Conversions.ToDouble(SuperTabItemPagosProv.Tag) == 5 & ChkNoContaPago.Checked & ComboMisBancosPago.SelectedIndex > 0;
         }
 
         void txtNomina_ButtonCustomClick(object sender, System.EventArgs e) {

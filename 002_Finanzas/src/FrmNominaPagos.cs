@@ -95,7 +95,7 @@ namespace Finanzas
             txtNomina.ButtonCustomClick += (s, e) =>
             {
                 MdlVariables.lanomina = 0;
-                My.MyProject.Forms.ayuNominas.ShowDialog();
+                using (var ayuda = new ayuNominas()) ayuda.ShowDialog(this);
                 if (MdlVariables.lanomina > 0) { txtNomina.Value = MdlVariables.lanomina; Buscar(); }
             };
             txtNomina.Leave += (s, e) => Buscar();
@@ -241,8 +241,7 @@ namespace Finanzas
             }
             var registro = new Registro(MdlVariables.StrCon);
             registro.Leer();
-            var banco = new ClsMisBancos(MdlVariables.StrCon) { id_misbancos = Banco.ToString() };
-            banco.Leer(true);
+            var banco = FrmCentralizacionBase.Consulta("SELECT ctacorriente FROM cobMisBancos WHERE id_MisBancos = @banco", new SqlParameter("@banco", Banco)).Rows[0];
             var datos = new List<ClsGeneradorTxtPagosBancoChileDatos>();
             string errores = "";
             foreach (DataRow r in FrmCentralizacionBase.Consulta("SELECT rut, SUM(monto) AS monto FROM finNomina WHERE nomina = @nomina GROUP BY rut ORDER BY rut",
@@ -255,7 +254,7 @@ namespace Finanzas
                     cliente.Leer();
                     dato.TipoOperacion = "TEC";
                     dato.RutCliente = Digitos(registro.rutemp + registro.digemp);
-                    dato.CuentaCargo = Digitos(banco.ctacorriente);
+                    dato.CuentaCargo = Digitos(Convert.ToString(banco["ctacorriente"]));
                     dato.RutBeneficiario = Digitos(cliente.rutcte + cliente.digcte);
                     dato.NombreBeneficiario = cliente.nomcte ?? "";
                     dato.CuentaBeneficiario = Digitos(cliente.cuentapago);

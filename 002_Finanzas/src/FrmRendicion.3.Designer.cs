@@ -84,6 +84,9 @@ namespace Finanzas
                 }
                 if (Descuadre)
                     MdlVariables.Alerta_Msgbox("Complete Campos Obligatorios", "Alerta");
+                // Editing: the earlier settlement is removed only once the checks above pass; if it cannot be, nothing is saved.
+                else if (!nuevo && !Elimina())
+                    MdlVariables.Alerta_Msgbox("Error al intentar grabar", "Alerta");
                 else
                 {
                     SqlClient.SqlConnection cn = new SqlClient.SqlConnection(MdlVariables.StrCon);

@@ -79,8 +79,7 @@ namespace Finanzas
             var compromiso = Compromiso();
             compromiso.LeerCompromiso();
             compromiso.nomcom = txtDescripcion.Text;
-            compromiso.GrabarCompromiso();
-            MdlVariables.Info_Msgbox("Tipo de compromiso grabado", "Tipo de Compromiso");
+            if (compromiso.GrabarCompromiso()) MdlVariables.Info_Msgbox("Tipo de compromiso grabado", "Tipo de Compromiso");
         }
 
         private void Eliminar()

@@ -193,10 +193,9 @@ namespace Finanzas
                 strSq = strSq + " ,'" + SqlTexto(_nomgru1) + "')";
             }
             
-            _bd.EjecutarSQL(strSq);
+            if (!_bd.EjecutarSQL(strSq)) return false;
             // A second call then updates the row it just inserted instead of inserting it again.
             _isondatabase = true;
-            // Always returns true; database errors surface only as exceptions from EjecutarSQL.
             return true;
 
         }
@@ -220,7 +219,7 @@ namespace Finanzas
                 strSq = strSq + " ,'" + SqlTexto(_nomgru2) + "')";
             }
 
-            _bd.EjecutarSQL(strSq);
+            if (!_bd.EjecutarSQL(strSq)) return false;
             _isondatabase = true;
             return true;
 
@@ -247,7 +246,7 @@ namespace Finanzas
                 strSq = strSq + ", '" + SqlTexto(_nomgru3) + "')";
             }
 
-            _bd.EjecutarSQL(strSq);
+            if (!_bd.EjecutarSQL(strSq)) return false;
             _isondatabase = true;
             return true;
 

@@ -235,7 +235,7 @@ namespace Finanzas
                 strSQL += " )";
             }
 
-            _bd.EjecutarSQL(strSQL);
+            if (!_bd.EjecutarSQL(strSQL)) return false;
             // From here on, later saves of this compromiso become updates.
             _isondatabase = true;
             return true;

@@ -14,23 +14,13 @@ namespace Finanzas
     public partial class FrmRendicion : Office2007RibbonForm
     {
         /// <summary>
-        /// Order matters here. Validate first, then remove the earlier settlement when editing,
-        /// then save. The follow-up records are written only after Grabar succeeds.
+        /// Order matters here. Validate first, then save: Grabar removes the earlier settlement when editing, once its own
+        /// checks pass. The follow-up records are written only after Grabar succeeds.
         /// </summary>
         private void ButtonX2_Click(object sender, EventArgs e)
         {
             if ( Validaciones() )
             {
-                if ( !nuevo )
-                {
-                    // If the earlier settlement cannot be removed, nothing new is saved.
-                    if ( !Elimina() )
-                    {
-                        MdlVariables.Alerta_Msgbox("Error al intentar grabar", "Alerta");
-                        return;
-                    }
-                }
-
                 if ( Grabar() )
                 {
                     num_DoctoEnCero = false;

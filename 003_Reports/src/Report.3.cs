@@ -385,7 +385,7 @@ select (MAX([agno])+2) as [agno] from [finCartola]";
         /// <summary>
         /// Bank statement lines returned by sp_finConciliacionBancariaInf for the chosen account,
         /// month and year. Amounts here are integers (monto as Int64, cargos and abonos as Int32),
-        /// unlike the Decimal amounts in the ledger sources.
+        /// unlike the Decimal amounts in the ledger sources; built with DECIMALES they are Decimal.
         /// </summary>
         public class CartolaDataSource : Stimulsoft.Report.Dictionary.StiSqlSource
         {
@@ -436,6 +436,29 @@ select (MAX([agno])+2) as [agno] from [finCartola]";
                     return (System.Int32)StiReport.ChangeType(this["rut"], typeof(System.Int32), true);
                 }
             }
+#if DECIMALES
+            public virtual System.Decimal monto
+            {
+                get
+                {
+                    return (System.Decimal)StiReport.ChangeType(this["monto"], typeof(System.Decimal), true);
+                }
+            }
+            public virtual System.Decimal cargos
+            {
+                get
+                {
+                    return (System.Decimal)StiReport.ChangeType(this["cargos"], typeof(System.Decimal), true);
+                }
+            }
+            public virtual System.Decimal abonos
+            {
+                get
+                {
+                    return (System.Decimal)StiReport.ChangeType(this["abonos"], typeof(System.Decimal), true);
+                }
+            }
+#else
             /// <summary>
             /// Read as Int64, so it holds whole amounts only; a fractional value from the procedure
             /// would be converted by ChangeType rather than kept as is.
@@ -464,6 +487,7 @@ select (MAX([agno])+2) as [agno] from [finCartola]";
                     return (System.Int32)StiReport.ChangeType(this["abonos"], typeof(System.Int32), true);
                 }
             }
+#endif
             public virtual System.Int32 tipo
             {
                 get

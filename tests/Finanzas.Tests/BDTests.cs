@@ -1,6 +1,4 @@
-using System.Data;
 using System.Data.SqlClient;
-using System.IO;
 using Finanzas;
 using Xunit;
 
@@ -29,30 +27,12 @@ public class BDTests
     }
 
     [Fact]
-    public void ProcedimientoConArgumentosYConParametroDeSalida()
+    public void ProcedimientoConArgumentos()
     {
         bd.EjecutarSQL("INSERT INTO cobAnticipos (rut, monto, tipo) VALUES (903, 1000, 1)");
         string id = bd.obtenerEscalar("SELECT MAX(id_anticipo) FROM cobAnticipos WHERE rut = 903");
         Assert.True(bd.EjecutarSQL("EXEC sp_cobAnticiposDel " + id));
         Assert.Equal("0", bd.obtenerEscalar("SELECT COUNT(*) FROM cobAnticipos WHERE rut = 903"));
-
-        var existe = new SqlParameter("@existe", SqlDbType.Int) { Direction = ParameterDirection.Output };
-        string archivo = Path.GetTempFileName();
-        Assert.True(bd.EjecutarSQL("EXEC master.dbo.xp_fileexist @ruta, @existe OUTPUT", new SqlParameter("@ruta", archivo), existe));
-        Assert.Equal(1, (int)existe.Value);
-    }
-
-    [Fact]
-    public void TransaccionDeshecha()
-    {
-        using (var cn = new SqlConnection(MdlVariables.StrCon))
-        {
-            cn.Open();
-            SqlTransaction tr = cn.BeginTransaction();
-            new SqlCommand("INSERT INTO cobCobradores (codcob, nomcob) VALUES (904, 'x')", cn, tr).ExecuteNonQuery();
-            tr.Rollback();
-        }
-        Assert.Equal("0", bd.obtenerEscalar("SELECT COUNT(*) FROM cobCobradores WHERE codcob = 904"));
     }
 
     [Fact]

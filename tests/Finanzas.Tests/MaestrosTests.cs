@@ -1,245 +1,250 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Windows.Forms;
-using DevComponents.DotNetBar;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 12: the master-data forms opened from the main window's ribbon save, find (by code and lookup) and delete (keys 81xxx).</summary>
 [Collection("BaseDatos")]
-public class FormulariosMaestrosTests : IDisposable, IClassFixture<FormulariosMaestrosTests.Ventana>
+public class MaestrosTests : PruebaBD
 {
-    /// <summary>One main window for the class's tests.</summary>
-    public sealed class Ventana : IDisposable
+    [Fact]
+    public void AnalisisYSuTipo()
     {
-        public readonly FrmMenuprincipal Frm = new FrmMenuprincipal();
-        public Ventana() { Frm.Show(); Application.DoEvents(); }
-        public void Dispose() => Frm.Dispose();
-    }
-
-    private const BindingFlags Todo = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-    private readonly FrmMenuprincipal frm;
-    private readonly Timer vigia = new Timer { Interval = 50 };
-    /// <summary>Forms (by type name) to act on once they show: the form opened from the ribbon, the lookup dialogs it opens.</summary>
-    private readonly Dictionary<string, Action<Form>> pendientes = new Dictionary<string, Action<Form>>();
-
-    public FormulariosMaestrosTests(Ventana ventana)
-    {
-        vigia.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                if (f.Visible && pendientes.TryGetValue(f.GetType().Name, out var accion))
-                {
-                    pendientes.Remove(f.GetType().Name);
-                    accion(f);
-                }
-        };
-        vigia.Start();
-        frm = ventana.Frm;
-        BaseDatosFixture.Mensajes.Clear();
-    }
-
-    public void Dispose()
-    {
-        vigia.Dispose();
-    }
-
-    private static object Sql(string sql, params object[] valores)
-    {
-        using (var cn = new SqlConnection(MdlVariables.StrCon))
-        using (var cmd = new SqlCommand(sql, cn))
-        {
-            for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
-            cn.Open();
-            return cmd.ExecuteScalar();
-        }
-    }
-
-    private static T C<T>(object o, string nombre)
-    {
-        for (var t = o.GetType(); t != null; t = t.BaseType)
-        {
-            var p = t.GetProperty(nombre, Todo);
-            if (p != null) return (T)p.GetValue(o);
-            var c = t.GetField(nombre, Todo);
-            if (c != null) return (T)c.GetValue(o);
-        }
-        throw new MissingMemberException(nombre);
-    }
-
-    private static void Invocar(object o, string metodo) => o.GetType().GetMethod(metodo, Todo).Invoke(o, new object[] { EventArgs.Empty });
-
-    /// <summary>Types into a box and leaves it, as the user does.</summary>
-    private static void Escribir(Form f, string campo, string texto)
-    {
-        var c = C<Control>(f, campo);
-        c.Text = texto;
-        Invocar(c, "OnLeave");
-    }
-
-    private static void Boton(Form f, string boton) { C<Button>(f, boton).PerformClick(); Application.DoEvents(); }
-
-    /// <summary>Clicks the ribbon entry and runs the steps on the form it opens (shown or modal), then closes it.</summary>
-    private void EnFormulario<T>(string entrada, Action<T> pasos) where T : Form
-    {
-        Exception error = null;
-        bool hecho = false;
-        pendientes[typeof(T).Name] = f =>
-        {
-            try { pasos((T)f); }
-            catch (Exception ex) { error = ex; }
-            finally { hecho = true; f.Close(); }
-        };
-        C<BaseItem>(frm, entrada).RaiseClick();
-        for (int i = 0; i < 300 && !hecho; i++) { System.Threading.Thread.Sleep(20); Application.DoEvents(); }
-        if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-        Assert.True(hecho);
-    }
-
-    /// <summary>Opens the code box's lookup dialog and double-clicks the row of the code (from a timer of its own: Mono does not re-enter a busy one).</summary>
-    private static void Ayuda(Form f, string campo, string dialogo, int codigo)
-    {
-        bool elegido = false;
-        var reloj = new Timer { Interval = 50 };
-        reloj.Tick += (s, e) =>
-        {
-            var a = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == dialogo);
-            if (a == null) return;
-            reloj.Stop();
-            var g = C<DataGridView>(a, "dgvAyuda");
-            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => int.TryParse(Convert.ToString(r.Cells[0].Value), out int n) && n == codigo).Cells[0];
-            typeof(DataGridView).GetMethod("OnCellDoubleClick", Todo).Invoke(g, new object[] { new DataGridViewCellEventArgs(0, g.CurrentCell.RowIndex) });
-            elegido = true;
-        };
-        reloj.Start();
-        Invocar(C<Control>(f, campo), "OnButtonCustomClick");
-        reloj.Dispose();
-        Assert.True(elegido);
-    }
-
-    /// <summary>
-    /// Saves what llenar typed for the code, reads it back by code (and by lookup when there is one), deletes it.
-    /// The rest of a key (clave) is typed before the code.
-    /// </summary>
-    private void Ciclo<T>(string entrada, string campo, int codigo, string ayuda, Action<T> llenar, Func<object> enBase, string nombre, string campoNombre,
-        Action<T> clave = null) where T : Form
-    {
-        EnFormulario<T>(entrada, f =>
-        {
-            clave?.Invoke(f);
-            Escribir(f, campo, codigo.ToString());
-            llenar(f);
-            Boton(f, "BtnGuardar");
-            Assert.Equal(nombre, enBase());
-            Boton(f, "BtnLimpiar");
-            clave?.Invoke(f);
-            Escribir(f, campo, codigo.ToString());
-            Assert.Equal(nombre, C<Control>(f, campoNombre).Text);
-            if (ayuda != null)
-            {
-                Boton(f, "BtnLimpiar");
-                clave?.Invoke(f);
-                Ayuda(f, campo, ayuda, codigo);
-                Assert.Equal(codigo.ToString(), C<Control>(f, campo).Text);
-                Assert.Equal(nombre, C<Control>(f, campoNombre).Text);
-            }
-            Boton(f, "BtnEliminar");
-            Assert.Null(enBase());
-            Assert.Equal("", C<Control>(f, campoNombre).Text);
-        });
-        Assert.Contains(BaseDatosFixture.Mensajes, m => m.StartsWith("¿Desea eliminar"));
+        var t = new Analisis(cn) { tipo = "94", nomana = "PROYECTOS" };
+        t.GrabarTipo();
+        var a = new Analisis(cn) { tipo = "94", codana = "9401", nomana = "OBRA NORTE", ctacontable = "110101" };
+        a.Grabar();
+        var l = new Analisis(cn) { tipo = "94", codana = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("OBRA NORTE", l.nomana);
+        Assert.Equal("110101", l.ctacontable);
+        var lt = new Analisis(cn) { tipo = "94" };
+        Assert.True(lt.LeerTipo());
+        Assert.Equal("PROYECTOS", lt.nomana);
+        Assert.Equal("", l.Uso());
+        Assert.True(l.Borrar());
+        Assert.False(new Analisis(cn) { tipo = "94", codana = "9401" }.Leer());
+        SinErrores();
     }
 
     [Fact]
-    public void Cobradores()
+    public void Item()
     {
-        Ciclo<FrmCobradores>("BtnCobradores", "txtCodCob", 81001, null, f => C<Control>(f, "txtNomcob").Text = "COBRADOR NORTE",
-            () => Sql("SELECT nomcob FROM cobCobradores WHERE codcob = 81001"), "COBRADOR NORTE", "txtNomcob");
+        Assert.True(new ClsItem(cn) { coditem = "9401", nomitem = "FLETES", ctaitem = "410101" }.Grabar());
+        var l = new ClsItem(cn) { coditem = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("FLETES", l.nomitem);
+        Assert.Equal(1, l.activo);
+        Assert.False(l.Uso());
+        Assert.True(l.Borrar());
+        Assert.False(new ClsItem(cn) { coditem = "9401" }.Leer());
+        SinErrores();
     }
 
     [Fact]
-    public void CondicionDePago()
+    public void UnidadDeNegocioYCompromiso()
     {
-        Ciclo<FrmFormaPago>("BtnCondiciondepago", "txtCodpag", 81002, "AyuFormaPago", f =>
-        {
-            C<Control>(f, "txtNompag").Text = "CONTADO 81";
-            C<Control>(f, "txtCandia").Text = "30";
-            C<CheckBox>(f, "chkDepositable").Checked = true;
-        }, () => Sql("SELECT nompag FROM venCondicionPago WHERE codpag = 81002 AND candia = 30 AND depositable = 1 AND loging = 'prueba'"), "CONTADO 81", "txtNompag");
-    }
+        new UniNeg(cn) { codcen = "9401", nomcen = "SUCURSAL SUR", coment = "NUEVA" }.Grabar();
+        var l = new UniNeg(cn) { codcen = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("SUCURSAL SUR", l.nomcen);
+        Assert.Equal("", l.Uso());
+        Assert.True(l.Borrar());
+        Assert.False(new UniNeg(cn) { codcen = "9401" }.Leer());
 
-    [Fact]
-    public void TipoDeCompromiso()
-    {
-        Ciclo<FrmTipoCompromiso>("ButtonItem6", "txtCodcen", 81003, "ayuTiposCompromiso", f => C<Control>(f, "txtDescripcion").Text = "PROMESA DE PAGO",
-            () => Sql("SELECT descripcion FROM cobCompromisos WHERE codCompromiso = '81003'"), "PROMESA DE PAGO", "txtDescripcion");
+        new UniNeg(cn) { codcom = "C94", nomcom = "PAGA EL LUNES" }.GrabarCompromiso();
+        var c = new UniNeg(cn) { codcom = "C94" };
+        Assert.True(c.LeerCompromiso());
+        Assert.Equal("PAGA EL LUNES", c.nomcom);
+        Assert.True(c.BorrarCompromiso());
+        Assert.False(new UniNeg(cn) { codcom = "C94" }.LeerCompromiso());
+        SinErrores();
     }
 
     [Fact]
     public void TipoDeGestion()
     {
-        Ciclo<FrmTipoGestiones>("BtnTipoGEstion", "txtCodpag", 81004, "ayuTipoGestiones", f => C<Control>(f, "txtDescripcion").Text = "LLAMADA",
-            () => Sql("SELECT descripcion FROM cobTipoGestion WHERE codigo = 81004 AND loging = 'prueba'"), "LLAMADA", "txtDescripcion");
+        Assert.True(new ClsTipoGestion(cn) { codtipoges = "9401", nomtipoges = "LLAMADA", loging = "prueba", logmod = "prueba" }.Grabar());
+        var l = new ClsTipoGestion(cn) { codtipoges = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("LLAMADA", l.nomtipoges);
+        var m = new ClsTipoGestion(cn);
+        Assert.True(m.Leecodigo());
+        Assert.True(int.Parse(m.codtipoges) >= 9401);
+        Assert.True(l.Borrar());
+        Assert.False(new ClsTipoGestion(cn) { codtipoges = "9401" }.Leer());
+        SinErrores();
     }
 
     [Fact]
-    public void Conceptos()
+    public void GruposDeClientes()
     {
-        Ciclo<FrmConceptos>("ButtonItem46", "txtCodigo", 81005, null, f =>
+        new Grupos(cn) { grupo1 = "94", nomgru1 = "MAYORISTAS" }.GrabarG1();
+        new Grupos(cn) { grupo1 = "94", grupo2 = "1", nomgru2 = "NORTE" }.GrabarG2();
+        new Grupos(cn) { grupo1 = "94", grupo2 = "1", grupo3 = "2", nomgru3 = "ANTOFAGASTA" }.GrabarG3();
+        var g = new Grupos(cn) { grupo1 = "94", grupo2 = "1", grupo3 = "2" };
+        Assert.True(g.LeerG1());
+        Assert.Equal("MAYORISTAS", g.nomgru1);
+        Assert.True(g.LeerG2());
+        Assert.Equal("NORTE", g.nomgru2);
+        Assert.True(g.LeerG3());
+        Assert.Equal("ANTOFAGASTA", g.nomgru3);
+        Assert.True(g.BorrarG3());
+        g.LeerG2();
+        Assert.True(g.BorrarG2());
+        g.LeerG1();
+        Assert.True(g.BorrarG1());
+        Assert.False(g.LeerG1());
+        Assert.False(g.LeerG3());
+        SinErrores();
+    }
+
+    [Fact]
+    public void Estados()
+    {
+        Assert.True(new clsEstados(cn) { codigo = "E94", descripcion = "EN JUICIO" }.Grabar());
+        var l = new clsEstados(cn) { codigo = "E94" };
+        Assert.True(l.Leer());
+        Assert.Equal("EN JUICIO", l.descripcion);
+        Assert.True(l.Borrar());
+        Assert.False(new clsEstados(cn) { codigo = "E94" }.Leer());
+        SinErrores();
+    }
+
+    [Fact]
+    public void FormaDePago()
+    {
+        var f = new FormaPago(cn)
         {
-            C<ComboBox>(f, "cmbTipo").SelectedValue = 3;
-            C<Control>(f, "txtDescripcion").Text = "ABONO CLIENTE";
-            C<Control>(f, "txtCuentaContable").Text = "1101";
-        }, () => Sql("SELECT descripcion FROM finConceptos WHERE tipo = 3 AND codigo = 81005 AND cuentaContable = '1101'"), "ABONO CLIENTE", "txtDescripcion");
+            codpag = "9401", nompag = "CHEQUE A 30", candia = "30", tippag = "1", coment = "", loging = "prueba", fecing = "01-03-2024",
+            logmod = "prueba", fecmod = "01-03-2024", cuentacontable = "110301", depositable = "1", DctoaFecha = "1",
+            cuentacomisionbancaria = "0", cuentagastosfactoring = "0", ConceptoCartola = "5", pagoKhipu = "0"
+        };
+        Assert.True(f.Grabar());
+        var l = new FormaPago(cn) { codpag = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("CHEQUE A 30", l.nompag);
+        Assert.Equal("110301", l.cuentacontable);
+        Assert.Equal("1", l.DctoaFecha);
+        Assert.False(l.RevisaKhipu());
+        Assert.True(new FormaPago(cn) { codpag = "9401" }.LeerFormaPagoAnticipo());
+        Assert.True(l.Borrar());
+        Assert.False(new FormaPago(cn) { codpag = "9401" }.Leer());
+        SinErrores();
     }
 
     [Fact]
-    public void MisBancosConSuCuentaPorDefectoPorBanco()
+    public void ConceptoYUnidadDeNegocioDelDocumento()
     {
-        Sql("INSERT INTO conBancos (idBanco, nombre) VALUES ('081006', 'BANCO MAESTRO')");
-        Sql("INSERT INTO cobMisBancos (codban, ctacorriente, nomban, [default]) VALUES (81006, '81-01', 'BANCO MAESTRO', 1)");
-        Sql("INSERT INTO cobMisBancos (codban, ctacorriente, nomban, [default]) VALUES (81007, '81-09', 'OTRO BANCO', 1)");
-        Ciclo<FrmMisBancos>("ButtonItem45", "txtCodban", 81006, "ayuBancos", f =>
-        {
-            C<Control>(f, "txtNomejecutivo").Text = "ANA";
-            foreach (var c in new[] { "txtCuenta", "txtCuentaafecha", "txtItemgasto", "txtTipodocto", "txtMes", "txtAgno" }) C<Control>(f, c).Text = "1";
-            C<CheckBox>(f, "chkDefault").Checked = true;
-        }, () => Sql("SELECT nomejecutivo FROM cobMisBancos WHERE codban = 81006 AND ctacorriente = '81-02' AND nomban = 'BANCO MAESTRO' AND [default] = 1"),
-            "ANA", "txtNomejecutivo", f => C<Control>(f, "txtCtacorriente").Text = "81-02");
-        // Saving the new default took the mark off the bank's other account (after the question), not off the other bank's.
-        Assert.Contains("El banco ya tiene otra cuenta por defecto. ¿Desea reemplazarla?", BaseDatosFixture.Mensajes);
-        Assert.Equal("81-09", Sql("SELECT ctacorriente FROM cobMisBancos WHERE codban IN (81006, 81007) AND [default] = 1"));
-        Sql("DELETE FROM cobMisBancos WHERE codban IN (81006, 81007); DELETE FROM conBancos WHERE idBanco = '081006'");
+        var c = new clsConceptos(cn) { tipo = "4", codigo = "9401", descripcion = "CUOTA MENSUAL", cuentaContable = "420101", unineg = 3, flujo = 2, formaPago = 1 };
+        Assert.True(c.Grabar());
+        var l = new clsConceptos(cn) { tipo = "4", codigo = "9401" };
+        Assert.True(l.Leer());
+        Assert.Equal("CUOTA MENSUAL", l.descripcion);
+        Assert.Equal("420101", l.cuentaContable);
+        Assert.Equal(3, l.unineg);
+        var r = new clsConceptos(cn);
+        Assert.True(r.LeerCuentasMayorMenor());
+        Assert.InRange(420101, r.cuentaMenor, r.cuentaMayor);
+        Assert.True(l.Borrar());
+        Assert.False(new clsConceptos(cn) { tipo = "4", codigo = "9401" }.Leer());
+
+        // The business unit of a document is the one its voucher line carries.
+        Valor("INSERT INTO conComprobantes (periodo, tipo, numero, linea, fecha, cuenta, debe, ctacte, tipo_docto, num_docto, uni_negocio) VALUES (2094, 9, 9403, 1, @p0, '110501', 1000, 94000010, 33, 940003, 7)", new DateTime(2094, 3, 1));
+        var u = new clsConceptos(cn);
+        Assert.True(u.LeerUnidadNegocioPago(94000010, 33, 940003));
+        Assert.Equal(7, u.uninegPago);
+        Assert.True(u.LeerUnidadNegocioPago(94000010, 33, 940004));
+        Assert.Equal(0, u.uninegPago);
+        Valor("DELETE FROM conComprobantes WHERE periodo = 2094 AND tipo = 9 AND numero = 9403");
+        SinErrores();
     }
 
     [Fact]
-    public void CodigoVacioODesconocido()
+    public void TipoDeDocumento()
     {
-        EnFormulario<FrmTipoGestiones>("BtnTipoGEstion", f =>
-        {
-            Boton(f, "BtnGuardar");
-            Escribir(f, "txtCodpag", "81999");
-            Assert.Equal("", C<Control>(f, "txtDescripcion").Text);
-            Boton(f, "BtnEliminar");
-        });
-        Assert.Equal(new[] { "Ingrese el código del tipo de gestión", "El tipo de gestión no existe" }, BaseDatosFixture.Mensajes);
-        Assert.Null(Sql("SELECT codigo FROM cobTipoGestion WHERE codigo IN (0, 81999)"));
+        var d = new Cls_MDocumentos(cn) { Grupo = "G94", coddoc = "D94", Nombre = "FACTURA ELECTRONICA", Alias_doc = "FE", Folio = "120", CodSII = "33", lineas_detalle = "40", maniva = "1" };
+        Assert.True(d.Grabar());
+        var l = new Cls_MDocumentos(cn) { Grupo = "G94", coddoc = "D94" };
+        Assert.True(l.Leer());
+        Assert.Equal("FACTURA ELECTRONICA", l.Nombre);
+        Assert.Equal("120", l.Folio);
+        Assert.Equal("40", l.lineas_detalle);
+        l.Borrar();
+        Assert.False(new Cls_MDocumentos(cn) { Grupo = "G94", coddoc = "D94" }.Leer());
+
+        Valor("INSERT INTO venDocumentosSii (codsii, Desdocsii, marcasocio, cuentacontable) VALUES (9401, 'CUOTA SOCIAL', 1, '410201')");
+        var s = new Cls_MDocumentos(cn) { CodSII = "9401" };
+        Assert.True(s.leerDoctoSII());
+        Assert.Equal("CUOTA SOCIAL", s.desdocsii);
+        Assert.Equal(410201, s.cuentacontable);
+        Valor("DELETE FROM venDocumentosSii WHERE codsii = 9401");
+        SinErrores();
     }
 
     [Fact]
-    public void DisenoChequeDesdeLaCinta()
+    public void PlanDeCuentas()
     {
-        var entrada = C<ButtonItem>(frm, "_ButtonItem15");
-        Assert.Equal("Diseño Cheque", entrada.Text);
-        Assert.Contains(entrada, C<RibbonBar>(frm, "_RibbonBar1").Items.Cast<BaseItem>());
-        entrada.RaiseClick();
-        Application.DoEvents();
-        var d = Application.OpenForms.OfType<FrmDiseñadorCheque>().Single();
-        Assert.Equal("plantillaCheque", d.Tag);
-        d.Close();
+        var p = new ClsPlandeCuentas(cn) { Periodo = 2094, Cuenta = "940101", Descripcion = "BANCO ESTADO", MarcaCtacte = 1, MarcaDocumento = 1, Naturaleza = 1, Clase = 1, Subclase = 1, Imputacion = 1, Loging = "prueba", Logmod = "prueba" };
+        Assert.True(p.Grabar());
+        var l = new ClsPlandeCuentas(cn) { Periodo = 2094, Cuenta = "940101" };
+        Assert.True(l.Leer(false));
+        Assert.Equal("BANCO ESTADO", l.Descripcion);
+        Assert.Equal(1, l.MarcaDocumento);
+        var t = new ClsPlandeCuentas(cn) { Periodo = 2094 };
+        Assert.True(t.CargaPlan());
+        t.Cuenta = "940101";
+        Assert.True(t.Leer(true));
+        Assert.Equal(1, t.MarcaCtacte);
+        Assert.True(l.Borrar(1));
+        Assert.False(new ClsPlandeCuentas(cn) { Periodo = 2094, Cuenta = "940101" }.Leer(false));
+        SinErrores();
+    }
+
+    [Fact]
+    public void Cliente()
+    {
+        var c = new Clientes(cn) { rutcte = "94000001", digcte = "K", nomcte = "COMERCIAL LOS ANDES", codcte = "94000001", tipo = "1", dircte = "AV. MATTA 100", bancopago = "0", tipocliente = "1", codven = "2" };
+        Assert.True(c.Grabar());
+        var l = new Clientes(cn) { rutcte = "94000001" };
+        Assert.True(l.Leer());
+        Assert.Equal("COMERCIAL LOS ANDES", l.nomcte);
+        Assert.Equal("K", l.digcte);
+        Assert.Equal("2", l.codven);
+        Assert.True(l.LeerNombre());
+        Assert.Equal("", l.Cliente_Uso());
+        Assert.True(l.Borrar());
+        Assert.False(new Clientes(cn) { rutcte = "94000001" }.Leer());
+        SinErrores();
+    }
+
+    [Fact]
+    public void ParametrosYPeriodos()
+    {
+        var p = new ClsParametro(cn);
+        Assert.True(p.Leer());
+        int anterior = p.ctaanticipo;
+        p.ctaanticipo = 110901;
+        Assert.True(p.Grabar());
+        var l = new ClsParametro(cn);
+        Assert.True(l.Leer());
+        Assert.Equal(110901, l.ctaanticipo);
+        l.ctaanticipo = anterior;
+        Assert.True(l.Grabar());
+
+        var a = new ClsParametro(cn) { agno = "2094" };
+        Assert.False(a.Leer_Periodo());
+        a.mes03 = true;
+        Assert.True(a.Grabar_Periodo());
+        var r = new ClsParametro(cn) { agno = "2094" };
+        Assert.True(r.Leer_Periodo());
+        Assert.True(r.mes03);
+        Assert.False(r.mes04);
+        Valor("DELETE FROM FinPeriodos WHERE [año] = 2094");
+        SinErrores();
     }
 }

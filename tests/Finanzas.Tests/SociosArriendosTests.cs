@@ -180,16 +180,37 @@ public class SociosArriendosTests : PruebaBD, IDisposable
             Assert.Equal("CONTABILIZADO    INSCRIPCIONES 85", M<Control>(i, "lblcontabilizar").Text);
             Assert.True(M<BaseItem>(i, "BtnPagar").Enabled && !M<BaseItem>(i, "BtnContabilizar").Enabled);
 
+            // The posted inscription is the member's open document: Pagar lists it, and paying it in cash leaves saldo 0.
+            Valor("INSERT INTO venCondicionPago (codpag, nompag, tippag, dctoaFecha) VALUES (85001, 'EFECTIVO 85', 1, 0)");
             string[] tag = null;
-            var pagado = Modal<FrmCancelaciones>(c => tag = (string[])c.Tag);
+            string documentos = null;
+            Modal<FrmDatosPago>(d =>
+            {
+                M<Control>(d, "txtFpago").Text = "85001";
+                Salir(M<Control>(d, "txtFpago"));
+                M<Control>(d, "txtMonto").Text = "40000";
+                M<Button>(d, "btnAceptar").PerformClick();
+            });
+            var pagado = Modal<FrmCancelaciones>(c =>
+            {
+                tag = (string[])c.Tag;
+                documentos = string.Join(" ", M<DataGridView>(c, "dgvDocumentos").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["numero"].Value + " " + Convert.ToDecimal(r.Cells["pagar"].Value).ToString("0")));
+                Clic(c, "btnAgregarPago");
+                Clic(c, "btnGuardar");
+            });
             Clic(i, "BtnPagar");
             Assert.True(pagado());
             Assert.Equal(new[] { "85000002", "LUIS DIAZ MORA", correlativo.ToString(), null, "False" }, tag.Take(5));
-            Assert.Equal(correlativo.ToString() + " 850", MdlVariables.tablaDocumentos.Rows[0]["numero"] + " " + MdlVariables.tablaDocumentos.Rows[0]["tipoDoc"]);
+            Assert.Equal(correlativo + " 40000", documentos);
+            Assert.Equal("40000 0", string.Join(" ", Convert.ToDecimal(Valor("SELECT debe FROM cobDocumentos WHERE rut = 85000002 AND tipo = 850 AND numero = @p0", correlativo)).ToString("0"),
+                Convert.ToDecimal(Valor("SELECT saldo FROM cobDocumentos WHERE rut = 85000002 AND tipo = 850 AND numero = @p0", correlativo)).ToString("0")));
         }
         finally
         {
             Valor("DELETE FROM cobInscripcionSocios WHERE rutsoc = 85000002");
+            Valor("DELETE FROM cobPagoDocumentos WHERE rut = 85000002");
+            Valor("DELETE FROM cobDocumentos WHERE rut = 85000002");
+            Valor("DELETE FROM venCondicionPago WHERE codpag = 85001");
         }
     }
 
@@ -292,6 +313,9 @@ public class SociosArriendosTests : PruebaBD, IDisposable
             g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["numeroContrato"].Value) == 85101).Cells["check"].Value = true;
             Clic(d, "BtnGenerar");
             Assert.Equal(new[] { "Deuda generada para 1 contratos" }, Mensajes());
+            // Again: the procedure skips the contract already charged this month, and the count says so.
+            Clic(d, "BtnGenerar");
+            Assert.Equal(new[] { "Deuda generada para 1 contratos", "Deuda generada para 0 contratos" }, Mensajes());
 
             M<Control>(f, "TxbNumContratoMov").Text = "85101";
             M<Control>(f, "TxbPeriodoMov").Text = "2085";

@@ -175,7 +175,8 @@ public class FormulariosCobranzaTests : PruebaBD, IDisposable
             }
             Assert.Equal(new[] { "840001 70000 84001 1 0", "840001 30000 84002 2 5551234", "840002 30000 84002 2 5551234" },
                 Filas("SELECT ndcto, monto, fpago, tippag, serie FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
-            Assert.Equal(1, Convert.ToInt32(Valor("SELECT COUNT(DISTINCT idPago) FROM cobPagoDocumentos WHERE rut = 84000001")));
+            // Each payment line its own idPago (the posting debits a payment once per idPago): cash one, the cheque's two parts the next.
+            Assert.Equal(new[] { "0", "1", "1" }, Filas("SELECT idPago - (SELECT MIN(idPago) FROM cobPagoDocumentos WHERE rut = 84000001) FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
             g = M<DataGridView>(frm, "DgvListaDocumentos");
             Assert.Equal(new[] { 30000m }, g.Rows.Cast<DataGridViewRow>().Select(r => Dec(r.Cells["saldo"].Value)).ToArray());
             Assert.Equal(new[] { "Pago grabado" }, Nuevos());
