@@ -3,7 +3,8 @@ using Stimulsoft.Report.Viewer;
 
 namespace Finanzas
 {
-    /// <summary>Window that shows a rendered report (FrmMenuprincipal.Informe).</summary>
+    /// <summary>Window that shows a rendered report (FrmMenuprincipal.Informe); Esc closes it, also where no window manager
+    /// draws a close box (the report of a modal form would otherwise hide that form for good).</summary>
     public class FrmVisorStimulsoft : Form
     {
         internal StiViewerControl StiViewerControl1 = new StiViewerControl { Dock = DockStyle.Fill };
@@ -14,6 +15,8 @@ namespace Finanzas
             Height = 700;
             WindowState = FormWindowState.Maximized;
             Controls.Add(StiViewerControl1);
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
         }
     }
 }
