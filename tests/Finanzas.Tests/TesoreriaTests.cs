@@ -168,9 +168,10 @@ public class TesoreriaTests : IDisposable
         var registros = File.ReadAllLines(Path.Combine(carpeta, "Nomina83001_0.txt"));
         Assert.Equal(2, registros.Length);
         Assert.StartsWith("TEC", registros[0]);
-        Assert.Contains("0830000117PROVEEDOR UNO", registros[0]);
+        // The charged account (CuentaCargo, just before the payee's rut) is the bank's ctacorriente 83002-01, not zeros.
+        Assert.Contains("000008300201" + "0830000117PROVEEDOR UNO", registros[0]);
+        Assert.Contains("000008300201" + "0830000127PROVEEDOR DOS", registros[1]);
         Assert.Contains("00000100000", registros[0]);
-        Assert.Contains("0830000127PROVEEDOR DOS", registros[1]);
         f.Close();
     }
 
@@ -182,6 +183,17 @@ public class TesoreriaTests : IDisposable
         int pagado = Convert.ToInt32(Sql(cheque, 830031, banco, Hoy));
         Sql(cheque, 830032, banco, Hoy);
         Sql("INSERT INTO finNomina (id_misbancos, nomina, fecha_nomina, concepto, rut, monto, id_cheque) VALUES (@p0, 83003, @p1, '1', 0, 1000, @p2)", banco, Hoy, pagado);
+        // Nómina de Pago's "..." shows a lookup of its own: under Application.Run the shared one it used to show kept the closed
+        // window as owner, and the main window's "..." below then threw ObjectDisposedException (FrmNominaPagos).
+        Ribbon("BtnNominadePago");
+        var f = Finanzas.My.MyProject.Forms.FrmNominaPagos;
+        Form propia = null;
+        modales["ayuNominas"] = d => propia = d;
+        var nomina = M<object>(f, "txtNomina");
+        nomina.GetType().GetMethod("OnButtonCustomClick", Todo).Invoke(nomina, new object[] { EventArgs.Empty });
+        f.Close();
+        Assert.NotNull(propia);
+        Assert.NotSame(Finanzas.My.MyProject.Forms.ayuNominas, propia);
         Ribbon("BtnPagosEmitidos");
         M<Button>(frm, "BtnFiltrarOC").PerformClick();
         var grilla = M<DataGridView>(frm, "DgvListaCheques");
