@@ -262,6 +262,43 @@ public class RendicionTests : PruebaBD
     }
 
     [Fact]
+    public void RegrabarConUnaLineaIncompletaConservaLaRendicionGrabada()
+    {
+        Cuenta("980401", "FLETES", 0);
+        Valor("INSERT INTO conPlanCuentas (periodo, cuenta, descripcion, marcaNegocio) VALUES (@p0, '980402', 'FLETES POR UNIDAD', 1)", Periodo());
+        var l = Linea(2, 9804, "980401", 0, 0, 4500m, "FLETES DEL MES");
+        var cartola = Cartola(l.Item1, l.Item2);
+        int mensajes = BaseDatosFixture.Mensajes.Count;
+        try
+        {
+            // The line's rendición saved as 3.000 + 1.500.
+            Rendicion(cartola, f =>
+            {
+                var g = Grilla(f);
+                Escribir(g, g.Rows[0], "monto", "3000");
+                Escribir(g, g.Rows[1], "cuenta", "980401");
+                Escribir(g, g.Rows[1], "monto", "1500");
+                Grabar(f);
+            });
+            Rendicion(cartola, f =>
+            {
+                var g = Grilla(f);
+                Assert.Equal(3, g.Rows.Count);
+                // A third line without its business unit.
+                Escribir(g, g.Rows[2], "cuenta", "980402");
+                Grabar(f);
+                Assert.Equal(new[] { "Complete Campos Obligatorios" }, BaseDatosFixture.Mensajes.Skip(mensajes).ToArray());
+                f.Close();
+            });
+            Assert.Equal(new[] { "1 3000", "2 1500" }, Detalle(l.Item2).Rows.Cast<DataRow>().Select(r => r["linea"] + " " + Convert.ToDecimal(r["monto"]).ToString("0")).ToArray());
+        }
+        finally
+        {
+            cartola.Dispose();
+        }
+    }
+
+    [Fact]
     public void DepositoRepartidoEnLasFacturasDelClientePagaYSeRegrabaSinDuplicar()
     {
         Cuenta("980301", "CLIENTES", 1);

@@ -188,6 +188,8 @@ public class VentanaPrincipalTests : IDisposable
         Elegir("ComboMisBancosPago", banco);
         var g = Grilla("DgvListaCheques");
         Assert.Equal("PAGOS POR EMITIR", C<SuperTabItem>("SuperTabItemPagosProv").Text);
+        // Choosing the paying bank keeps Emitir shown.
+        Assert.True(C<Button>("BtnEmitir").Visible);
         Assert.Same(C<SuperTabItem>("SuperTabItemPagosProv"), C<SuperTabControl>("SuperTabControl1").SelectedTab);
         Assert.Equal(new[] { 50000m, 150000m }, Montos(g, "monto"));
         Assert.Equal(new[] { "PROVEEDORA SUR" }, Columna(g, "nomcte").Distinct());
@@ -215,6 +217,8 @@ public class VentanaPrincipalTests : IDisposable
     {
         int banco = Cheques(2);
         Clic("ButtonItem1");
+        // Contabilizar is shown only once a bank is chosen, and only for unposted payments.
+        Assert.False(C<Button>("BtnEmitir").Visible);
         Elegir("ComboMisBancosPago", banco);
         var g = Grilla("DgvListaCheques");
         Assert.Equal("PAGOS PROVEEDORES", C<SuperTabItem>("SuperTabItemPagosProv").Text);
@@ -232,6 +236,12 @@ public class VentanaPrincipalTests : IDisposable
         Assert.Equal("\"N° \";\"FECHA INGRESO\";\"FECHA CHEQUE\";\"RUT \";\"PROVEEDOR\";\"CONCEPTO\";\"MONTO\"", hoja[0]);
         Assert.Equal(2, hoja.Length);
         Assert.Contains(hoja, l => l.Contains("\"96000002-5\";\"PROVEEDORA SUR\"") && l.Contains("30000"));
+        // Listing every payment (No Contabilizados unticked), choosing the bank again leaves Contabilizar hidden.
+        C<CheckBox>("ChkNoContaPago").Checked = false;
+        Marcar("ChkTodosPago");
+        C<ComboBox>("ComboMisBancosPago").SelectedIndex = 0;
+        Elegir("ComboMisBancosPago", banco);
+        Assert.False(C<Button>("BtnEmitir").Visible);
 
         Clic("ButtonX3");
         Assert.False(C<SuperTabItem>("SuperTabItemPagosProv").Visible);
@@ -242,7 +252,9 @@ public class VentanaPrincipalTests : IDisposable
     public void PagosAProveedoresPorTipoYAperturaDelChequeYDelPago()
     {
         int banco = Cheques(3);
-        const string pago = "INSERT INTO finPago (IDPAGO, TIPO, CONCEPTO, IDBANCO, RUT, GLOSA, FECHA, TOTPAGO, contabilizado) VALUES (@p0, 1, 0, @p1, 96000003, 'PAGO VENTANA', @p2, @p3, 0)";
+        // Payment concepts are tipo 2; a cheque concept (tipo 1) shares the code.
+        Sql("INSERT INTO finConceptos (tipo, codigo, descripcion) VALUES (1, 96033, 'CONCEPTO CHEQUE'), (2, 96033, 'CONCEPTO PAGO')");
+        const string pago = "INSERT INTO finPago (IDPAGO, TIPO, CONCEPTO, IDBANCO, RUT, GLOSA, FECHA, TOTPAGO, contabilizado) VALUES (@p0, 1, 96033, @p1, 96000003, 'PAGO VENTANA', @p2, @p3, 0)";
         Sql(pago, 96031, banco, Hoy, 70000);
         Sql(pago, 96032, banco, Hoy, 30000);
         Sql("INSERT INTO FinPagoDetalle (IDPAGO, TIPODOCTO, NUMDOCTO, MONTODOCTO, MONTOPAGO) VALUES (96031, 33, 960031, 70000, 70000), (96032, 33, 960032, 30000, 30000)");
@@ -260,6 +272,7 @@ public class VentanaPrincipalTests : IDisposable
         Assert.True(g.Visible);
         Assert.False(cheques.Visible);
         Assert.Equal(new[] { 30000m, 70000m }, Montos(g, "MONTOPAGO"));
+        Assert.Equal(new[] { "CONCEPTO PAGO" }, Columna(g, "concepto").Distinct());
         Assert.Equal(N(100000), C<TextBox>("TxtTotalCheques").Text);
         Assert.Equal("2 Resultados", C<Label>("LblInfoCheques").Text);
         Assert.Equal(2, Exportar("BtnexportarOC").Count(l => l.Contains("\"PAGO VENTANA\"")));
