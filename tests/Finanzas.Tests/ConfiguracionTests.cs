@@ -159,6 +159,19 @@ public class ConfiguracionTests : PruebaBD
         Assert.Equal(new[] { "Ingrese el código", "¿Desea eliminar el grupo 829?", "El grupo no existe" }, Mensajes());
     }
 
+    /// <summary>A code beyond smallint is written as NULL into the key: the insert fails, the SQL error is shown and not "Grabado Correctamente".</summary>
+    [Fact]
+    public void GrabarFallido()
+    {
+        var f = Abrir<FrmGrupo1>("ButtonItem5");
+        Escribir(f, "txtGrupo1", "40000");
+        M<Control>(f, "txtNomgru1").Text = "FUERA DE RANGO";
+        Clic(f, "BtnGuardar");
+        f.Close();
+        Assert.Equal(0, Convert.ToInt32(Valor("SELECT COUNT(*) FROM cobGrupo1 WHERE nomgru1 = 'FUERA DE RANGO'")));
+        Assert.StartsWith("ERROR – ‘Al Ejecutar Consulta ", Assert.Single(Mensajes()));
+    }
+
     [Fact]
     public void PerfilSoloLectura()
     {
