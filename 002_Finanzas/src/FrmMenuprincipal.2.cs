@@ -636,8 +636,8 @@ namespace Finanzas
         }
         
         /// <summary>
-        /// Loads the cheque template named plantillaCheque, stored as bytes in VenFormatos. If
-        /// there is no matching row or the load fails, the error is logged and null is returned.
+        /// Loads the cheque template named plantillaCheque, stored as bytes in VenFormatos, or the shipped file while there is
+        /// no matching row. If the load fails, the error is logged and null is returned.
         /// The directimp parameter is not read.
         /// </summary>
         private StiReport Imprimir(bool directimp)
@@ -656,9 +656,15 @@ namespace Finanzas
                 SqlDataAdapter objComandoSQLconsulta = new SqlDataAdapter(consulta, midbConn);
                 objComandoSQLconsulta.SelectCommand.Parameters.AddWithValue("@nombre_archivo", nombre_archivo);
                 objComandoSQLconsulta.Fill(datosreporte, "Archivos");
-                // Only the first matching row is used.
-                var inf = (byte[]) datosreporte.Tables["Archivos"].Rows[0]["archivo"];
-                informe.Load(inf);
+                // Only the first matching row is used. A new database has none yet: the template shipped beside the program
+                // (Informes\plantillaCheque.mrt, the one Diseño Cheque imports) prints.
+                if (datosreporte.Tables["Archivos"].Rows.Count == 0)
+                    informe.Load(System.IO.Path.Combine(My.MyProject.Application.Info.DirectoryPath, "Informes", nombre_archivo + ".mrt"));
+                else
+                {
+                    var inf = (byte[]) datosreporte.Tables["Archivos"].Rows[0]["archivo"];
+                    informe.Load(inf);
+                }
                 if (Information.IsNothing(informe))
                     MdlVariables.Alerta_Msgbox("No es Posible Imprimir Comprobante", "Alerta");
                 else

@@ -220,8 +220,8 @@ public class ChequesTests
     {
         if (!(new CIniClass { Archivo = MdlVariables.dirini }.LeeIni("DEFAULT", "IMPRESORA_CHEQUE", "") is string i && i == "PDF"))
             System.IO.File.AppendAllText(MdlVariables.dirini, "IMPRESORA_CHEQUE=PDF\n");
+        // As on a new database: no stored template, the one shipped beside the program prints.
         InformesTests.Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
-        InformesTests.Sql("INSERT INTO VenFormatos (nombre_archivo, archivo) VALUES ('plantillaCheque', @p0)", System.Text.Encoding.UTF8.GetBytes(Plantilla));
         InformesTests.Sql("INSERT INTO cobMisBancos (codban, ctacorriente, nomban) VALUES (904, '904-0001', 'BANCO CHEQUES')");
         var hoy = DateTime.Today;
         InformesTests.Sql("INSERT INTO FinCheques (Num_Cheque, id_misbancos, rut, fecha_ingreso, fecha_cheque, estado, monto, girador) "
@@ -232,6 +232,9 @@ public class ChequesTests
         frm.Show();
         var grilla = (DataGridView)InformesTests.Miembro(frm, "DgvListaCheques");
         frm.GetType().GetMethod("ButtonItem34_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+        // The paying bank first, chosen as the user does (the list is filtered again); Emitir stays available.
+        ((ComboBox)InformesTests.Miembro(frm, "ComboMisBancosPago")).SelectedValue = Convert.ToInt32(InformesTests.Sql("SELECT id_MisBancos FROM cobMisBancos WHERE codban = 904"));
+        Assert.True(((Button)InformesTests.Miembro(frm, "BtnEmitir")).Visible);
         foreach (DataGridViewRow r in grilla.Rows) r.Cells[0].Value = Convert.ToInt32(r.Cells["id_cheque"].Value) == id ? "1" : "0";
         var dialogo = Finanzas.My.MyProject.Forms.FrmNumeroChequeRango;
         var reloj = new Timer { Interval = 200 };
