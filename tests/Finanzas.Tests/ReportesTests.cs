@@ -94,6 +94,54 @@ public class ReportesTests : IClassFixture<ReportesTests.Ventana>
         Assert.Empty(BaseDatosFixture.Mensajes);
     }
 
+    /// <summary>
+    /// Configuración › Tipo Compromiso is modal; its listing's viewer closes with Esc typed in it (no close box where no window
+    /// manager draws one) and gives the form back, which Salir then closes.
+    /// </summary>
+    [Fact]
+    public void ListadoDeTipoCompromisoSeCierraConEsc()
+    {
+        Sql("INSERT INTO cobCompromisos (codCompromiso, descripcion) VALUES ('86090', 'COMPROMISO MODAL 86')");
+        string texto = null;
+        bool visorAbierto = true, formaVisible = false;
+        Exception error = null;
+        var reloj = new Timer { Interval = 50 };
+        reloj.Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.OfType<FrmTipoCompromiso>().FirstOrDefault(x => x.Visible);
+            if (f == null) return;
+            reloj.Stop();
+            try
+            {
+                C<IntegerInput>(f, "txtCodcen").Value = 86090;
+                C<Button>(f, "BtnImprimir").PerformClick();
+                var visor = Application.OpenForms.OfType<FrmVisorStimulsoft>().Last();
+                var control = C<Stimulsoft.Report.Viewer.StiViewerControl>(visor, "StiViewerControl1");
+                texto = control.RenderedText;
+                // Esc as the viewer's text box receives it; the form previews its keys.
+                var caja = control.Controls.OfType<TextBox>().Single();
+                var tecla = new object[] { Message.Create(caja.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)Keys.Escape, IntPtr.Zero) };
+                typeof(Control).GetMethod("ProcessKeyMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(caja, tecla);
+                Application.DoEvents();
+                visorAbierto = Application.OpenForms.OfType<FrmVisorStimulsoft>().Any();
+                formaVisible = f.Visible;
+            }
+            catch (Exception ex) { error = ex; }
+            foreach (var v in Application.OpenForms.OfType<FrmVisorStimulsoft>().ToList()) v.Close();
+            C<Button>(f, "BtnSalir").PerformClick();
+        };
+        reloj.Start();
+        BaseDatosFixture.Mensajes.Clear();
+        ((BaseItem)Miembro(frm, "ButtonItem6")).RaiseClick();
+        reloj.Dispose();
+        Assert.Null(error);
+        Assert.Contains("86090 | COMPROMISO MODAL 86", texto);
+        Assert.False(visorAbierto, "Esc no cerró el visor");
+        Assert.True(formaVisible);
+        Assert.False(Finanzas.My.MyProject.Forms.FrmTipoCompromiso.Visible);
+        Assert.Empty(BaseDatosFixture.Mensajes);
+    }
+
     /// <summary>Bank book and statement of the first bank for this month; with decimals allowed, their _Decimales versions and the reconciliation's.</summary>
     [Theory]
     [InlineData(false)]
@@ -126,7 +174,14 @@ public class ReportesTests : IClassFixture<ReportesTests.Ventana>
             Assert.EndsWith("| ABONO |  | DEPOSITO 86 | 0 |  | " + F(0) + " | " + F(150000.25m), Linea(estado, "DEPOSITO 86"));
             Assert.DoesNotContain("DEPOSITO ANTERIOR 86", estado);
             Assert.Equal("TOTALES | " + F(40000.5m) + " | " + F(150000.25m), Linea(estado, "TOTALES"));
-            if (decimales) Assert.Contains(F(150000.25m), Linea(Boton("BtnConciliacionBancaria"), "TOTALES"));
+            if (decimales)
+            {
+                // Page 1 shows the statement's totals (Cartola) with their cents too, as page 2 does.
+                string conciliacion = Boton("BtnConciliacionBancaria");
+                Assert.EndsWith(F(150000.25m), Linea(conciliacion, "MAS: ABONOS DEL MES"));
+                Assert.EndsWith(F(40000.5m), Linea(conciliacion, "MENOS: CARGOS DEL MES"));
+                Assert.Contains(F(150000.25m), Linea(conciliacion, "TOTALES"));
+            }
             Assert.Empty(BaseDatosFixture.Mensajes);
         }
         finally
@@ -243,6 +298,22 @@ public class ReportesTests : IClassFixture<ReportesTests.Ventana>
             });
             Assert.Contains("| 86072 | 33 | 0 | 45.000 | 45.000 |", texto);
             Assert.Contains("CLIENTE FLUJO 86", texto);
+            Assert.Empty(BaseDatosFixture.Mensajes);
+
+            // All collectors: another collector's customer between two of 86070's still leaves 86070 in one group.
+            Sql("INSERT INTO cobCobradores (codcob, nomcob) VALUES (86075, 'OTRO COBRADOR 86')");
+            Sql("INSERT INTO conCtacte (rutcte, digcte, nomcte, cobrador) VALUES (86072, '5', 'CLIENTE OTRO 86', 86075), (86073, '3', 'CLIENTE FLUJO DOS 86', 86070)");
+            Sql("INSERT INTO conComprobantes (periodo, tipo, numero, linea, mes, fecha, cuenta, debe, haber, ctacte, tipo_docto, num_docto, vencimiento) VALUES (@p0, 9, 86070, 2, @p1, @p2, '1108670', 8000, 0, 86072, 33, 86073, @p3), (@p0, 9, 86070, 3, @p1, @p2, '1108670', 5000, 0, 86073, 33, 86074, @p3)",
+                Hoy.Year, Hoy.Month, Hoy.AddDays(-20), Hoy.AddDays(-10));
+            texto = Solicitud("BtnInfFlujoVencimiento", "FrmFlujoVencimientos", f =>
+            {
+                Assert.Equal("[TODOS]", C<ComboBox>(f, "CmbCobrador").Text);
+                C<IntegerInput>(f, "TxtClienteI").Value = 86071;
+                C<IntegerInput>(f, "TxtClienteF").Value = 86073;
+            });
+            Assert.Single(texto.Split('\n'), l => l.Contains("Cobrador:86070-COBRADOR FLUJO 86"));
+            Assert.Equal("Total Cobrador | 50.000 | 50.000 | 0 | 0 | 0 | 0 | 0 | 50.000", Linea(texto, "Total Cobrador"));
+            Assert.Equal("Total Informe | 58.000 | 58.000 | 0 | 0 | 0 | 0 | 0 | 58.000", Linea(texto, "Total Informe"));
             Assert.Empty(BaseDatosFixture.Mensajes);
         }
         finally
