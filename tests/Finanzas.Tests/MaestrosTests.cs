@@ -1,10 +1,5 @@
 using System;
-using System.Data.SqlClient;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
-using System.Threading;
 using Finanzas;
 using Xunit;
 
