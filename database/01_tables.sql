@@ -6,7 +6,7 @@ CREATE TABLE conCtacte (
     dircte nvarchar(150) NULL, gircte nvarchar(100) NULL, comcte int NULL, ciucte int NULL, regcte int NULL,
     foncte1 nvarchar(30) NULL, foncte2 nvarchar(30) NULL, faxcte1 nvarchar(30) NULL, emacte nvarchar(100) NULL,
     codpag int NULL, plapag int NULL, plapagProv int NULL, coment nvarchar(255) NULL, status int NULL, fecsta datetime NULL,
-    motivo nvarchar(100) NULL, maxcred decimal(18,2) NULL, uticred decimal(18,2) NULL, discred decimal(18,2) NULL,
+    motivo nvarchar(100) NULL, maxcred bigint NULL, uticred bigint NULL, discred bigint NULL,
     ingcte nvarchar(30) NULL, codlis int NULL, codven int NULL, codcen int NULL, cobrador int NULL, medpag int NULL,
     ciudad nvarchar(50) NULL, ctacontable nvarchar(20) NULL, grupo1 smallint NULL, grupo2 smallint NULL, grupo3 smallint NULL,
     cuentaclientes nvarchar(20) NULL, pagocliente nvarchar(20) NULL, hcpago nvarchar(20) NULL, hrcheque nvarchar(20) NULL,

@@ -417,6 +417,38 @@ public class FormulariosCobranzaTests : PruebaBD, IDisposable
     }
 
     [Fact]
+    public void ClienteGrabadoSeCambiaYSeGrabaDeNuevo()
+    {
+        var frm = new FrmMenuprincipal();
+        try
+        {
+            frm.Show();
+            Clic(frm, "BtnCuentasCorrientes");
+            var c = Finanzas.My.MyProject.Forms.FrmCuentasCorrientes;
+            Texto(c, "txtRut", "84000007");
+            M<Control>(c, "txtNombre").Text = "CLIENTE CAMBIA 84";
+            M<Control>(c, "txtCiudad").Text = "TALCA";
+            Clic(c, "btnGuardar");
+            Clic(c, "btnNuevo");
+            Texto(c, "txtRut", "84000007");
+            Assert.Equal("TALCA", M<Control>(c, "txtCiudad").Text);
+            M<Control>(c, "txtCiudad").Text = "CURICO";
+            Clic(c, "btnGuardar");
+            Valor("UPDATE conCtacte SET maxcred = 1500000 WHERE rutcte = 84000007");
+            Clic(c, "btnNuevo");
+            Texto(c, "txtRut", "84000007");
+            M<Control>(c, "txtCiudad").Text = "LINARES";
+            Clic(c, "btnGuardar");
+            Assert.Equal(new[] { "CLIENTE CAMBIA 84 LINARES 1500000" }, Filas("SELECT nomcte, ciudad, maxcred FROM conCtacte WHERE rutcte = 84000007"));
+            Assert.Equal(new[] { "Cuenta corriente grabada", "Cuenta corriente grabada", "Cuenta corriente grabada" }, Nuevos());
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
     public void GestionAgregadaALosDocumentosMarcadosSeEditaDesdeLaLista()
     {
         Cliente(84000005, "CLIENTE GESTION 84");
