@@ -152,9 +152,8 @@ namespace Reports
         }
         public void Text197__GetValue(object sender, Stimulsoft.Report.Events.StiGetValueEventArgs e)
         {
-            // This sums tramo1 over GroupHeaderBand5, the same expression as Text177. The two
-            // cells therefore print the same figure for each group.
-            e.Value = "#%#{Sum(GroupHeaderBand5,sp_conAnalisisCtaCte.tramo1)}";
+            // This sums vencido over GroupHeaderBand5, giving the overdue total for each group.
+            e.Value = "#%#{Sum(GroupHeaderBand5,sp_conAnalisisCtaCte.vencido)}";
             e.StoreToPrinted = true;
         }
         public string Text197_GetValue_End(Stimulsoft.Report.Components.StiComponent sender)
@@ -238,9 +237,8 @@ namespace Reports
         }
         public void Text198__GetValue(object sender, Stimulsoft.Report.Events.StiGetValueEventArgs e)
         {
-            // This is a running sum of tramo1 over DataBand2, the same expression as Text185, so
-            // both cells show the same running total.
-            e.Value = "#%#{SumRunning(DataBand2,sp_conAnalisisCtaCte.tramo1)}";
+            // This is a running sum of vencido over DataBand2, giving the overdue running total.
+            e.Value = "#%#{SumRunning(DataBand2,sp_conAnalisisCtaCte.vencido)}";
             e.StoreToPrinted = true;
         }
         public string Text198_GetValue_End(Stimulsoft.Report.Components.StiComponent sender)
