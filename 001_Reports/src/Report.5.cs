@@ -290,7 +290,7 @@ namespace Reports
             Text180_Sum.CalcItem(sp_conAnalisisCtaCte.tramo4);
             Text181_Sum.CalcItem(sp_conAnalisisCtaCte.tramo5);
             Text182_Sum.CalcItem(sp_conAnalisisCtaCte.tramo6);
-            Text197_Sum.CalcItem(sp_conAnalisisCtaCte.tramo1);
+            Text197_Sum.CalcItem(sp_conAnalisisCtaCte.vencido);
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Reports
             Text188_Sum.CalcItem(sp_conAnalisisCtaCte.tramo4);
             Text189_Sum.CalcItem(sp_conAnalisisCtaCte.tramo5);
             Text190_Sum.CalcItem(sp_conAnalisisCtaCte.tramo6);
-            Text198_Sum.CalcItem(sp_conAnalisisCtaCte.tramo1);
+            Text198_Sum.CalcItem(sp_conAnalisisCtaCte.vencido);
         }
 
         /// <summary>
