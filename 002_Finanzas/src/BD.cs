@@ -41,7 +41,7 @@ namespace Finanzas
             {
                 ProjectData.SetProjectError(e);
                 Exception ex = e;
-                info = "Servidor: " + conBD.DataSource.ToString() + "   BD: " + conBD.Database.ToString();
+                info = "Servidor: " + conBD?.DataSource.ToString() + "   BD: " + conBD?.Database.ToString();
                 MdlVariables.mensaje_ex = ex.Message;
                 MdlVariables.Log(MdlVariables.dirdellog, string.Format("ERROR – ‘{0}’",
                 "Problemas al Abrir Base de Datos - " + info), ex.Message.Trim(),
