@@ -199,14 +199,15 @@ namespace Finanzas
 
                 // Unlike Leer, the key is sent exactly as stored, with no "0" prefix. Null text
                 // fields are written as empty strings, but a null idBanco is sent as DBNull.
-                _bd.EjecutarSQL(strSql,
+                if (!_bd.EjecutarSQL(strSql,
                     new SqlParameter("@idBanco", (object)this._idBanco ?? DBNull.Value),
                     new SqlParameter("@nombre", this._nombre ?? ""),
                     new SqlParameter("@codsbif", this._codsbif ?? ""),
                     new SqlParameter("@ctaContable", this._ctaContable ?? ""),
-                    new SqlParameter("@detalle", _detalle));
+                    new SqlParameter("@detalle", _detalle)))
+                    return false;
                 // EjecutarSQL reports SQL errors through its return value and the log rather than
-                // by throwing. This line therefore runs even after such an error.
+                // by throwing. This line therefore runs only when the statement succeeded.
                 this._isondatabase = true;
                 return true;
             }
@@ -238,14 +239,13 @@ namespace Finanzas
                     strSql = " DELETE conBancos ";
                     strSql = strSql + " WHERE  idBanco = @idBanco";
 
-                    _bd.EjecutarSQL(strSql, new SqlParameter("@idBanco", (object)this._idBanco ?? DBNull.Value));
-                    borrar = true;
+                    borrar = _bd.EjecutarSQL(strSql, new SqlParameter("@idBanco", (object)this._idBanco ?? DBNull.Value));
 
                 }
 
-                // The flag is cleared in both branches, so a later Grabar inserts the record
+                // The flag is cleared unless the delete failed, so a later Grabar inserts the record
                 // again.
-                this._isondatabase = false;
+                this._isondatabase = this._isondatabase && !borrar;
                 return borrar;
 
             }
