@@ -465,9 +465,9 @@ namespace Finanzas
 				strSQL = strSQL + ",  " + Numero("0" + _flujo);
 				strSQL = strSQL + ", '" + Texto(Conversions.ToString(MdlVariables.login_id)) + "'";
 				strSQL = strSQL + ", '" + Texto(_loging) + "'";
-				// The creation date is formatted with the current culture, so the text the
-				// database receives depends on the machine's regional settings.
-				strSQL = strSQL + ", '" + Conversions.ToString(_fecing) + "'";
+				// The creation date is sent in ISO 8601 form so the regional settings do not affect
+				// it; an unset date is sent as the current time.
+				strSQL = strSQL + ", '" + (_fecing == DateTime.MinValue ? DateTime.Now : _fecing).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'";
 				strSQL = strSQL + ", '" + Texto(_sistema) + "'";
 				Resp = _bd.EjecutarSQL(strSQL);
 				return Resp;
