@@ -437,7 +437,7 @@ namespace Finanzas
             sql = sql + " and c.activo=1 "; 
 
             SqlDataReader dr = _bd.obtenerDatos(sql);
-            // When no row is found the reader is left open on this path.
+            // The reader is closed whether or not a row is found.
             if (dr.Read())
             {
                 resultado = -1;
@@ -447,6 +447,7 @@ namespace Finanzas
             }
             else
             {
+                dr.Close();
             }
             return resultado;
         }
