@@ -3,6 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 namespace Finanzas
 {
     /// <summary>
@@ -198,6 +199,17 @@ namespace Finanzas
             return valor == null ? null : valor.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Writes a date as yyyyMMdd HH:mm:ss, which the server reads the same under any language.
+        /// A value on the first day of year 1 is written as its time of day only.
+        /// </summary>
+        private static string Fecha(DateTime valor)
+        {
+            if (valor.Date == DateTime.MinValue.Date)
+                return valor.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+            return valor.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
         // Leer Registro en Factoring
         public bool Leer()
         {
@@ -302,10 +314,9 @@ namespace Finanzas
             // must accept both forms.
             sSQL = sSQL + " '" + Conversions.ToString(_codpago) + "' ";
             sSQL = sSQL + ", '" + Texto(_numero) + "' ";
-            // Dates are written with the current culture's ToString format. The server has to
-            // parse that format, so a change of culture or of server language can move day and
-            // month or be rejected. An unset DateTime goes in as DateTime.MinValue.
-            sSQL = sSQL + ", '" + Conversions.ToString(_fechaemision) + "' ";
+            // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
+            // language. An unset DateTime goes in as DateTime.MinValue.
+            sSQL = sSQL + ", '" + Fecha(_fechaemision) + "' ";
             sSQL = sSQL + "," + Conversions.ToString(_rutcte);
             sSQL = sSQL + ", '" + Texto(_cuenta) + "'";
             sSQL = sSQL + "," + Conversions.ToString(_monto);
@@ -315,16 +326,16 @@ namespace Finanzas
             sSQL = sSQL + "," + Conversions.ToString(_rut);
             sSQL = sSQL + "," + Conversions.ToString(_tipodocto);
             sSQL = sSQL + "," + Conversions.ToString(_numdocto);
-            sSQL = sSQL + ", '" + Conversions.ToString(_fvencimiento) + "' ";
+            sSQL = sSQL + ", '" + Fecha(_fvencimiento) + "' ";
             sSQL = sSQL + "," + Conversions.ToString(_analisis);
             sSQL = sSQL + "," + Conversions.ToString(_moneda);
             sSQL = sSQL + "," + Conversions.ToString(_tasa);
             sSQL = sSQL + "," + Conversions.ToString(_flujo);
             sSQL = sSQL + "," + Conversions.ToString(_saldo);
             sSQL = sSQL + ", '" + Texto(_loging) + "' ";
-            sSQL = sSQL + ", '" + Conversions.ToString(_fecing) + "' ";
+            sSQL = sSQL + ", '" + Fecha(_fecing) + "' ";
             sSQL = sSQL + ", '" + Texto(_logmod) + "' ";
-            sSQL = sSQL + ", '" + Conversions.ToString(_fecmod) + "' ";
+            sSQL = sSQL + ", '" + Fecha(_fecmod) + "' ";
             sSQL = sSQL + " )";
             IsTrue = _bd.EjecutarSQL(sSQL);
             _isondatabase = true;
@@ -343,7 +354,7 @@ namespace Finanzas
                 sSQL = sSQL + " SET     codpago = " + Conversions.ToString(_codpago);
                 // numero is written as a number, while the insert quotes it as text.
                 sSQL = sSQL + " ,numero = " + Conversions.ToString(Conversions.ToDouble(_numero));
-                sSQL = sSQL + " ,fechaemision = '" + Conversions.ToString(_fechaemision) + "' ";
+                sSQL = sSQL + " ,fechaemision = '" + Fecha(_fechaemision) + "' ";
                 sSQL = sSQL + " ,rutcte = " + Conversions.ToString(_rutcte);
                 sSQL = sSQL + " ,cuenta = '" + Texto(_cuenta) + "' ";
                 sSQL = sSQL + " ,monto = " + Conversions.ToString(_monto);
@@ -353,16 +364,16 @@ namespace Finanzas
                 sSQL = sSQL + " ,rut = " + Conversions.ToString(_rut);
                 sSQL = sSQL + " ,tipodocto = " + Conversions.ToString(_tipodocto);
                 sSQL = sSQL + " ,numdocto = " + Conversions.ToString(_numdocto);
-                sSQL = sSQL + " ,fvencimiento = '" + Conversions.ToString(_fvencimiento) + "' ";
+                sSQL = sSQL + " ,fvencimiento = '" + Fecha(_fvencimiento) + "' ";
                 sSQL = sSQL + " ,analisis = " + Conversions.ToString(_analisis);
                 sSQL = sSQL + " ,moneda = " + Conversions.ToString(_moneda);
                 sSQL = sSQL + " ,tasa = " + Conversions.ToString(_tasa);
                 sSQL = sSQL + " ,flujo = " + Conversions.ToString(_flujo);
                 sSQL = sSQL + " ,saldo = " + Conversions.ToString(_saldo);
                 sSQL = sSQL + " ,loging = '" + Texto(_loging) + "' ";
-                sSQL = sSQL + " ,fecing = '" + Conversions.ToString(_fecing) + "' ";
+                sSQL = sSQL + " ,fecing = '" + Fecha(_fecing) + "' ";
                 sSQL = sSQL + " ,logmod = '" + Texto(_logmod) + "' ";
-                sSQL = sSQL + " ,fecmod = '" + Conversions.ToString(_fecmod) + "' ";
+                sSQL = sSQL + " ,fecmod = '" + Fecha(_fecmod) + "' ";
                 // The row is found by idfactoring, which only Leer fills in. On a new object the
                 // id is 0, so the update matches whatever row has id 0, if any.
                 sSQL = sSQL + " WHERE idfactoring=" + Conversions.ToString(_idfactoring);
