@@ -27,14 +27,14 @@ namespace Finanzas
 			escritor = new StringBuilder(220);
 			//eliminar los archivos anteriores
 			int i = 0;
-			// Removes the output files numbered 0 to 20 so that the appends below start from empty
-			// files; files with higher numbers are not cleared.
+			// Removes the output files numbered 0 to 20, or up to the last number this batch writes,
+			// so that the appends below start from empty files.
 			do
 			{
 				if (File.Exists(Path.Combine(pathDestino, string.Format("{0}{1}.txt", nombreArchivo, i))))
 					File.Delete(Path.Combine(pathDestino, string.Format("{0}{1}.txt", nombreArchivo, i)));
 				i += 1;
-			} while (!(i > 20));
+			} while (!(i > Math.Max(20, cantDatos / 31)));
 			foreach (ClsGeneradorTxtPagosBancoChileDatos oCB in datos)
 			{
 				// Counted before the check so that skipped records keep their position both in the
