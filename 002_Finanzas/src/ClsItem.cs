@@ -145,10 +145,9 @@ namespace Finanzas
                 string strNOrden;
                 strNOrden = " DELETE conitem ";
                 strNOrden = strNOrden + " WHERE  codigo = '" + EscaparTexto(_coditem) + "'";
-                _bd.EjecutarSQL(strNOrden);
-                result = true;
+                result = _bd.EjecutarSQL(strNOrden);
             }
-            _isondatabase = true;
+            _isondatabase = _isondatabase && !result;
             return result;
         }
 
