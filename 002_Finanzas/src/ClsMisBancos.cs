@@ -248,13 +248,6 @@ namespace Finanzas
             try
             {
 
-                // 1) Si pretendo guardar como default, primero apago todos los default
-                if (_default)
-                {
-                    string sqlOff = "UPDATE dbo.cobMisBancos    SET [default] = 0 ";
-                    _bd.EjecutarSQL(sqlOff);
-                }
-
                 if (_isondatabase)
                 {
                     locsql = " UPDATE cobMisBancos ";
@@ -315,6 +308,13 @@ namespace Finanzas
                     locsql += " )";
                 }
 
+                // 1) Si pretendo guardar como default, primero apago todos los default
+                if (_default)
+                {
+                    string sqlOff = "UPDATE dbo.cobMisBancos    SET [default] = 0 ";
+                    _bd.EjecutarSQL(sqlOff);
+                }
+
                 _bd.EjecutarSQL(locsql);
                 // After a successful insert the object counts as stored, so a second Grabar
                 // updates instead of inserting again.
@@ -349,7 +349,7 @@ namespace Finanzas
                     _bd.EjecutarSQL(locsql);
                     returnValue = true;
                 }
-                _isondatabase = true;
+                _isondatabase = false;
             }
 
             catch (Exception ex)
