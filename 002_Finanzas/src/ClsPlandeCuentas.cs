@@ -301,7 +301,7 @@ namespace Finanzas
                 strsql = strsql + "  ,[loging] = 'admin'";
                 strsql = strsql + "  ,[logmod] = 'admin'";
                 strsql = strsql + "  ,[fecmod] =getdate()";
-                strsql = strsql + "    WHERE cuenta = '"+Conversions.ToString(Conversions.ToDouble(this._cuenta))+"'";
+                strsql = strsql + "    WHERE cuenta = '" + Comillas(_cuenta) + "'";
                 strsql = strsql + "    AND periodo= " + Conversions.ToString(_periodo);
             }
             else
