@@ -76,8 +76,8 @@ namespace Finanzas
                         _Smtp_puerto = Convert.ToInt64(dr["Smtp_puerto"]);
                     if (!(dr["Smtp_usuario"] == DBNull.Value))
                         _Smtp_usuario = Convert.ToString(dr["Smtp_usuario"]);
-                    if (!(dr["Smtp_clave"] == DBNull.Value))
-                        _Smtp_clave = Convert.ToString(dr["Smtp_clave"]);
+                    if (!(dr["clave"] == DBNull.Value))
+                        _Smtp_clave = Convert.ToString(dr["clave"]);
                     
                     _isondatabase = true;
 
