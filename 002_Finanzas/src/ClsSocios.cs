@@ -393,8 +393,11 @@ namespace Finanzas
                         // or from setters carry over. Only foto is explicitly cleared. Reuse an
                         // instance across members only if stale values are acceptable.
                         if (!Information.IsDBNull(data["idsocio"])) _idsocio = Conversions.ToInteger(data["idsocio"]);
-                        // This method does not load fecha, registro or statuss, so those keep
-                        // whatever value they held before. LeerRut loads fecha.
+                        // fecha, registro and statuss are loaded as well, so saving with
+                        // ActualizaSocios keeps their stored values.
+                        if (!Information.IsDBNull(data["fecha"])) _fecha = Conversions.ToDate(data["fecha"]);
+                        if (!Information.IsDBNull(data["registro"])) _registro = Conversions.ToString(data["registro"]);
+                        if (!Information.IsDBNull(data["statuss"])) _statuss = Conversions.ToString(data["statuss"]);
                         if (!Information.IsDBNull(data["rutsoc"])) _rutsoc = Conversions.ToInteger(data["rutsoc"]);
                         if (!Information.IsDBNull(data["digsoc"])) _digsoc = Conversions.ToString(data["digsoc"]);
                         if (!Information.IsDBNull(data["numsocio"])) _numerosocio = Conversions.ToInteger(data["numsocio"]);
