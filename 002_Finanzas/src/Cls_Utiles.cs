@@ -194,7 +194,7 @@ namespace Finanzas
             tripleDes.Key = cryptoMD5.ComputeHash(Encoding.ASCII.GetBytes(sKey));
             tripleDes.Mode = CipherMode.ECB;
             ICryptoTransform icrypt = tripleDes.CreateEncryptor();
-            byte[] bytes = Encoding.ASCII.GetBytes(input);
+            byte[] bytes = Encoding.UTF8.GetBytes(input);
             return Convert.ToBase64String(icrypt.TransformFinalBlock(bytes, 0, bytes.Length));
         }
 
@@ -208,7 +208,7 @@ namespace Finanzas
             tripleDes.Mode = CipherMode.ECB;
             ICryptoTransform icrypt = tripleDes.CreateDecryptor();
             byte[] bytes = Convert.FromBase64String(sOut);
-            return Encoding.ASCII.GetString(icrypt.TransformFinalBlock(bytes, 0, bytes.Length));
+            return Encoding.UTF8.GetString(icrypt.TransformFinalBlock(bytes, 0, bytes.Length));
         }
 
         /*Función que permite ingresar solo letras en el textbox*/
