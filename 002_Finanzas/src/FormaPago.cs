@@ -529,8 +529,8 @@ namespace Finanzas
 					_bd.EjecutarSQL(sql);
 					functionReturnValue = true;
 				}
-				// The flag is set to true whether or not a row was deleted.
-				_isondatabase = true;
+				// The flag is cleared whether or not a row was deleted.
+				_isondatabase = false;
 			}
 			catch (Exception ex)
 			{
