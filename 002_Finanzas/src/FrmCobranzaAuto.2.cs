@@ -244,7 +244,7 @@ namespace Finanzas
                 TxbIDRegla.Text = "*";
                 TxbIDRegla.Enabled = false;                
                 BtnGuardar.Enabled = true;
-                BtnEliminar.Enabled = true;
+                BtnEliminar.Enabled = false;
             }
         }
 
