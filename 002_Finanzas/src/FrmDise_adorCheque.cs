@@ -56,8 +56,8 @@ namespace Finanzas
 
 
         /// <summary>
-        /// Returns null when no row matches the name, because Rows[0] throws, or when the stored
-        /// bytes fail to load. cargar_reporte reads null as "no layout saved yet".
+        /// Returns null when no row matches the name. Other errors are shown and thrown again.
+        /// cargar_reporte reads null as "no layout saved yet".
         /// </summary>
         private StiReport Obtener_Reporte()
         {
@@ -75,6 +75,7 @@ namespace Finanzas
                 adaptador.SelectCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@nombre", nombre));
                 System.Data.DataSet datos = new System.Data.DataSet();
                 adaptador.Fill(datos, "Archivos");
+                if (datos.Tables["Archivos"].Rows.Count == 0) return null;
 
                 byte[] mArrPicture = (byte[])datos.Tables["Archivos"].Rows[0]["archivo"];
 
@@ -87,7 +88,8 @@ namespace Finanzas
             catch (Exception ex)
             {
 
-                oReporte = null;
+                MessageBox.Show(ex.ToString());
+                throw;
             }
 
 
@@ -274,7 +276,8 @@ namespace Finanzas
         public void cargar_reporte()
         {
             StiReport oReporte = new StiReport();
-            oReporte = Obtener_Reporte();
+            try { oReporte = Obtener_Reporte(); }
+            catch (Exception) { Close(); return; }
             object respuesta;
             if (Information.IsNothing(oReporte))
             {
