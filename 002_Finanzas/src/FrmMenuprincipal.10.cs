@@ -49,10 +49,10 @@ namespace Finanzas
                     {
                         decimal Debe = default(decimal);
                         decimal Haber = default(decimal);
-                        // With decimals allowed, commas are stripped as group separators before
-                        // parsing; "1,250.50" becomes 1250.50 and is then written as "1250,50".
-                        Debe = Conversions.ToDecimal(r.Cells["debe"].Value.ToString().Replace(",", ""));
-                        Haber = Conversions.ToDecimal(r.Cells["haber"].Value.ToString().Replace(",", ""));
+                        // With decimals allowed, the cell's amount is taken as it is; 1250.50 keeps its
+                        // cents and is then written as "1250,50".
+                        Debe = Conversions.ToDecimal(r.Cells["debe"].Value);
+                        Haber = Conversions.ToDecimal(r.Cells["haber"].Value);
                         // The saved amount uses a comma as decimal mark, so the posting routine
                         // expects comma-decimal text no matter how the grid showed it.
                         Comprobante.debe = Debe.ToString().Replace(".", ",");
@@ -80,6 +80,9 @@ namespace Finanzas
                     if (Information.IsDBNull(r.Cells["vencimiento"].Value))
                         r.Cells["vencimiento"].Value = "";
 
+                    if (Information.IsDBNull(r.Cells["uni_negocio"].Value))
+                        r.Cells["uni_negocio"].Value = 0;
+
 
 
 
@@ -92,8 +95,8 @@ namespace Finanzas
                     Comprobante.vencimiento = Conversions.ToString(Interaction.IIf(planCuentas.MarcaDocumento == 0, "", r.Cells["vencimiento"].Value.ToString()));
                     Comprobante.analisis = Conversions.ToString(0);
                     Comprobante.item = Conversions.ToString(0);
-                    // Unlike the others, uni_negocio gets no DBNull default above, so a null cell
-                    // on a flagged account reaches ToLong as an empty string.
+                    // Like the others, uni_negocio gets a DBNull default above, so a null cell
+                    // on a flagged account reaches ToLong as 0.
                     Comprobante.uni_negocio = Conversions.ToLong(Interaction.IIf(planCuentas.MarcaNegocio == 0, 0, r.Cells["uni_negocio"].Value.ToString()));
                     Comprobante.moneda = Conversions.ToString(0);
                     Comprobante.tasa_cambio = Conversions.ToString(0);
