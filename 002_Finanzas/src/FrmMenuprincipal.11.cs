@@ -137,6 +137,7 @@ namespace Finanzas
                     BtnContabilizarAnticipos.Visible = true;
                     BtnContabilizarAnticipos.Enabled = true;
                     BtnEliminaAnticipo.Visible = true;
+                    BtnEliminaAnticipo.Enabled = true;
                 }
                 else if (CheckAnticiposTodos.Checked == true)
                 {
