@@ -499,6 +499,12 @@ namespace Finanzas
             // The cheque template is loaded before the count and the dialog, so it is read from
             // the database even if nothing gets printed.
             Informe = Imprimir(true);
+            if (Informe == null)
+            {
+                LblInfoCheques.Text = Conversions.ToString(LblInfoCheques.Tag);
+                MdlVariables.Alerta_Msgbox("No es Posible Imprimir Comprobante", "Alerta");
+                return;
+            }
             // guarda el banco seleccionado para el pago
             MdlVariables.retornoInteger = Conversions.ToInteger(this.ComboMisBancosPago.SelectedValue);
 
