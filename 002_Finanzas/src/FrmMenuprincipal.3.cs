@@ -173,10 +173,10 @@ namespace Finanzas
                         withBlock3.id_misbancos = "0";
                     }
                     long Existe = 0L;
+                    using (var conn = new SqlConnection(MdlVariables.StrCon))
                     {
                         withBlock3.Leer(true, false);
                         var strSQL = "";
-                        var conn = new SqlConnection(MdlVariables.StrCon);
                         conn.Open();
                         var dataAdapter = new SqlDataAdapter(strSQL, conn);
 
@@ -547,24 +547,24 @@ namespace Finanzas
                                         if (Operators.ConditionalCompareObjectEqual(SuperTabItemCartola.Tag, 2, false))
                                             if (Operators.ConditionalCompareObjectGreater(Fila.Cells["monto"].Value, 0, false))
                                             {
-                                                rowDoc.Cells["debe"].Value = 0;
-                                                rowDoc.Cells["haber"].Value = Fila.Cells["monto"].Value;
+                                                rowDoc.Cells["debe"].Value = Fila.Cells["monto"].Value;
+                                                rowDoc.Cells["haber"].Value = 0;
                                             }
                                             else
                                             {
-                                                rowDoc.Cells["debe"].Value = Operators.MultiplyObject(Fila.Cells["monto"].Value, -1);
-                                                rowDoc.Cells["haber"].Value = 0;
+                                                rowDoc.Cells["debe"].Value = 0;
+                                                rowDoc.Cells["haber"].Value = Operators.MultiplyObject(Fila.Cells["monto"].Value, -1);
                                             }
                                         else
                                             if (Operators.ConditionalCompareObjectGreater(Fila.Cells["monto"].Value, 0, false))
                                         {
-                                            rowDoc.Cells["debe"].Value = Fila.Cells["monto"].Value;
-                                            rowDoc.Cells["haber"].Value = 0;
+                                            rowDoc.Cells["debe"].Value = 0;
+                                            rowDoc.Cells["haber"].Value = Fila.Cells["monto"].Value;
                                         }
                                         else
                                         {
-                                            rowDoc.Cells["debe"].Value = 0;
-                                            rowDoc.Cells["haber"].Value = Operators.MultiplyObject(Fila.Cells["monto"].Value, -1);
+                                            rowDoc.Cells["debe"].Value = Operators.MultiplyObject(Fila.Cells["monto"].Value, -1);
+                                            rowDoc.Cells["haber"].Value = 0;
                                         }
 
                                         rowDoc.Cells["descripcion"].Value = Fila.Cells["descripcion"].Value;
