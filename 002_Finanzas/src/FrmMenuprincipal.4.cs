@@ -52,23 +52,25 @@ namespace Finanzas
                 DataGridViewCheckBoxCell cbc = (DataGridViewCheckBoxCell)drv.Cells[0];
                 estado = Convert.ToInt32(cbc.Value);
 
-                SqlConnection conexionSql = new SqlConnection(MdlVariables.StrCon);
-                string sql = "";
-                sql = "";
-                conexionSql.Open();
+                using (SqlConnection conexionSql = new SqlConnection(MdlVariables.StrCon))
+                {
+                    string sql = "";
+                    sql = "";
+                    conexionSql.Open();
 
-                SqlCommand comandoSql = new SqlCommand();
-                comandoSql.Connection = conexionSql;
-                sql += "   UPDATE dbo.cobGestion ";
-                sql += "   SET " + "[estado]" + " =" + estado.ToString();
+                    SqlCommand comandoSql = new SqlCommand();
+                    comandoSql.Connection = conexionSql;
+                    sql += "   UPDATE dbo.cobGestion ";
+                    sql += "   SET " + "[estado]" + " =" + estado.ToString();
 
-                sql = sql + "   WHERE ID = @id";
-                // A null id is sent as DBNull. "ID = NULL" is never true in SQL, so no row is
-                // updated.
-                comandoSql.Parameters.AddWithValue("@id", drv.Cells["id"].Value ?? DBNull.Value);
-                comandoSql.CommandText = sql;
-                comandoSql.ExecuteNonQuery();
-                Bar1.Refresh();
+                    sql = sql + "   WHERE ID = @id";
+                    // A null id is sent as DBNull. "ID = NULL" is never true in SQL, so no row is
+                    // updated.
+                    comandoSql.Parameters.AddWithValue("@id", drv.Cells["id"].Value ?? DBNull.Value);
+                    comandoSql.CommandText = sql;
+                    comandoSql.ExecuteNonQuery();
+                    Bar1.Refresh();
+                }
 
             }
             catch (Exception errores)
@@ -88,53 +90,55 @@ namespace Finanzas
             int i = 0;
             try
             {
-                SqlConnection conexionSql = new SqlConnection(MdlVariables.StrCon);
-                string sql = "";
-                sql = "";
-                conexionSql.Open();
-
-                SqlCommand comandoSql = new SqlCommand();
-                int estado = 0;
-                if (CheckGesPendientes.Checked)
-                    estado = 1;
-                if (CheckGesRealizados.Checked)
-                    estado = 0;
-
-
-                foreach (DataGridViewRow drv in DgvListaGestiones.Rows)
+                using (SqlConnection conexionSql = new SqlConnection(MdlVariables.StrCon))
                 {
-                    if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(drv.Cells["CheckBox"].Value))
-                    {
-                        comandoSql.Connection = conexionSql;
-                        sql += "   UPDATE dbo.cobGestion ";
-                        sql += "   SET " + "[estado]" + " =" + estado.ToString();
-                        // Each checked row binds its id under its own name (@id0, @id1, ...),
-                        // because all parameters are added to the one shared command and a name
-                        // cannot repeat.
-                        sql = sql + "   WHERE ID = @id" + i;
-                        comandoSql.Parameters.AddWithValue("@id" + i, drv.Cells["id"].Value ?? DBNull.Value);
-                        i = i + 1;
+                    string sql = "";
+                    sql = "";
+                    conexionSql.Open();
 
-                        comandoSql.CommandText = sql;
-                        comandoSql.ExecuteNonQuery();
+                    SqlCommand comandoSql = new SqlCommand();
+                    int estado = 0;
+                    if (CheckGesPendientes.Checked)
+                        estado = 1;
+                    if (CheckGesRealizados.Checked)
+                        estado = 0;
+
+
+                    foreach (DataGridViewRow drv in DgvListaGestiones.Rows)
+                    {
+                        if (Microsoft.VisualBasic.CompilerServices.Conversions.ToBoolean(drv.Cells["CheckBox"].Value))
+                        {
+                            comandoSql.Connection = conexionSql;
+                            sql += "   UPDATE dbo.cobGestion ";
+                            sql += "   SET " + "[estado]" + " =" + estado.ToString();
+                            // Each checked row binds its id under its own name (@id0, @id1, ...),
+                            // because all parameters are added to the one shared command and a name
+                            // cannot repeat.
+                            sql = sql + "   WHERE ID = @id" + i;
+                            comandoSql.Parameters.AddWithValue("@id" + i, drv.Cells["id"].Value ?? DBNull.Value);
+                            i = i + 1;
+
+                            comandoSql.CommandText = sql;
+                            comandoSql.ExecuteNonQuery();
+
+
+                        }
 
 
                     }
+                    // The confirmation only appears when at least one row was checked. With no rows
+                    // checked, nothing is sent to the database and no message is shown.
+                    if (i > 0)
+                    {
+                        if (CheckGesPendientes.Checked)
+                            MessageBoxEx.Show("Gestiones Realizadas", "Gestiones", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (CheckGesRealizados.Checked)
+                            MessageBoxEx.Show("Gestiones enviadas a Pendientes", "Gestiones", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
+                    }
 
+                    Bar1.Refresh();
                 }
-                // The confirmation only appears when at least one row was checked. With no rows
-                // checked, nothing is sent to the database and no message is shown.
-                if (i > 0)
-                {
-                    if (CheckGesPendientes.Checked)
-                        MessageBoxEx.Show("Gestiones Realizadas", "Gestiones", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    if (CheckGesRealizados.Checked)
-                        MessageBoxEx.Show("Gestiones enviadas a Pendientes", "Gestiones", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-                }
-
-                Bar1.Refresh();
             }
             catch (Exception errores)
             {
