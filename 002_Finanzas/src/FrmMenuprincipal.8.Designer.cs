@@ -55,34 +55,34 @@ namespace Finanzas {
 
         void CalculaTotalesMovimientos() {
             TxtTotalMovimientos.Text = "0";
-            long monto1 = 0;
-            long monto2 = 0;
+            decimal monto1 = 0;
+            decimal monto2 = 0;
             if (Conversions.ToDouble(SuperTabItemCartola.Tag) == 1) {
                 if (CheckContabilizado.Checked) {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCartola.Rows) {
                         r.Cells[0].ReadOnly = (Conversions.ToDouble(r.Cells["afecha"].Value) == 0 | Conversions.ToDouble(r.Cells["tipocompro"].Value) > 0);
-                        monto1 = Conversions.ToLong(monto1 + Conversions.ToDecimal(r.Cells["monto"].Value));
-                        monto2 = Conversions.ToLong(monto2 + Conversions.ToDecimal(r.Cells["monto"].Value));
+                        monto1 = monto1 + Conversions.ToDecimal(r.Cells["monto"].Value);
+                        monto2 = monto2 + Conversions.ToDecimal(r.Cells["monto"].Value);
                     }
                 } else {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCartola.Rows) {
                         r.Cells[0].ReadOnly = (Conversions.ToDouble(r.Cells["afecha"].Value) == 0 | Conversions.ToDouble(r.Cells["tipocompro"].Value) > 0);
-                        if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1) { monto1 = Conversions.ToLong(monto1 + Conversions.ToDecimal(r.Cells["monto"].Value)); }
-                        monto2 = Conversions.ToLong(monto2 + Conversions.ToDecimal(r.Cells["monto"].Value));
+                        if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1) { monto1 = monto1 + Conversions.ToDecimal(r.Cells["monto"].Value); }
+                        monto2 = monto2 + Conversions.ToDecimal(r.Cells["monto"].Value);
                     }
                 }
             } else {
                 if (CheckContabilizado.Checked) {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCartola.Rows) {
                         r.Cells[0].ReadOnly = (Conversions.ToDouble(r.Cells["tipocompro"].Value) > 0);
-                        monto1 = Conversions.ToLong(monto1 + Conversions.ToDecimal(r.Cells["monto"].Value));
-                        monto2 = Conversions.ToLong(monto2 + Conversions.ToDecimal(r.Cells["monto"].Value));
+                        monto1 = monto1 + Conversions.ToDecimal(r.Cells["monto"].Value);
+                        monto2 = monto2 + Conversions.ToDecimal(r.Cells["monto"].Value);
                     }
                 } else {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCartola.Rows) {
                         r.Cells[0].ReadOnly = (Conversions.ToDouble(r.Cells["tipoCompro"].Value) > 0);
-                        if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1) { monto1 = Conversions.ToLong(monto1 + Conversions.ToDecimal(r.Cells["monto"].Value)); }
-                        monto2 = Conversions.ToLong(monto2 + Conversions.ToDecimal(r.Cells["monto"].Value));
+                        if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1) { monto1 = monto1 + Conversions.ToDecimal(r.Cells["monto"].Value); }
+                        monto2 = monto2 + Conversions.ToDecimal(r.Cells["monto"].Value);
                     }
                 }
             }
@@ -93,7 +93,7 @@ namespace Finanzas {
         void CalculaTotalesCheques() {
             if (Conversions.ToDouble(SuperTabItemPagosProv.Tag) == 5) {
                 TxtTotalCheques.Text = "0";
-                long monto = 0;
+                decimal monto = 0;
                 int mr = 0;
                 foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCheques.Rows) {
                     if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1)
@@ -102,12 +102,12 @@ namespace Finanzas {
                 if (mr > 0) {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCheques.Rows) {
                         if (Conversions.ToDouble(r.Cells["CheckBox"].Value) == 1) {
-                            monto = Conversions.ToLong(monto + Conversions.ToDecimal(r.Cells["monto"].Value));
+                            monto = monto + Conversions.ToDecimal(r.Cells["monto"].Value);
                         }
                     }
                 } else {
                     foreach (System.Windows.Forms.DataGridViewRow r in DgvListaCheques.Rows) {
-                        monto = Conversions.ToLong(monto + Conversions.ToDecimal(r.Cells["monto"].Value));
+                        monto = monto + Conversions.ToDecimal(r.Cells["monto"].Value);
                     }
                 }
 
