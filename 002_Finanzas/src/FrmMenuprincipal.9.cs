@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
@@ -394,8 +395,14 @@ namespace Finanzas
             if (TxbNumContratoMov.Text == "")
                 return;
 
-            // Text that is not numeric throws here, and this handler has no catch.
-            oContrato.NumContrato = Convert.ToInt32(TxbNumContratoMov.Text);
+            // Text that is not numeric is reported as a contract that does not exist.
+            int numContratoMov;
+            if (!int.TryParse(TxbNumContratoMov.Text, out numContratoMov))
+            {
+                Interaction.MsgBox("Contrato no Existe", MsgBoxStyle.OkOnly, null);
+                return;
+            }
+            oContrato.NumContrato = numContratoMov;
 
             if (Convert.ToBoolean(oContrato.ContratoLeer()))
                 TxbNumContratoMov.Text = Convert.ToString(oContrato.NumContrato);
@@ -470,13 +477,18 @@ namespace Finanzas
             // GenerarGridComprobantes only appends rows, so the grid is cleared here to keep lines
             // from an earlier run out of this voucher.
             DgvComprobantes.Rows.Clear();
+            var procesados = new HashSet<string>();
             foreach (DataGridViewRow row in DgvMovimientos.Rows)
             {
                 if (Convert.ToBoolean(row.Cells["check"].Value))
                 {
-                    // Each checked row triggers its own procedure call. Two checked rows with the
-                    // same period, month and contract will add the same lines twice.
-                    GenerarGridComprobantes(Convert.ToInt32(row.Cells["periodo"].Value), Convert.ToInt32(row.Cells["mes"].Value), Convert.ToInt32(row.Cells["numeroContrato"].Value));
+                    // Each distinct period, month and contract among the checked rows triggers
+                    // one procedure call, so the same lines are not added twice.
+                    int perRow = Convert.ToInt32(row.Cells["periodo"].Value);
+                    int mesRow = Convert.ToInt32(row.Cells["mes"].Value);
+                    int conRow = Convert.ToInt32(row.Cells["numeroContrato"].Value);
+                    if (procesados.Add(perRow + "|" + mesRow + "|" + conRow))
+                        GenerarGridComprobantes(perRow, mesRow, conRow);
                 }
             }
 
