@@ -292,7 +292,7 @@ namespace Finanzas
                 Chk.FalseValue = "0";
                 Chk.TrueValue = "1";
                 Chk.Width = 40;
-                DgvListaCheques.Columns.Insert(0, Chk);
+                DgvListaPagosProv.Columns.Insert(0, Chk);
             }
 
             // cuenta los registro
