@@ -264,7 +264,7 @@ namespace Finanzas
 							DataGridViewRow dataGridViewRow1 = (DataGridViewRow)enumerator.Current;
 							if (dataGridViewRow1.Index != e.RowIndex)
 							{
-								if (Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(Operators.CompareObjectEqual(dataGridViewRow.Cells["num_docto"].Value, dataGridViewRow1.Cells["num_docto"].Value, false), Operators.CompareObjectEqual(this.dgvRendicion["combotipo", e.RowIndex].Value, dataGridViewRow1.Cells["combotipo"].Value, false)), Operators.CompareObjectEqual(dataGridViewRow.Cells["ctacte"].Value, dataGridViewRow1.Cells["ctacte"].Value, false))))
+								if (MismoValor(dataGridViewRow.Cells["num_docto"].Value, dataGridViewRow1.Cells["num_docto"].Value) && MismoValor(this.dgvRendicion["combotipo", e.RowIndex].Value, dataGridViewRow1.Cells["combotipo"].Value) && MismoValor(dataGridViewRow.Cells["ctacte"].Value, dataGridViewRow1.Cells["ctacte"].Value))
 									found = true;
 							}
 						}
@@ -282,6 +282,17 @@ namespace Finanzas
 				}
 			}
 			CalculaTotales();
+		}
+
+		/// <summary>
+		/// Compares two cells as Visual Basic does, so a typed 123 matches a stored 123; a database
+		/// null matches only another null.
+		/// </summary>
+		private static bool MismoValor(object a, object b)
+		{
+			if (Information.IsDBNull(a) || Information.IsDBNull(b))
+				return Information.IsDBNull(a) && Information.IsDBNull(b);
+			return Conversions.ToBoolean(Operators.CompareObjectEqual(a, b, false));
 		}
 
 		private bool RevisaDocumento()
@@ -371,10 +382,10 @@ namespace Finanzas
 				decimales = 0;
 				if (this.parametros.PermitirDecimales)
 					decimales = 2;
-				if (!(Convert.ToInt64(this.total_doc) == Convert.ToInt64(num)))
+				if (!(this.total_doc == num))
 				{
 					this.TxtTotal.ForeColor = Color.Red;
-					this.LblInfo2.Text = "Diferencia : " + Strings.FormatCurrency(checked(Convert.ToInt64(this.total_doc) - Convert.ToInt64(num)), decimales, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault);
+					this.LblInfo2.Text = "Diferencia : " + Strings.FormatCurrency(this.total_doc - num, decimales, TriState.UseDefault, TriState.UseDefault, TriState.UseDefault);
 					this.LblInfo2.Visible = true;
 				}
 				else
