@@ -163,7 +163,7 @@ namespace Finanzas
                 _bd.EjecutarSQL(strSQL);
                 re = true;
             }
-            _isondatabase = true;
+            _isondatabase = false;
             return re;
         }  //Fin de Borrar
 
@@ -253,7 +253,7 @@ namespace Finanzas
                 _bd.EjecutarSQL(strSQL);
                 re = true;
             }
-            _isondatabase = true;
+            _isondatabase = false;
             return re;
         }  //Fin 
 
