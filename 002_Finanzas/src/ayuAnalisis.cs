@@ -90,6 +90,10 @@ namespace Finanzas
             char c = e.KeyChar;
 
             Fila = this.dgvAyuda.CurrentRow;
+            if (this.dgvAyuda.CurrentCell == null)
+            {
+                return;
+            }
             Columna = this.dgvAyuda.CurrentCell.ColumnIndex;
 
             // Only printable ASCII, space through tilde, opens the search box; control keys such
@@ -114,7 +118,11 @@ namespace Finanzas
         private void dgvAyuda_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow Fila;
-            Fila = this.dgvAyuda.Rows[this.dgvAyuda.CurrentRow.Index];
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            Fila = this.dgvAyuda.Rows[e.RowIndex];
             // The first cell holds codigoAnalisis, which the caller reads back from
             // MdlVariables.retornoInteger after the window closes.
             MdlVariables.retornoInteger = Conversions.ToInteger(Fila.Cells[0].Value);
@@ -199,6 +207,10 @@ namespace Finanzas
             // selects a value.
             if (e.KeyCode == Keys.Enter | e.KeyCode == Keys.Escape)
             {
+                if (this.dgvAyuda.CurrentRow == null)
+                {
+                    return;
+                }
                 Fila = this.dgvAyuda.Rows[this.dgvAyuda.CurrentRow.Index];
                 MdlVariables.retornoInteger = Conversions.ToInteger(Fila.Cells[0].Value);
                 this.Close();
