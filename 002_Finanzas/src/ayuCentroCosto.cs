@@ -91,7 +91,7 @@ namespace Finanzas
         private void dgvAyuda_KeyPress(object sender, KeyPressEventArgs e)
         {
             var Row = dgvAyuda.CurrentRow;
-            int NColum = dgvAyuda.CurrentCell.ColumnIndex;
+            int NColum = dgvAyuda.CurrentCell == null ? Conversions.ToInteger(colum) : dgvAyuda.CurrentCell.ColumnIndex;
             char Key = e.KeyChar;
             // Only printable ASCII opens the search box. Enter and Escape are left to
             // dgvAyuda_KeyDown, which returns the selected code instead.
@@ -109,7 +109,9 @@ namespace Finanzas
 
         private void dgvAyuda_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            var Row = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
+            if (e.RowIndex < 0)
+                return;
+            var Row = dgvAyuda.Rows[e.RowIndex];
             // The chosen code reaches the caller through MdlVariables.retornoInteger, not through
             // a return value, so the caller reads it after this form closes.
             MdlVariables.retornoInteger = Conversions.ToInteger(Row.Cells[0].Value);
@@ -190,8 +192,8 @@ namespace Finanzas
         private void dgvAyuda_KeyDown(object sender, KeyEventArgs e)
         {
             // Both Enter and Escape return the current row's code, so Escape does not cancel the
-            // choice. With no current row, CurrentRow is null and this throws.
-            if (e.KeyCode == Keys.Return | e.KeyCode == Keys.Escape)
+            // choice. With no current row, nothing is returned.
+            if ((e.KeyCode == Keys.Return | e.KeyCode == Keys.Escape) && dgvAyuda.CurrentRow != null)
             {
                 var Row = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
                 MdlVariables.retornoInteger = Conversions.ToInteger(Row.Cells[0].Value);
