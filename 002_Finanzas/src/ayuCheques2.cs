@@ -202,7 +202,7 @@ namespace Finanzas
                             }
                         case "4":
                             {
-                                sql = sql + " AND finConceptos.descripcion LIKE @buscar";
+                                sql = sql + " AND finCheques.monto LIKE @buscar";
                                 break;
                             }
                     }
