@@ -79,6 +79,8 @@ namespace Finanzas
             DataGridViewRow fila;
             int columna;
             char c;
+            if (_with1.CurrentCell == null)
+                return;
             fila = _with1.CurrentRow; columna = _with1.CurrentCell.ColumnIndex; c = e.KeyChar;
             // Only printable ASCII opens the search panel; control keys such as Enter and Escape
             // fall through to KeyDown.
@@ -95,6 +97,8 @@ namespace Finanzas
         }
         private void dgvAyuda_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0 || dgvAyuda.CurrentRow == null)
+                return;
             dynamic fila = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
             // Column 0 holds numeroContrato; this static is the only channel back to the caller.
             MdlVariables.retornoInteger = Conversions.ToInteger(fila.Cells[0].Value);
@@ -149,10 +153,12 @@ namespace Finanzas
         }
         private void dgvAyuda_KeyDown(object sender, KeyEventArgs e)
         {
-            // Escape does not cancel: it returns the current row just like Enter. Throws if the
-            // grid has no rows, because CurrentRow is then null.
+            // Escape does not cancel: it returns the current row just like Enter. Does nothing if
+            // the grid has no current row.
             if (e.KeyCode == Keys.Return | e.KeyCode == Keys.Escape)
             {
+                if (dgvAyuda.CurrentRow == null)
+                    return;
                 dynamic fila = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
                 MdlVariables.retornoInteger = Conversions.ToInteger(fila.Cells[0].Value);
                 this.Close();
