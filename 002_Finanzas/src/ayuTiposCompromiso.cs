@@ -74,7 +74,8 @@ namespace Finanzas
         private void dgvAyuda_KeyPress(Object sender, KeyPressEventArgs e)
         {
             DataGridViewRow dr = dgvAyuda.CurrentRow;
-
+            if (dgvAyuda.CurrentCell == null)
+                return;
             int Col = dgvAyuda.CurrentCell.ColumnIndex;
             char keyascii = e.KeyChar;
             // Only printable ASCII (space through '~') opens the search box; Enter, Escape and
@@ -93,7 +94,9 @@ namespace Finanzas
 
         private void dgvAyuda_CellDoubleClick(Object sender, DataGridViewCellEventArgs e)
         {
-            DataGridViewRow dr = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
+            if (e.RowIndex < 0)
+                return;
+            DataGridViewRow dr = dgvAyuda.Rows[e.RowIndex];
             // Only the first cell is returned, whichever cell was double-clicked, so the code
             // column has to stay first in the SELECT.
             MdlVariables.retornoInteger = Conversions.ToInteger(dr.Cells[0].Value);
@@ -172,8 +175,9 @@ namespace Finanzas
             // the dialog without a choice.
             if (e.KeyCode == Keys.Enter | e.KeyCode == Keys.Escape)
             {
-                DataGridViewRow dr = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
-                MdlVariables.retornoInteger = Conversions.ToInteger(dr.Cells[0].Value);
+                DataGridViewRow dr = dgvAyuda.CurrentRow;
+                if (dr != null)
+                    MdlVariables.retornoInteger = Conversions.ToInteger(dr.Cells[0].Value);
                 Close();
             }
         }
