@@ -302,7 +302,6 @@ namespace Finanzas
         /// </summary>
         public bool LeerCuentasMayorMenor()
         {
-            _isondatabase = false;
             bool Resp = false;
             // Aggregates always return one row, so Resp is true even when no type 4 row exists;
             // the bounds then keep their previous values.
@@ -322,7 +321,6 @@ namespace Finanzas
                     this._cuentaMayor = Convert.ToInt32(dr["maximo"]);
                 }
                
-                this._isondatabase = true;
                 Resp = true;
             }
             dr.Close();
@@ -334,9 +332,8 @@ namespace Finanzas
 
 
         /// <summary>
-        /// Updates when the record was read or saved before, otherwise inserts. Returns true once
-        /// the statement has run, whatever EjecutarSQL reports, and afterwards marks the record as
-        /// stored so the next call updates.
+        /// Updates when the record was read or saved before, otherwise inserts. Returns what
+        /// EjecutarSQL reports and, on success, marks the record as stored so the next call updates.
         /// </summary>
         public bool Grabar()
 		{
@@ -389,15 +386,15 @@ namespace Finanzas
 					strSQL += " )";
 				}
 				Resp = _bd.EjecutarSQL(strSQL);
-				_isondatabase = true;
-				return true;
+				_isondatabase = _isondatabase || Resp;
+				return Resp;
 			} catch (Exception exc) {
 				return false;
 			}
 		}
 		/// <summary>
 		/// Deletes only when the record is marked as stored, otherwise returns false. The flag is
-		/// left true either way.
+		/// cleared either way.
 		/// </summary>
 		public bool Borrar()
 		{
@@ -410,7 +407,7 @@ namespace Finanzas
 					_bd.EjecutarSQL(strSQL);
 					Resp = true;
 				}
-				_isondatabase = true;
+				_isondatabase = false;
 				return Resp;
 			} catch (Exception exc) {
 				return false;
@@ -418,8 +415,8 @@ namespace Finanzas
 		}
 		/// <summary>
 		/// Looks up the description of a cash-flow account. The account is compared as text, e.g.
-		/// 1101 is sent as '1101'. The result also sets _isondatabase, which changes what Grabar
-		/// does next.
+		/// 1101 is sent as '1101'. It leaves _isondatabase as it was, so Grabar still inserts or
+		/// updates the concept itself.
 		/// </summary>
 		public bool LeerCuentaFlujo(int cuentaflujo)
 		{
@@ -431,10 +428,8 @@ namespace Finanzas
 				if (!Information.IsDBNull(dr["descripcion"])) {
 					this._descripcionflujo = Convert.ToString(dr["descripcion"]);
 				}
-				_isondatabase = true;
 				Resp = true;
 			} else {
-				_isondatabase = false;
 				Resp = false;
 			}
 			dr.Close();
@@ -444,8 +439,7 @@ namespace Finanzas
         /// <summary>
         /// Asks the CentroCostoDocumento database function for the business unit tied to an account
         /// holder, document type and number. A scalar SELECT always returns one row, so the result
-        /// is true even when the value is NULL and uninegPago keeps its old value; _isondatabase is
-        /// changed as a side effect.
+        /// is true even when the value is NULL and uninegPago keeps its old value.
         /// </summary>
         public bool LeerUnidadNegocioPago(int ctacte, int codsii, int numdoc)
         {
@@ -458,12 +452,10 @@ namespace Finanzas
                 {
                     this._uninegPago = Convert.ToInt32(dr["uni_negocio"]);
                 }
-                _isondatabase = true;
                 Resp = true;
             }
             else
             {
-                _isondatabase = false;
                 Resp = false;
             }
             dr.Close();
