@@ -51,14 +51,16 @@ namespace Finanzas
         /// </summary>
         private void IngresaFinPagoDetalle()
         {
+            SqlConnection cn = null;
+            SqlTransaction myTrans = null;
             try
             {
                 // Crear y abrir una conexión
-                var cn = new SqlConnection(MdlVariables.StrCon);
+                cn = new SqlConnection(MdlVariables.StrCon);
                 var cmd = cn.CreateCommand();
                 string query;
                 cn.Open();
-                SqlTransaction myTrans = cn.BeginTransaction(IsolationLevel.ReadCommitted);
+                myTrans = cn.BeginTransaction(IsolationLevel.ReadCommitted);
                 cmd.Connection = cn;
                 cmd.Transaction = myTrans;
                 foreach (DataGridViewRow row in dgvRendicion.Rows)
@@ -124,6 +126,11 @@ namespace Finanzas
                 var projectError = ex;
                 MdlVariables.Alerta_Msgbox(projectError.Message, "Alerta");
                 ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                myTrans?.Dispose();
+                cn?.Dispose();
             }
         }
 
@@ -212,6 +219,11 @@ namespace Finanzas
                         {
                             unCancelacion.rut = Conversions.ToString(row.Cells["ctacte"].Value);
                             unCancelacion.dv = MdlVariables.dv ( unCancelacion.rut );
+                        }
+                        else
+                        {
+                            unCancelacion.rut = default;
+                            unCancelacion.dv = default;
                         }
 
                         unCancelacion.vencimiento = Conversions.ToDate(row.Cells["fecven"].Value);
