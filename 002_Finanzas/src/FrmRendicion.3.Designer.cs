@@ -44,7 +44,7 @@ namespace Finanzas
                 MessageBoxEx.Show("No se puede guardar rendicion cuyo monto total sea negativo");
             else
             {
-                if (System.Convert.ToInt64(total_doc) != Conversions.ToLong(TxtTotal.Text) & Conversions.ToLong(TxtTotal.Text) > 0L)
+                if (total_doc != Conversions.ToDecimal(TxtTotal.Text) & Conversions.ToDecimal(TxtTotal.Text) > 0m)
                 {
                     if (tipo == 2)
                     {
