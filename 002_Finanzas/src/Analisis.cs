@@ -198,7 +198,7 @@ namespace Finanzas
                 deleted = true;
 
             }
-            _isondatabase = true;
+            _isondatabase = false;
             return deleted;
         }
 
@@ -213,7 +213,7 @@ namespace Finanzas
                 deleted = true;
 
             }
-            _isondatabase = true;
+            _isondatabase = false;
             return deleted;
         }
 

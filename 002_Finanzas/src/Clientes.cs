@@ -898,7 +898,7 @@ namespace Finanzas
                 _bd.EjecutarSQL(sql);
                 IsValid = (true);
             }
-            _isondatabase = true;
+            _isondatabase = false;
 
             return IsValid;
         }

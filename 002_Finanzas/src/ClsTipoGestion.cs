@@ -295,7 +295,7 @@ namespace Finanzas
                     _bd.EjecutarSQL(strSQL);
                     returnValue = true;
                 }
-                _isondatabase = true;
+                _isondatabase = false;
             }
             catch (Exception ex)
             {

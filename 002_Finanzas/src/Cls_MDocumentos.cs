@@ -375,7 +375,7 @@ namespace Finanzas
 				SQLString = SQLString + "'" + TextoSQL(_Grupo) + "','" + TextoSQL(_Coddoc) + "'";
 				result = _bd.EjecutarSQL(SQLString);
 			}
-			_isondatabase = true;
+			_isondatabase = _isondatabase && !result;
 			return result;
 		}
 

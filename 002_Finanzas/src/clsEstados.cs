@@ -93,7 +93,7 @@ namespace Finanzas {
                     _bd.EjecutarSQL(strSql);
                     result = true;
                 }
-                _isondatabase = true;
+                _isondatabase = false;
             }
             catch (Exception ex) {
                 result = false;
