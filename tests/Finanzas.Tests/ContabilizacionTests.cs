@@ -160,7 +160,7 @@ public class ContabilizacionTests : PruebaBD
     {
         Valor("UPDATE cobParametros SET " + asignacion);
         try { prueba(); }
-        finally { Valor("UPDATE cobParametros SET ctacliente = 0, ctaanticipo = 0, anticipo = 0, cheque = 0, cuentaArrPorCobrar = 0, cuentaArrPercibido = 0"); }
+        finally { Valor("UPDATE cobParametros SET ctacliente = 0, ctaanticipo = 0, anticipo = 0, cheque = 0, cuentaArrPorCobrar = 0, cuentaArrPercibido = 0, permitirDecimales = 0"); }
     }
 
     /// <summary>A customer, a payment method debiting cuentaPago, and payment idPago over its documents (numero, monto...) dated today.</summary>
@@ -374,6 +374,23 @@ public class ContabilizacionTests : PruebaBD
             }
             Assert.Equal(new[] { "880301 0 12000 0 0 0", "880302 12000 0 0 0 0" }, Lineas(Tipo, 88301));
             Assert.Equal(new[] { Creado(88301) }, Mensajes());
+
+            // A rendición with no lines: the counterpart goes to the bank's own account on the other side.
+            int linea = Entero("INSERT INTO finCartola (id_MisBancos, mes, agno, fecha, tipoConcepto, concepto, descripcion, rut, numDocumento, monto) VALUES (@p0, @p1, @p2, @p3, 2, 8831, 'COMISION SIN DETALLE 88', 0, 0, 5000); SELECT SCOPE_IDENTITY()",
+                banco, Hoy.Month, Año, Hoy);
+            Valor("UPDATE finCartola SET id_rendicion = @p0 WHERE id = @p1", Entero("INSERT INTO finEncRendiciones (tipo_ingreso, numero, mes, periodo) VALUES (2, @p0, @p1, @p2); SELECT SCOPE_IDENTITY()", linea, Hoy.Month, Año), linea);
+            var bancos = (ComboBox)M(f, "ComboMisBancosCartola");
+            bancos.SelectedIndex = 0;
+            bancos.SelectedValue = banco;
+            Application.DoEvents();
+            Assert.Equal(1, g.Rows.Count);
+            Marcar(g, g.Rows[0], "CheckBox");
+            using (var d = new Dialogos().Contabilizar<FrmCentralizacionGrilla>("CARGOS 88", 88302))
+            {
+                Pulsar(f, "BtnContabilizarCartola");
+                d.Verificar();
+            }
+            Assert.Equal(new[] { "880301 0 5000 0 0 0", "880301 5000 0 0 0 0" }, Lineas(Tipo, 88302));
         }
         finally
         {
@@ -488,31 +505,38 @@ public class ContabilizacionTests : PruebaBD
         }
     }
 
-    [Fact]
-    public void MovimientosDeArriendoDesdeLaVentanaPrincipal()
+    /// <summary>Two movements of one contract in the same month, checked together, each posted once; with decimals allowed
+    /// the amounts keep their size.</summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void MovimientosDeArriendoDesdeLaVentanaPrincipal(bool decimales)
     {
-        Cuenta("970701", 1);
-        Cuenta("970702");
-        Valor("INSERT INTO arrContratos (numeroContrato, descripcion, rutArrendatario, nombreArrendatario, activo, idUniNeg) VALUES (97701, 'LOCAL 97', '97000007', 'ARRENDATARIO 97', 1, 0)");
-        int movimiento = Entero("INSERT INTO arrMovimientos (numeroContrato, periodo, mes, fecha, concepto, tipoConcepto, valor) VALUES (97701, @p0, @p1, @p2, 'ARRIENDO 97', 1, 350000); SELECT SCOPE_IDENTITY()", Año, Hoy.Month, Hoy);
-        ConParametros("cuentaArrPorCobrar = 970701, cuentaArrPercibido = 970702", () =>
+        int k = decimales ? 1 : 0, contrato = 97701 + k;
+        string porCobrar = "97070" + (1 + 2 * k), percibido = "97070" + (2 + 2 * k);
+        Cuenta(porCobrar, 1);
+        Cuenta(percibido);
+        Valor("INSERT INTO arrContratos (numeroContrato, descripcion, rutArrendatario, nombreArrendatario, activo, idUniNeg) VALUES (@p0, 'LOCAL 97', '97000007', 'ARRENDATARIO 97', 1, 0)", contrato);
+        const string mover = "INSERT INTO arrMovimientos (numeroContrato, periodo, mes, fecha, concepto, tipoConcepto, valor) VALUES (@p0, @p1, @p2, @p3, @p4, 1, @p5); SELECT SCOPE_IDENTITY()";
+        int movimiento = Entero(mover, contrato, Año, Hoy.Month, Hoy, "ARRIENDO 97", 350000);
+        int gastos = Entero(mover, contrato, Año, Hoy.Month, Hoy, "GASTOS COMUNES 97", 20000);
+        ConParametros("cuentaArrPorCobrar = " + porCobrar + ", cuentaArrPercibido = " + percibido + ", permitirDecimales = " + k, () =>
         {
             var f = Principal();
             try
             {
-                ((Control)M(f, "TxbNumContratoMov")).Text = "97701";
+                ((Control)M(f, "TxbNumContratoMov")).Text = contrato.ToString();
                 Ribbon(f, "BtnGrillaMovimientos");
                 var g = (DataGridView)M(f, "DgvMovimientos");
-                Assert.Equal(1, g.Rows.Count);
-                Marcar(g, g.Rows[0], "check");
-                using (var d = new Dialogos().Numero(97701))
+                Assert.Equal(2, g.Rows.Count);
+                foreach (DataGridViewRow r in g.Rows) Marcar(g, r, "check");
+                using (var d = new Dialogos().Numero(contrato))
                 {
                     Pulsar(f, "BtnContabilizarMov");
-                    d.Verificar(Creado(97701));
+                    d.Verificar(Creado(contrato));
                 }
-                var l = Lineas(3, 97701);
-                Assert.Equal(new[] { "970701 350000 0 97000007 0 " + movimiento, "970702 0 350000 0 0 0" }, l);
-                Assert.Equal("97701 3", Valor("SELECT numComprobante FROM arrMovimientos WHERE numDoc = @p0", movimiento) + " " + Valor("SELECT tipoComprobante FROM arrMovimientos WHERE numDoc = @p0", movimiento));
+                Assert.Equal(new[] { porCobrar + " 350000 0 97000007 0 " + movimiento, percibido + " 0 350000 0 0 0", porCobrar + " 20000 0 97000007 0 " + gastos, percibido + " 0 20000 0 0 0" }, Lineas(3, contrato));
+                Assert.Equal(2, Entero("SELECT COUNT(*) FROM arrMovimientos WHERE numDoc IN (@p0, @p1) AND numComprobante = @p2 AND tipoComprobante = 3", movimiento, gastos, contrato));
                 Assert.Equal(0, g.Rows.Count);
                 Assert.Empty(Mensajes());
             }

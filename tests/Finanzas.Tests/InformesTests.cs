@@ -246,6 +246,14 @@ public class ChequesTests
             ((Button)InformesTests.Miembro(dialogo, "BtnAceptar")).PerformClick();
         };
         reloj.Start();
+        // A template row without its file: the cheque is neither numbered nor marked issued.
+        InformesTests.Sql("INSERT INTO VenFormatos (nombre_archivo, archivo) VALUES ('plantillaCheque', NULL)");
+        BaseDatosFixture.Mensajes.Clear();
+        ((Button)InformesTests.Miembro(frm, "BtnEmitir")).PerformClick();
+        InformesTests.Sql("DELETE FROM VenFormatos WHERE nombre_archivo = 'plantillaCheque'");
+        Assert.Equal(new[] { "No es Posible Imprimir Comprobante" }, BaseDatosFixture.Mensajes);
+        Assert.Equal("0|0", InformesTests.Sql("SELECT CONVERT(nvarchar(20), Num_Cheque) + '|' + CONVERT(nvarchar(5), estado) FROM FinCheques WHERE id_cheque = @p0", id));
+
         var desde = DateTime.Now.AddSeconds(-1);
         BaseDatosFixture.Mensajes.Clear();
         ((Button)InformesTests.Miembro(frm, "BtnEmitir")).PerformClick();
