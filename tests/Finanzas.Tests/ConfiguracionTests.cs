@@ -7,7 +7,7 @@ using DevComponents.DotNetBar.Controls;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 12: configuration forms opened from the main window's ribbon over their first-commit classes
+/// <summary>Configuration forms opened from the main window's ribbon over their first-commit classes
 /// (keys 82xxx; group codes 820-829, as cobGrupo* codes are smallint).</summary>
 [Collection("BaseDatos")]
 public class ConfiguracionTests : PruebaBD

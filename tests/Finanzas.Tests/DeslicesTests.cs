@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 9: plain slips on the jobs' paths, one test per class or area, each failing before its mend.</summary>
+/// <summary>Plain slips on the jobs' paths, one test per class or area, each failing before its mend.</summary>
 [Collection("BaseDatos")]
 public class DeslicesTests
 {

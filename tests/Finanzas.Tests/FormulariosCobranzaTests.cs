@@ -8,7 +8,7 @@ using DevComponents.DotNetBar;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 14: the collection forms as the main window and FrmRendicion open them, on rows of keys 84xxx.</summary>
+/// <summary>The collection forms as the main window and FrmRendicion open them, on rows of keys 84xxx.</summary>
 [Collection("BaseDatos")]
 public class FormulariosCobranzaTests : PruebaBD, IDisposable
 {

@@ -9,7 +9,7 @@ using DevComponents.DotNetBar;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 12: the master-data forms opened from the main window's ribbon save, find (by code and lookup) and delete (keys 81xxx).</summary>
+/// <summary>The master-data forms opened from the main window's ribbon save, find (by code and lookup) and delete (keys 81xxx).</summary>
 [Collection("BaseDatos")]
 public class FormulariosMaestrosTests : IDisposable, IClassFixture<FormulariosMaestrosTests.Ventana>
 {

@@ -7,7 +7,7 @@ using Finanzas;
 using Xunit;
 using static InformesTests;
 
-/// <summary>Issue 16: the report buttons, request forms and listings, on rows each test puts in (keys 86xxx).</summary>
+/// <summary>The report buttons, request forms and listings, on rows each test puts in (keys 86xxx).</summary>
 [Collection("BaseDatos")]
 public class ReportesTests : IClassFixture<ReportesTests.Ventana>
 {

@@ -44,7 +44,7 @@ public class BancoApiFixture : IDisposable
     }
 }
 
-/// <summary>Issue 17: the bank API (link and movements), SendinBlue's settings database and Outlook mail, each on its stand-in (keys 87xxx).</summary>
+/// <summary>The bank API (link and movements), SendinBlue's settings database and Outlook mail, each on its stand-in (keys 87xxx).</summary>
 [Collection("BaseDatos")]
 public class ServiciosExternosTests : PruebaBD, IClassFixture<BancoApiFixture>
 {

@@ -7,7 +7,7 @@ using DevComponents.DotNetBar;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 15: the members and rental forms opened from the main window as it opens them, on rows each test puts in
+/// <summary>The members and rental forms opened from the main window as it opens them, on rows each test puts in
 /// (keys 85xxx); new numbers are the form's MAX + 1, so each test deletes what it saved.</summary>
 [Collection("BaseDatos")]
 public class SociosArriendosTests : PruebaBD, IDisposable

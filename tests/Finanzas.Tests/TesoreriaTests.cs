@@ -8,7 +8,7 @@ using DevComponents.DotNetBar;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 13: the treasury forms as the main window opens them (keys 83xxx).</summary>
+/// <summary>The treasury forms as the main window opens them (keys 83xxx).</summary>
 [Collection("BaseDatos")]
 public class TesoreriaTests : IDisposable
 {

@@ -9,7 +9,7 @@ using DevComponents.DotNetBar;
 using Finanzas;
 using Xunit;
 
-/// <summary>Issue 5: the main window's jobs run from their ribbon entries on rows each test puts in (keys 96xxx).</summary>
+/// <summary>The main window's jobs run from their ribbon entries on rows each test puts in (keys 96xxx).</summary>
 [Collection("BaseDatos")]
 public class VentanaPrincipalTests : IDisposable
 {
