@@ -1,5 +1,5 @@
 // Reconstructed InitializeComponent for "Flujo de Vencimientos de Documentos" (the generated original is lost; only
-// InitializeComponent6 in Report.6.cs survives). It creates the declared components, fills the first page's header
+// InitializeComponent6 in Report.Componentes.cs survives). It creates the declared components, fills the first page's header
 // and footer bands (the only ones InitializeComponent6 leaves out), binds the data bands to sp_conAnalisisCtaCte,
 // sets number and date formats, and hooks every handler to the component its generated name points to.
 // Geometry, fonts and Text73's static text were not recoverable.

@@ -92,7 +92,7 @@ public class TesoreriaTests : IDisposable
         int id = Convert.ToInt32(Sql("SELECT id_cheque FROM FinCheques WHERE id_misbancos = @p0 AND estado = 0 AND Num_Cheque = 0 AND monto = 456789 AND rut = 83000001", banco));
         f.Close();
 
-        // All banks: choosing one would hide Emitir (FrmMenuprincipal.8.Designer.cs:138).
+        // All banks: choosing one would hide Emitir (FrmMenuprincipal.Totales.cs, DgvComboMisBancos_SelectedIndexChanged).
         Ribbon("BtnPagosPorEmitir");
         var grilla = M<DataGridView>(frm, "DgvListaCheques");
         Func<DataGridViewRow> cheque = () => grilla.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id_cheque"].Value) == id);
