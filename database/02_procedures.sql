@@ -977,7 +977,7 @@ BEGIN
 END
 GO
 
--- Bank reconciliation report (003_Reports)
+-- Bank reconciliation report (Reports/FinConciliacionBancaria)
 CREATE PROCEDURE sp_finSaldoInicial @id_misbancos int, @fecha datetime AS
 BEGIN
     SET NOCOUNT ON;

@@ -44,7 +44,7 @@ public class EsquemaTests : PruebaBD
     [Fact]
     public void CadaProcedimientoYFuncionQueElProgramaNombraExisteEnLaBase()
     {
-        var nombres = new[] { "001_Reports", "002_Finanzas", "003_Reports" }
+        var nombres = new[] { "Reports/cobFlujoVencto", "Finanzas", "Reports/FinConciliacionBancaria" }
             .SelectMany(d => Directory.GetFiles(Path.Combine(BaseDatosFixture.Raiz, d, "src"), "*.cs"))
             .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\bsp_\w+|\[dbo\]\.\[(\w+)\]\(", RegexOptions.IgnoreCase).Cast<Match>())
             .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value)
