@@ -204,7 +204,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El anticipo está centralizado o en la cartola, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el anticipo N° " + txtId.Value + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el anticipo N° " + txtId.Value + "?", "Confirmación") != (int)DialogResult.Yes) return;
             if (anticipo.Eliminar()) Nuevo();
         }
     }

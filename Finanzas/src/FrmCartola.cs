@@ -237,7 +237,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("La línea está contabilizada, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la línea seleccionada?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la línea seleccionada?", "Confirmación") != (int)DialogResult.Yes) return;
             if (!SinRendicion(cartola.id_rendicion)) cartola.BorrarRendicionCartola();
             cartola.Borrar();
             Cargar();

@@ -86,7 +86,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El cobrador no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el cobrador " + txtCodCob.Value + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el cobrador " + txtCodCob.Value + "?", "Confirmación") != (int)DialogResult.Yes) return;
             new BD(MdlVariables.StrCon).EjecutarSQL("DELETE FROM cobCobradores WHERE codcob = @codcob", Codigo());
             Limpiar();
         }

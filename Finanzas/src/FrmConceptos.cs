@@ -147,7 +147,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El concepto no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el concepto " + concepto.descripcion + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el concepto " + concepto.descripcion + "?", "Confirmación") != (int)DialogResult.Yes) return;
             concepto.Borrar();
             Limpiar();
         }

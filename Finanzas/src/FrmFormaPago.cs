@@ -155,7 +155,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("La condición de pago no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la condición de pago " + condicion.nompag + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la condición de pago " + condicion.nompag + "?", "Confirmación") != (int)DialogResult.Yes) return;
             condicion.Borrar();
             Limpiar();
         }

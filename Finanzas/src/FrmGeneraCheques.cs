@@ -261,7 +261,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El cheque está contabilizado, no se puede anular", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea anular el cheque?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea anular el cheque?", "Confirmación") != (int)DialogResult.Yes) return;
             cheque.Estado = 2;
             if (!cheque.EstadoCheque()) MdlVariables.Alerta_Msgbox("No se pudo anular el cheque", "Alerta");
             cheque.LeerCheque(true);

@@ -284,7 +284,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El contrato tiene movimientos, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el contrato?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el contrato?", "Confirmación") != (int)DialogResult.Yes) return;
             var linea = new ClsContratoRef(MdlVariables.StrCon) { NumContrato = Numero };
             foreach (int id in Propiedades())
             {

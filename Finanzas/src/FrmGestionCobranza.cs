@@ -188,7 +188,7 @@ namespace Finanzas
         private void Eliminar()
         {
             if (Convert.ToDouble(gestion.id) <= 0) return;
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la gestión?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la gestión?", "Confirmación") != (int)DialogResult.Yes) return;
             if (gestion.BorrarGestion()) Close();
         }
     }

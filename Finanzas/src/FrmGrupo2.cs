@@ -101,7 +101,7 @@ namespace Finanzas
 
         private void Eliminar()
         {
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el grupo " + txtGrupo1.Text + "-" + txtGrupo2.Text + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el grupo " + txtGrupo1.Text + "-" + txtGrupo2.Text + "?", "Confirmación") != (int)DialogResult.Yes) return;
             if (grupo.BorrarG2()) Limpiar();
             else MdlVariables.Alerta_Msgbox("El grupo no existe", "Alerta");
         }

@@ -108,7 +108,7 @@ namespace Finanzas
 
         private void Eliminar()
         {
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el grupo " + txtGrupo1.Text + "-" + txtGrupo2.Text + "-" + txtGrupo3.Text + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el grupo " + txtGrupo1.Text + "-" + txtGrupo2.Text + "-" + txtGrupo3.Text + "?", "Confirmación") != (int)DialogResult.Yes) return;
             if (grupo.BorrarG3()) Limpiar();
             else MdlVariables.Alerta_Msgbox("El grupo no existe", "Alerta");
         }

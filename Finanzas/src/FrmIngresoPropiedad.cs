@@ -207,7 +207,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("La propiedad está en un contrato, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la propiedad?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la propiedad?", "Confirmación") != (int)DialogResult.Yes) return;
             new ClsPropiedad(MdlVariables.StrCon) { Id = id }.EliminarPropiedad();
             Close();
         }

@@ -374,7 +374,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El socio tiene inscripciones, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el socio?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el socio?", "Confirmación") != (int)DialogResult.Yes) return;
             socio.eliminarSocios();
             txtRut.Text = txtDig.Text = "";
             Limpiar();

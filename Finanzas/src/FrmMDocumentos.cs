@@ -94,7 +94,7 @@ namespace Finanzas
 
         private void Eliminar()
         {
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el documento " + txtGrupo.Text + "-" + txtCoddoc.Text + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el documento " + txtGrupo.Text + "-" + txtCoddoc.Text + "?", "Confirmación") != (int)DialogResult.Yes) return;
             if (documento.Borrar()) Limpiar();
             else MdlVariables.Alerta_Msgbox("El documento no existe", "Alerta");
         }

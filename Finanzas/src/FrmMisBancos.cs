@@ -182,7 +182,7 @@ namespace Finanzas
             if (txtCodban.Text == "" || !cuenta.Leer(false, true)) return;
             if (!chkDefault.Checked)
                 cuenta.QuitarDefault();
-            else if (!cuenta.ExisteOtroDefault() || MdlVariables.PreguntaSimple_Msgbox("El banco ya tiene otra cuenta por defecto. ¿Desea reemplazarla?", "Confirmación") == 6)
+            else if (!cuenta.ExisteOtroDefault() || MdlVariables.PreguntaSimple_Msgbox("El banco ya tiene otra cuenta por defecto. ¿Desea reemplazarla?", "Confirmación") == (int)DialogResult.Yes)
                 cuenta.EstablecerComoDefault();
             else
             {
@@ -201,7 +201,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("La cuenta no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la cuenta " + cuenta.ctacorriente + " de " + cuenta.nomban + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la cuenta " + cuenta.ctacorriente + " de " + cuenta.nomban + "?", "Confirmación") != (int)DialogResult.Yes) return;
             cuenta.Borrar();
             Limpiar();
         }

@@ -210,7 +210,7 @@ namespace Finanzas
         {
             var r = DgvLineas.CurrentRow;
             if (r == null || r.IsNewRow) return;
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la línea seleccionada?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la línea seleccionada?", "Confirmación") != (int)DialogResult.Yes) return;
             Linea(r).BorrarLineaNomina();
             DgvLineas.Rows.Remove(r);
             Totalizar();
@@ -219,7 +219,7 @@ namespace Finanzas
         private void EliminarNomina()
         {
             if (txtNomina.Value <= 0) return;
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la nómina " + txtNomina.Value + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la nómina " + txtNomina.Value + "?", "Confirmación") != (int)DialogResult.Yes) return;
             new MovPagElec(MdlVariables.StrCon) { nomina = txtNomina.Value.ToString() }.BorrarNomina();
             Nuevo();
         }

@@ -221,7 +221,7 @@ namespace Finanzas
 					if ((this.uncliente.rutcte == "") | (this.uncliente.rutcte == "0")) return;
 					if (!this.uncliente.Leer())
 					{
-						if (MdlVariables.PreguntaSimple_Msgbox("Cuenta Corriente No Existe ¿Desea Crearla?", "Confirmación") == 6)
+						if (MdlVariables.PreguntaSimple_Msgbox("Cuenta Corriente No Existe ¿Desea Crearla?", "Confirmación") == (int)DialogResult.Yes)
 						{
 							MdlVariables.nuevo_registro = true;
 							MdlVariables.codigocte = Conversions.ToString(dataGridViewRow.Cells["ctacte"].Value);

@@ -90,7 +90,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El tipo de compromiso no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el tipo de compromiso " + compromiso.nomcom + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el tipo de compromiso " + compromiso.nomcom + "?", "Confirmación") != (int)DialogResult.Yes) return;
             compromiso.BorrarCompromiso();
             Limpiar();
         }

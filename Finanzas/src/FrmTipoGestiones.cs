@@ -96,7 +96,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("El tipo de gestión no existe", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el tipo de gestión " + gestion.nomtipoges + "?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el tipo de gestión " + gestion.nomtipoges + "?", "Confirmación") != (int)DialogResult.Yes) return;
             gestion.Borrar();
             Limpiar();
         }

@@ -265,7 +265,7 @@ namespace Finanzas
                 MdlVariables.Alerta_Msgbox("La inscripción está contabilizada, no se puede eliminar", "Alerta");
                 return;
             }
-            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la inscripción?", "Confirmación") != 6) return;
+            if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar la inscripción?", "Confirmación") != (int)DialogResult.Yes) return;
             ins.eliminarInscripcion();
             Close();
         }
