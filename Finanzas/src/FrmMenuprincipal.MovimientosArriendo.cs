@@ -275,7 +275,7 @@ namespace Finanzas
         /// </summary>
         private void EliminarMov()
         {
-            bool tineSeleccion = false;
+            bool tieneSeleccion = false;
 
             // This pass only checks that at least one row is ticked, so an empty selection warns
             // the user and deletes nothing.
@@ -283,12 +283,12 @@ namespace Finanzas
             {
                 if (Convert.ToBoolean(row.Cells["check"].Value))
                 {
-                    tineSeleccion = true;
+                    tieneSeleccion = true;
                     break;
                 }
             }
 
-            if (!tineSeleccion)
+            if (!tieneSeleccion)
             {
                 MdlVariables.Alerta_Msgbox("Debe selecciona un Movimiento", "Alerta");
                 return;
@@ -457,18 +457,18 @@ namespace Finanzas
             contrato = new ClsContrato(MdlVariables.StrCon);
             ParametrosCon = new ClsParametrosCon(MdlVariables.StrCon);
 
-            bool tineSeleccion = false;
+            bool tieneSeleccion = false;
 
             foreach (DataGridViewRow row in DgvMovimientos.Rows)
             {
                 if (Convert.ToBoolean(row.Cells["check"].Value))
                 {
-                    tineSeleccion = true;
+                    tieneSeleccion = true;
                     break;
                 }
             }
 
-            if (!tineSeleccion)
+            if (!tieneSeleccion)
             {
                 MdlVariables.Alerta_Msgbox("Debe selccionar al menos 1 Fila", "Alerta");
                 return;

@@ -111,10 +111,10 @@ namespace Finanzas {
                     }
                 }
 
-                var perder = 0;
+                var decimales = 0;
                 if (ParametrosFin.PermitirDecimales == true)
-                    perder = 2;
-                TxtTotalCheques.Text = Strings.FormatCurrency(monto, perder).Replace("$", "");
+                    decimales = 2;
+                TxtTotalCheques.Text = Strings.FormatCurrency(monto, decimales).Replace("$", "");
             }
         }
 

@@ -82,8 +82,7 @@ namespace Finanzas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ASD = ex;
-                Interaction.MsgBox(ASD.Message, MsgBoxStyle.OkOnly);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly);
                 ProjectData.ClearProjectError();
             }
         }
@@ -172,8 +171,7 @@ namespace Finanzas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ASD = ex;
-                Interaction.MsgBox(ASD.Message, MsgBoxStyle.OkOnly);
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly);
                 ProjectData.ClearProjectError();
             }
         }
