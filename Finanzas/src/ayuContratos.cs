@@ -97,9 +97,9 @@ namespace Finanzas
         }
         private void dgvAyuda_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || dgvAyuda.CurrentRow == null)
+            if (e.RowIndex < 0)
                 return;
-            dynamic fila = dgvAyuda.Rows[dgvAyuda.CurrentRow.Index];
+            dynamic fila = dgvAyuda.Rows[e.RowIndex];
             // Column 0 holds numeroContrato; this static is the only channel back to the caller.
             MdlVariables.retornoInteger = Conversions.ToInteger(fila.Cells[0].Value);
             this.Close();
