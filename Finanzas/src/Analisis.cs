@@ -194,6 +194,7 @@ namespace Finanzas
             {
                 string comm = " DELETE conAnalisis ";
                 comm += " WHERE  codigoAnalisis = " + LiteralSql(_codana);
+                comm += " AND  tipoanalisis = " + LiteralSql(_tipo);
                 _bd.EjecutarSQL(comm);
                 deleted = true;
 

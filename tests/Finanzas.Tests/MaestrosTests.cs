@@ -21,8 +21,13 @@ public class MaestrosTests : PruebaBD
         Assert.True(lt.LeerTipo());
         Assert.Equal("PROYECTOS", lt.nomana);
         Assert.Equal("", l.Uso());
+        // The same code under another type stays when type 94's is deleted.
+        new Analisis(cn) { tipo = "95", codana = "9401", nomana = "OBRA SUR", ctacontable = "110101" }.Grabar();
         Assert.True(l.Borrar());
         Assert.False(new Analisis(cn) { tipo = "94", codana = "9401" }.Leer());
+        var otro = new Analisis(cn) { tipo = "95", codana = "9401" };
+        Assert.True(otro.Leer());
+        otro.Borrar();
         SinErrores();
     }
 
