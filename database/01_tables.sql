@@ -153,7 +153,7 @@ CREATE TABLE ConAnalisis (
     PRIMARY KEY (tipoAnalisis, codigoAnalisis)
 );
 GO
-CREATE TABLE conBancos (idBanco nvarchar(10) NOT NULL PRIMARY KEY, nombre nvarchar(100) NULL, codsbif nvarchar(10) NULL, ctaContable nvarchar(20) NULL, detalle int NULL);
+CREATE TABLE conBancos (idBanco int NOT NULL PRIMARY KEY, nombre nvarchar(100) NULL, codsbif nvarchar(10) NULL, ctaContable nvarchar(20) NULL, detalle int NULL);
 GO
 CREATE TABLE cobMisBancos (
     id_MisBancos int IDENTITY(1,1) NOT NULL PRIMARY KEY, codban int NOT NULL, ctacorriente nvarchar(30) NOT NULL, nomban nvarchar(100) NULL,

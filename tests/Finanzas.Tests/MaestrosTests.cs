@@ -223,6 +223,17 @@ public class MaestrosTests : PruebaBD
     }
 
     [Fact]
+    public void BancoGrabadoSeLeePorSuCodigo()
+    {
+        Assert.True(new Bancos(cn) { idBanco = "94", nombre = "BANCO DEL NORTE" }.Grabar());
+        var b = new Bancos(cn) { idBanco = "94" };
+        Assert.True(b.Leer());
+        Assert.Equal("BANCO DEL NORTE", b.nombre);
+        Assert.True(b.Borrar());
+        SinErrores();
+    }
+
+    [Fact]
     public void ParametrosYPeriodos()
     {
         var p = new ClsParametro(cn);
