@@ -236,11 +236,9 @@ namespace Finanzas {
                     if (!Information.IsDBNull(reader["fechages"])) _fechages = Conversions.ToDate(reader["fechages"]);
                     if (!Information.IsDBNull(reader["fechacom"])) fechacom = Conversions.ToDate(reader["fechacom"]);
                     if (!Information.IsDBNull(reader["cheque"])) _cheque = Conversions.ToString(reader["cheque"]);
-                    _isondatabase = true;
                     result = true;
                 }
                 else {
-                    _isondatabase = false;
                     result = false;
                 }
                 reader.Close();
@@ -270,11 +268,9 @@ namespace Finanzas {
                     if (!Information.IsDBNull(reader["fechacom"])) fechacom = Conversions.ToDate(reader["fechacom"]);
                     if (!Information.IsDBNull(reader["cheque"])) _cheque = Conversions.ToString(reader["cheque"]);
                     if (!Information.IsDBNull(reader["tipogestion"])) _tipogestion = Conversions.ToString(reader["tipogestion"]);
-                    _isondatabase = true;
                     result = true;
                 }
                 else {
-                    _isondatabase = false;
                     result = false;
                 }
                 reader.Close();
@@ -325,7 +321,6 @@ namespace Finanzas {
 
                 }
                 _bd.EjecutarSQL(strSql);
-                _isondatabase = true;
                 return true;
             }
             catch (Exception ex) {
@@ -337,7 +332,6 @@ namespace Finanzas {
                 string strSql = " DELETE FROM cobGestion ";
                 strSql = strSql + " WHERE id = " + Numero(_id);
                 _bd.EjecutarSQL(strSql);
-                _isondatabase = false;
                 return true;
             }
             catch (Exception ex) {

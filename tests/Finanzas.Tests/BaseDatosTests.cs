@@ -272,6 +272,11 @@ public class CobranzaTests : PruebaBD
         Assert.True(d.Leer());
         Assert.Equal(80000m, decimal.Parse(d.debe));
         Assert.Equal(new DateTime(2094, 3, 31), DateTime.Parse(d.fechaven));
+        // Finding no follow-up leaves the document stored: Grabar updates it rather than inserting it again.
+        Assert.False(d.LeerGestiones());
+        d.debe = d.saldo = "80000";
+        d.haber = "0";
+        Assert.True(d.Grabar());
         var g = new DoctosClientes(cn) { rut = "94000004", tipo = "33", numero = "940001", id = "0", glosa = "LLAMAR AL CONTADOR", fechages = new DateTime(2094, 3, 10), fechacom = new DateTime(2094, 3, 15), cheque = 0, tipogestion = 1, cobrador = 1 };
         Assert.True(g.GrabarGestion());
         var lg = new DoctosClientes(cn) { rut = "94000004", tipo = "33", numero = "940001" };
