@@ -119,6 +119,14 @@ namespace Finanzas
         private bool _isondatabase = false;
 
         #region Nomina
+        /// <summary>The payroll line's key, dates and RUT as parameters of the same names; a missing value goes as empty text.</summary>
+        private SqlParameter[] Parametros()
+        {
+            return new[] { new SqlParameter("@nomina", _nomina ?? ""), new SqlParameter("@cuentabanco", _cuentabanco ?? ""), new SqlParameter("@tipo", _tipo ?? ""),
+                new SqlParameter("@numero", _numero ?? ""), new SqlParameter("@rut", _rut ?? ""), new SqlParameter("@fechanom", _fechanom ?? ""),
+                new SqlParameter("@fechaemi", _fechaemi ?? ""), new SqlParameter("@fechaven", _fechaven ?? "") };
+        }
+
         public bool LeerNomina(bool encabezado)
         {
             bool nFuncion;
@@ -126,22 +134,22 @@ namespace Finanzas
             if (encabezado)
             {
                 sql = " SELECT TOP 1 * FROM finNomina ";
-                sql = sql + " WHERE  nomina = " + _nomina;
+                sql = sql + " WHERE  nomina = @nomina";
             }
             else
             {
                 sql = "  SELECT  id_misbancos, nomina,fecha_nomina,concepto, tipo_documento, num_documento, rut, fecha,monto, id_cheque, idCartola, fecha_vencimiento, rrhh, uninegocio FROM finNomina";
-                sql = sql + " WHERE  nomina  = " + _nomina;
-                sql = sql + " AND  id_misbancos = " + _cuentabanco;
-                sql = sql + " AND  tipo_documento = " + _tipo;
-                sql = sql + " AND  num_documento = " + _numero;
-                sql = sql + " AND  rut = " + _rut;
+                sql = sql + " WHERE  nomina  = @nomina";
+                sql = sql + " AND  id_misbancos = @cuentabanco";
+                sql = sql + " AND  tipo_documento = @tipo";
+                sql = sql + " AND  num_documento = @numero";
+                sql = sql + " AND  rut = @rut";
             }
 
             SqlDataReader dr = null;
             try
             {
-                dr = _bd.obtenerDatos(sql);
+                dr = _bd.obtenerDatos(sql, Parametros());
                 if (dr.Read())
                 {
                     if (!Information.IsDBNull(dr["id_misbancos"]))
@@ -194,11 +202,11 @@ namespace Finanzas
                 sql = sql + "  SET monto = 0" + _monto.F2_FormattedValue();
                 sql = sql + "  ,logmod ='" + MdlVariables.login_id + "'";
                 sql += "  ,fecmod = GETDATE()";
-                sql = sql + " WHERE  nomina  = " + _nomina;
-                sql = sql + " AND  id_misbancos = " + _cuentabanco;
-                sql = sql + " AND  tipo_documento = " + _tipo;
-                sql = sql + " AND  num_documento = " + _numero;
-                sql = sql + " AND  rut = " + _rut;
+                sql = sql + " WHERE  nomina  = @nomina";
+                sql = sql + " AND  id_misbancos = @cuentabanco";
+                sql = sql + " AND  tipo_documento = @tipo";
+                sql = sql + " AND  num_documento = @numero";
+                sql = sql + " AND  rut = @rut";
             }
             else
             {
@@ -223,14 +231,14 @@ namespace Finanzas
                     sql += "    ,[fecha_vencimiento]";
                 }
                 sql += ")";
-                sql = sql + " VALUES ( " + _cuentabanco;
-                sql = sql + "         ," + _nomina;
-                sql = sql + "         ,'" + _fechanom + "'";
+                sql = sql + " VALUES ( @cuentabanco";
+                sql = sql + "         ,@nomina";
+                sql = sql + "         ,@fechanom";
                 sql = sql + "         ,'" + (Conversions.ToString(_concepto) ?? "").Replace("'", "''") + "'";
-                sql = sql + "         ,'" + _tipo + "'";
-                sql = sql + "         ," + _numero;
-                sql = sql + "         ,'" + _fechaemi + "'";
-                sql = sql + "         ," + _rut;
+                sql = sql + "         ,@tipo";
+                sql = sql + "         ,@numero";
+                sql = sql + "         ,@fechaemi";
+                sql = sql + "         ,@rut";
                 sql = sql + "         ," + _monto.F2_FormattedValue();
                 sql = sql + "         ,'" + MdlVariables.login_id + "'";
                 sql += "         ,GETDATE()";
@@ -240,13 +248,13 @@ namespace Finanzas
                 {
                     sql = sql + "         ," + Conversions.ToString(rrhh);
                     sql = sql + "         ," + Conversions.ToString(_uninegocio);
-                    sql = sql + "         ,'" + _fechaven + "'";
+                    sql = sql + "         ,@fechaven";
                 }
                 sql += " )";
             }
 
             _isondatabase = false;
-            return _bd.EjecutarSQL(sql);
+            return _bd.EjecutarSQL(sql, Parametros());
         }
 
         public bool ConCheque()
@@ -268,12 +276,12 @@ namespace Finanzas
             bool nFuncion;
             string sql;
             sql = " DELETE FROM finNomina ";
-            sql = sql + " WHERE  nomina  = " + _nomina;
-            sql = sql + " AND  id_misbancos = " + _cuentabanco;
-            sql = sql + " AND  tipo_documento = " + _tipo;
-            sql = sql + " AND  num_documento = " + _numero;
-            sql = sql + " AND  rut = " + _rut;
-            _bd.EjecutarSQL(sql);
+            sql = sql + " WHERE  nomina  = @nomina";
+            sql = sql + " AND  id_misbancos = @cuentabanco";
+            sql = sql + " AND  tipo_documento = @tipo";
+            sql = sql + " AND  num_documento = @numero";
+            sql = sql + " AND  rut = @rut";
+            _bd.EjecutarSQL(sql, Parametros());
             nFuncion = true;
             _isondatabase = false;
             return nFuncion;
@@ -384,7 +392,7 @@ namespace Finanzas
             sql += " SELECT     * ";
             sql += " FROM Nominas ";
             sql = sql + " WHERE     nomina = " + _nomina;
-            _bd.EjecutarSQL(sql);
+            if (!_bd.EjecutarSQL(sql)) return false;
             sql = " DELETE FROM Nominas";
             sql = sql + " WHERE nomina = " + _nomina;
             _bd.EjecutarSQL(sql);
