@@ -193,7 +193,7 @@ namespace Finanzas
         /// <summary>
         /// Envia Sentencias que devuelven Datos almacenadas en un dataset - Select 
         /// </summary>
-        public DataSet ObtenerDataset()
+        public DataSet ObtenerDataset(params SqlParameter[] parametros)
         {
             try
             {
@@ -201,6 +201,7 @@ namespace Finanzas
                     conBD.Open();
 
                 SqlDataAdapter da = new SqlDataAdapter(_sentenciaSQL, conBD);
+                da.SelectCommand.Parameters.AddRange(parametros);
                 DataSet reader = new DataSet();
 
                 da.Fill(reader, "TablaConsultada");

@@ -181,12 +181,12 @@ namespace Finanzas
             {
                 string sql = "UPDATE cobAnticipos SET ";
                 sql += " bancodep = " + _bancodep;
-                sql += ", numerodep = '" + _numerodep + "' ";
+                sql += ", numerodep = @numerodep ";
                 sql += ", fechadep = '" + Conversions.ToString(_fechadep) + "' ";
                 sql += ", cdeposito = '" + _cdeposito + "' ";
                 sql += ", depositado = '" + _cdeposito + "' ";
                 sql += " WHERE id_anticipo = " + _id_excedente;
-                var dr = _bd.obtenerDatos(sql);
+                var dr = _bd.obtenerDatos(sql, new SqlParameter("@numerodep", _numerodep ?? ""));
                 dr.Close();
                 return true;
             }
@@ -244,12 +244,12 @@ namespace Finanzas
             {
                 string sql = "UPDATE cobPagoDocumentos SET ";
                 sql += " bancodep = " + _bancodep;
-                sql += ", numerodep = '" + _numerodep + "' ";
+                sql += ", numerodep = @numerodep ";
                 sql += ", fechadep = '" + Conversions.ToString(_fechadep) + "' ";
                 sql += ", cdeposito = '" + _cdeposito + "' ";
                 sql += ", foliodep = " + _foliodep;
                 sql += " WHERE id = " + _id_excedente;
-                var dr = _bd.obtenerDatos(sql);
+                var dr = _bd.obtenerDatos(sql, new SqlParameter("@numerodep", _numerodep ?? ""));
                 dr.Close();
                 return true;
             }
@@ -270,13 +270,13 @@ namespace Finanzas
             {
                 string sql = "UPDATE cobPagoDocumentos SET";
                 sql = sql + " monto = monto + " + _monto.ToString(CultureInfo.InvariantCulture);
-                sql = sql + " WHERE serie = '" + _serie + "' ";
+                sql = sql + " WHERE serie = @serie ";
                 sql = sql + " AND banco = " + _banco;
                 sql = sql + " AND ndcto = " + _ndocumento;
                 sql = sql + " AND tipondcto = " + _tipo;
                 sql = sql + " AND rut = " + _rut;
                 sql = sql + " AND saldopago = " + Conversions.ToString(My.MyProject.Forms.FrmDatosPago.saldoactual);
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, new SqlParameter("@serie", _serie ?? ""));
                 return true;
             }
             catch (Exception ex)
@@ -318,7 +318,7 @@ namespace Finanzas
                 sql = sql + " , " + Conversions.ToString(System.Convert.ToInt64(_ndocumento));     // ndcto
                 sql = sql + " , " + _fpago;    // fpago         CON
                 sql = sql + " , " + _monto.ToString(CultureInfo.InvariantCulture);    // monto            debe
-                sql = sql + " , '" + _serie + "' ";       // serie   CON
+                sql = sql + " , @serie ";       // serie   CON
                 sql = sql + " , '" + Conversions.ToString(_fecha) + "' ";        // fecha  CON
                 sql = sql + ", " + _rut;   //rut
                 sql = sql + ", '" + _dv + "' ";      // dv
@@ -328,18 +328,18 @@ namespace Finanzas
                 sql = sql + ", '" + Conversions.ToString(_fechamov) + "'";      // fechamov
                 sql = sql + ", " + _totpag; // totpag
                 sql = sql + ", " + _bancodep;    // bancodep
-                sql = sql + ", '" + _numerodep + "' ";  // numerodep
+                sql = sql + ", @numerodep ";  // numerodep
                 sql = sql + ", '" + Conversions.ToString(_fechadep) + "' ";      // fechadep
                 sql = sql + ", '" + _cdeposito + "' ";       // cdeposito
                 sql = sql + ", 0" + _foliodep;     // foliodep
                 sql = sql + ", '" + Conversions.ToString(_vencimiento) + "' ";      // vencimiento
-                sql = sql + ", '" + _glosa + "' ";      // glosa
+                sql = sql + ", @glosa ";      // glosa
                 sql = sql + ", '" + Conversions.ToInteger(_idanticipo) + "' ";
                 sql += " , " + _saldopago;
                 sql += " , " + _conceptocobranza;
                 sql += " , " + _importadorCartola;
                 sql += " , " + _idPago;
-                res = _bd.EjecutarSQL(sql);
+                res = _bd.EjecutarSQL(sql, new SqlParameter("@serie", _serie ?? ""), new SqlParameter("@numerodep", _numerodep ?? ""), new SqlParameter("@glosa", _glosa ?? ""));
                 _glosa = "";
             }
             catch (Exception ex)
@@ -643,6 +643,12 @@ namespace Finanzas
 
 
         #endregion
+        /// <summary>The listing filters named, as parameters of the same names; a missing value goes as empty text.</summary>
+        private static SqlParameter[] Parametros(Dictionary<string, string> filtro, params string[] claves)
+        {
+            return Array.ConvertAll(claves, clave => new SqlParameter("@" + clave, filtro[clave] ?? ""));
+        }
+
         /// <summary>
         /// Listado de Cheques Emitidos F10
         /// </summary>
@@ -650,60 +656,60 @@ namespace Finanzas
         public DataSet ListadoPagosProv(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finListadoPagosProv";
-            sql = sql + " '" + filtro["FecIni"] + "'";
-            sql = sql + ", '" + filtro["FecFin"] + "'";
-            sql = sql + ", '" + filtro["id_misbancos"] + "'";
-            sql = sql + ", '" + filtro["Estado"] + "'";
-            sql = sql + ", '" + filtro["Nulos"] + "'";
-            sql = sql + ", '" + filtro["Rut"] + "'";
-            sql = sql + ", '" + filtro["concepto"] + "'";
-            sql = sql + ", '" + filtro["contabilizado"] + "'";
-            sql = sql + ", '" + filtro["tipo"] + "'";
+            sql = sql + " @FecIni";
+            sql = sql + ", @FecFin";
+            sql = sql + ", @id_misbancos";
+            sql = sql + ", @Estado";
+            sql = sql + ", @Nulos";
+            sql = sql + ", @Rut";
+            sql = sql + ", @concepto";
+            sql = sql + ", @contabilizado";
+            sql = sql + ", @tipo";
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "FecIni", "FecFin", "id_misbancos", "Estado", "Nulos", "Rut", "concepto", "contabilizado", "tipo"));
         }
 
         public DataSet ListadoCheques(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finListadoCheques";
-            sql = sql + " '" + filtro["FecIni"] + "'";
-            sql = sql + ", '" + filtro["FecFin"] + "'";
-            sql = sql + ", '" + filtro["id_misbancos"] + "'";
-            sql = sql + ", '" + filtro["Estado"] + "'";
-            sql = sql + ", '" + filtro["Nulos"] + "'";
-            sql = sql + ", '" + filtro["Rut"] + "'";
-            sql = sql + ", '" + filtro["concepto"] + "'";
-            sql = sql + ", '" + filtro["contabilizado"] + "'";
+            sql = sql + " @FecIni";
+            sql = sql + ", @FecFin";
+            sql = sql + ", @id_misbancos";
+            sql = sql + ", @Estado";
+            sql = sql + ", @Nulos";
+            sql = sql + ", @Rut";
+            sql = sql + ", @concepto";
+            sql = sql + ", @contabilizado";
             sql = sql + ", " + Conversions.ToInteger(filtro["Nomina"]);
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "FecIni", "FecFin", "id_misbancos", "Estado", "Nulos", "Rut", "concepto", "contabilizado"));
         }
 
         public DataSet ListadoCartola(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finListadoCartola ";
-            sql = sql + " '" + filtro["FecIni"] + "'";
-            sql = sql + ", '" + filtro["FecFin"] + "'";
-            sql = sql + ", '" + filtro["id_misbancos"] + "'";
-            sql = sql + ", '" + filtro["Estado"] + "'";
-            sql = sql + ", '" + filtro["Contabilizado"] + "'";
-            sql = sql + ", '" + filtro["AFecha"] + "'";
-            sql = sql + ", '" + filtro["idconcepto"] + "'";
-            sql = sql + ", '" + filtro["rutcte"] + "'";
+            sql = sql + " @FecIni";
+            sql = sql + ", @FecFin";
+            sql = sql + ", @id_misbancos";
+            sql = sql + ", @Estado";
+            sql = sql + ", @Contabilizado";
+            sql = sql + ", @AFecha";
+            sql = sql + ", @idconcepto";
+            sql = sql + ", @rutcte";
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "FecIni", "FecFin", "id_misbancos", "Estado", "Contabilizado", "AFecha", "idconcepto", "rutcte"));
         }
 
         public DataSet ListadoGestiones(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finListadoGestiones ";
-            sql = sql + " '" + filtro["FecIni"] + "'";
-            sql = sql + ", '" + filtro["FecFin"] + "'";
-            sql = sql + ", '" + filtro["cobrador"] + "'";
-            sql = sql + ", '" + filtro["Estado"] + "'";
-            sql = sql + ", '" + filtro["cliente"] + "'";
+            sql = sql + " @FecIni";
+            sql = sql + ", @FecFin";
+            sql = sql + ", @cobrador";
+            sql = sql + ", @Estado";
+            sql = sql + ", @cliente";
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "FecIni", "FecFin", "cobrador", "Estado", "cliente"));
         }
 
         public DataSet DatosPlantillaCheque(bool diseñador)
@@ -1193,36 +1199,36 @@ namespace Finanzas
         public DataSet listarPagos(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finGrillaPagos ";
-            sql = sql + " " + "'" + filtro["rut"] + "'";
-            sql = sql + ", " + "'" + filtro["fechaIni"] + "'";
-            sql = sql + ", " + "'" + filtro["fechaFin"] + "'";
-            sql = sql + ", " + "'" + filtro["estado"] + "'";
-            sql = sql + ", " + "'" + filtro["tipoAnticipo"] + "'";
-            sql = sql + ", " + "'" + filtro["codsuc"] + "'";
-            sql = sql + ", " + "'" + filtro["codven"] + "'";
-            sql = sql + ", " + "'" + filtro["codcob"] + "'";
-            sql = sql + ", " + "'" + filtro["formapago"] + "'";
-            sql = sql + ", " + "'" + filtro["ndoc"] + "'";
+            sql = sql + " @rut";
+            sql = sql + ", @fechaIni";
+            sql = sql + ", @fechaFin";
+            sql = sql + ", @estado";
+            sql = sql + ", @tipoAnticipo";
+            sql = sql + ", @codsuc";
+            sql = sql + ", @codven";
+            sql = sql + ", @codcob";
+            sql = sql + ", @formapago";
+            sql = sql + ", @ndoc";
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "rut", "fechaIni", "fechaFin", "estado", "tipoAnticipo", "codsuc", "codven", "codcob", "formapago", "ndoc"));
         }
 
 
         public DataSet listarAnticipos(Dictionary<string, string> filtro)
         {
             string sql = "  sp_finGrillaAnticipos ";
-            sql = sql + " " + "'" + filtro["rut"] + "'";
-            sql = sql + ", " + "'" + filtro["fechaIni"] + "'";
-            sql = sql + ", " + "'" + filtro["fechaFin"] + "'";
-            sql = sql + ", " + "'" + filtro["estado"] + "'";
-            sql = sql + ", " + "'" + filtro["tipoAnticipo"] + "'";
-            sql = sql + ", " + "'" + filtro["codsuc"] + "'";
-            sql = sql + ", " + "'" + filtro["codven"] + "'";
-            sql = sql + ", " + "'" + filtro["codcob"] + "'";
-            sql = sql + ", " + "'" + filtro["formapago"] + "'";
-            sql = sql + ", " + "'" + filtro["nref"] + "'";
+            sql = sql + " @rut";
+            sql = sql + ", @fechaIni";
+            sql = sql + ", @fechaFin";
+            sql = sql + ", @estado";
+            sql = sql + ", @tipoAnticipo";
+            sql = sql + ", @codsuc";
+            sql = sql + ", @codven";
+            sql = sql + ", @codcob";
+            sql = sql + ", @formapago";
+            sql = sql + ", @nref";
             _bd.SetSentencia(sql);
-            return _bd.ObtenerDataset();
+            return _bd.ObtenerDataset(Parametros(filtro, "rut", "fechaIni", "fechaFin", "estado", "tipoAnticipo", "codsuc", "codven", "codcob", "formapago", "nref"));
         }
 
 
@@ -1234,9 +1240,9 @@ namespace Finanzas
                 sql = sql + " fpago = " + _fpago;
                 sql = sql + ", monto = " + _monto.ToString(CultureInfo.InvariantCulture);
                 sql = sql + ", vencimiento = '" + Conversions.ToString(_vencimiento) + "'";
-                sql = sql + ", glosa = '" + _glosa + "'";
+                sql = sql + ", glosa = @glosa";
                 sql = sql + " WHERE id = " + _id;
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, new SqlParameter("@glosa", _glosa ?? ""));
                 return true;
             }
             catch (Exception ex)

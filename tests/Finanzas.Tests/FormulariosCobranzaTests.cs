@@ -168,13 +168,13 @@ public class FormulariosCobranzaTests : PruebaBD, IDisposable
                     Clic(f, "btnGuardar");
                     Assert.True(f.IsDisposed || !f.Visible);
                 })
-                .Paso("FrmDatosPago", DatosPago(84001, 0, "", "70000"))
+                .Paso("FrmDatosPago", d => { M<Control>(d, "txtGlosa").Text = "ABONO DE O'HIGGINS"; DatosPago(84001, 0, "", "70000")(d); })
                 .Paso("FrmDatosPago", DatosPago(84002, 12, "5551234", "60000"));
                 Clic(frm, "btnPagos");
                 guion.Verificar();
             }
-            Assert.Equal(new[] { "840001 70000 84001 1 0", "840001 30000 84002 2 5551234", "840002 30000 84002 2 5551234" },
-                Filas("SELECT ndcto, monto, fpago, tippag, serie FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
+            Assert.Equal(new[] { "840001 70000 84001 1 0 ABONO DE O'HIGGINS", "840001 30000 84002 2 5551234 ", "840002 30000 84002 2 5551234 " },
+                Filas("SELECT ndcto, monto, fpago, tippag, serie, glosa FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
             // Each payment line its own idPago (the posting debits a payment once per idPago): cash one, the cheque's two parts the next.
             Assert.Equal(new[] { "0", "1", "1" }, Filas("SELECT idPago - (SELECT MIN(idPago) FROM cobPagoDocumentos WHERE rut = 84000001) FROM cobPagoDocumentos WHERE rut = 84000001 ORDER BY id"));
             g = M<DataGridView>(frm, "DgvListaDocumentos");
