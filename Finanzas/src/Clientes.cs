@@ -389,10 +389,10 @@ namespace Finanzas
             bool IsValid=(false);
             String sql;
             sql = " SELECT * FROM conCtacte ";
-            sql = sql + " WHERE rutcte = " + _rutcte;
+            sql = sql + " WHERE rutcte = @rutcte";
             if (!string.IsNullOrEmpty(_rutcte))
             {
-                SqlDataReader dr = _bd.obtenerDatos(sql);                
+                SqlDataReader dr = _bd.obtenerDatos(sql, Clave());                
                 if (Information.IsNothing(dr))
                 {
                     _isondatabase=false;
@@ -513,7 +513,7 @@ namespace Finanzas
             {
                 sql = " UPDATE conCtacte ";
                 sql = sql + " SET    nomcte  = '" + EscaparTexto(_nomcte) + "'";
-                sql = sql + "       ,codcte  =  " + _codcte;
+                sql = sql + "       ,codcte  =  @codcte";
                 sql = sql + "       ,tipo    =  " + _tipo;
                 sql = sql + "       ,digcte  = '" + EscaparTexto(_digcte) + "'";
                 sql = sql + "       ,dircte  = '" + EscaparTexto(_dircte) + "'";
@@ -544,8 +544,8 @@ namespace Finanzas
                 sql = sql + "       ,logmod = '" + MdlVariables.login_id + "'";
                 sql = sql + "       ,ciudad = '" + EscaparTexto(_ciudad) + "'";
                 sql = sql + "       ,fecmod = GETDATE()";             
-                sql = sql + " WHERE  rutcte  =  " + _rutcte;
-                if(_bd.EjecutarSQL(sql) == true)
+                sql = sql + " WHERE  rutcte  =  @rutcte";
+                if(_bd.EjecutarSQL(sql, Clave()) == true)
                 {
                     _isondatabase = true;
                     IsValid = (true);
@@ -589,7 +589,7 @@ namespace Finanzas
                 sql = sql + ",ciudad ";
                 sql = sql + ",fecmod ";
                 sql = sql + ")";
-                sql = sql + " VALUES ( " + _rutcte;
+                sql = sql + " VALUES ( @rutcte";
                 sql = sql + "        , '" + EscaparTexto(_codcte) + "'";
                 sql = sql + "        , '" + EscaparTexto(_nomcte) + "'";
                 sql = sql + "        , '" + EscaparTexto(_digcte) + "'";
@@ -625,7 +625,7 @@ namespace Finanzas
                 sql = sql + "        ,'" + EscaparTexto(_ciudad) + "'";
                 sql = sql + "        , GETDATE()";               
                 sql = sql + ")";
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, Clave());
 
                 sql = " INSERT INTO ConSucursales (";
                 sql = sql + "rutcte ";
@@ -645,7 +645,7 @@ namespace Finanzas
                 sql = sql + ",ciudad ";
                 sql = sql + ")";
                 sql = sql + " VALUES ( ";
-                sql = sql + "          " + _rutcte;
+                sql = sql + "          @rutcte";
                 sql = sql + "        ,1" ;
                 sql = sql + "        ,'CASA MATRIZ'";
                 sql = sql + "        ,'" + EscaparTexto(_dircte) + "'";
@@ -661,7 +661,7 @@ namespace Finanzas
                 sql = sql + "        , GETDATE()";
                 sql = sql + "        ,'" + EscaparTexto(_ciudad) + "'";
                 sql = sql + ")";
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, Clave());
 
                 sql = " INSERT INTO condirecciones (";
                 sql = sql + "rutcte ";
@@ -671,13 +671,13 @@ namespace Finanzas
                 sql = sql + ",regdes ";
                 sql = sql + ")";
                 sql = sql + " VALUES ( ";
-                sql = sql + "         '" + EscaparTexto(_rutcte) + "'";
+                sql = sql + "         @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_dircte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomcom) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomciu) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomreg) + "'";
                 sql = sql + ")";
-                if (_bd.EjecutarSQL(sql) == true)
+                if (_bd.EjecutarSQL(sql, Clave()) == true)
                 {
                     _isondatabase = true;
                     IsValid = (true);
@@ -692,7 +692,7 @@ namespace Finanzas
             {
                 sql = " UPDATE conCtacte ";
                 sql = sql + " SET    nomcte  = '" + EscaparTexto(_nomcte) + "'";
-                sql = sql + "       ,codcte  =  " + _codcte;
+                sql = sql + "       ,codcte  =  @codcte";
                 sql = sql + "       ,tipo    =  " + _tipo;
                 sql = sql + "       ,digcte  = '" + EscaparTexto(_digcte) + "'";
                 sql = sql + "       ,dircte  = '" + EscaparTexto(_dircte) + "'";
@@ -733,7 +733,7 @@ namespace Finanzas
                 sql = sql + "       ,bancopago = " + _bancopago;
                 sql = sql + "       ,cuentapago = '" + EscaparTexto(_cuentapago) + "'";
                 sql = sql + "       ,tipocuenta = '" + EscaparTexto(_tipoCuenta) + "'";
-                sql = sql + " WHERE  rutcte  =  " + _rutcte;
+                sql = sql + " WHERE  rutcte  =  @rutcte";
             }
             else
             {
@@ -783,7 +783,7 @@ namespace Finanzas
                 sql = sql + ",cuentapago ";
                 sql = sql + ",tipocuenta ";
                 sql = sql + ")";
-                sql = sql + " VALUES ( " + _rutcte;
+                sql = sql + " VALUES ( @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_codcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_digcte) + "'";
@@ -830,7 +830,7 @@ namespace Finanzas
                 sql = sql + "        ,'" + EscaparTexto(_tipoCuenta) + "'";    
                 sql = sql + ")";
             }
-            if (!_bd.EjecutarSQL(sql)) return false;
+            if (!_bd.EjecutarSQL(sql, Clave())) return false;
             _isondatabase = true;
 
             return true;
@@ -856,7 +856,7 @@ namespace Finanzas
                 sql = sql + ",logmod ";
                 sql = sql + ",fecmod ";
                 sql = sql + ")";
-                sql = sql + " VALUES ( " + _rutcte;
+                sql = sql + " VALUES ( @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_codcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_digcte) + "'";
@@ -873,7 +873,7 @@ namespace Finanzas
                 sql = sql + "        , GETDATE()";
                 sql = sql + ")";
             }
-            if (sql != null && !_bd.EjecutarSQL(sql)) return false;
+            if (sql != null && !_bd.EjecutarSQL(sql, Clave())) return false;
             _isondatabase = true;
 
             return true;
@@ -885,17 +885,17 @@ namespace Finanzas
             if (_isondatabase == true)
             {
                 sql = " DELETE conCtacte ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
-                _bd.EjecutarSQL(sql);
+                sql = sql + " WHERE  rutcte = @rutcte";
+                _bd.EjecutarSQL(sql, Clave());
                 sql = " DELETE conSucursales ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
-                _bd.EjecutarSQL(sql);
+                sql = sql + " WHERE  rutcte = @rutcte";
+                _bd.EjecutarSQL(sql, Clave());
                 sql = " DELETE conDirecciones ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
-                _bd.EjecutarSQL(sql);
+                sql = sql + " WHERE  rutcte = @rutcte";
+                _bd.EjecutarSQL(sql, Clave());
                 sql = " DELETE conContactos ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
-                _bd.EjecutarSQL(sql);
+                sql = sql + " WHERE  rutcte = @rutcte";
+                _bd.EjecutarSQL(sql, Clave());
                 IsValid = (true);
             }
             _isondatabase = false;
@@ -907,12 +907,12 @@ namespace Finanzas
             bool IsValid=(false);
             String sql;
             sql = " SELECT * FROM ConSucursales ";
-            sql = sql + " WHERE rutcte = " + _rutcte;
+            sql = sql + " WHERE rutcte = @rutcte";
             sql = sql + " AND codsuc = " + _codsuc;
             sql = sql + " ORDER BY codsuc";
             if (!string.IsNullOrEmpty(_rutcte))
             {
-                SqlDataReader dr = _bd.obtenerDatos(sql);                
+                SqlDataReader dr = _bd.obtenerDatos(sql, Clave());                
                 if (dr.Read())
                 {
                     if (Information.IsDBNull(dr["nomsuc"]) == false)
@@ -950,12 +950,12 @@ namespace Finanzas
             bool IsValid = (false);
             String sql;
             sql = " SELECT * FROM ConSucursales ";
-            sql = sql + " WHERE rutcte = " + _rutcte;
+            sql = sql + " WHERE rutcte = @rutcte";
             sql = sql + " AND codsuc = " + _codsuc;
             sql = sql + " ORDER BY codsuc";
             if (!string.IsNullOrEmpty(_rutcte))
             {
-                SqlDataReader dr = _bd.obtenerDatos(sql);
+                SqlDataReader dr = _bd.obtenerDatos(sql, Clave());
                 if (dr.Read())
                 {
                     if (Information.IsDBNull(dr["nomsuc"]) == false)
@@ -1005,7 +1005,7 @@ namespace Finanzas
                 sql = sql + "       ,regsuc  =  " + _regsuc;
                 sql = sql + "       ,fonsuc  = '" + EscaparTexto(_fonsuc) + "'";
                 sql = sql + "       ,faxsuc  = '" + EscaparTexto(_faxsuc) + "'";
-                sql = sql + " WHERE  rutcte  =  " + _rutcte;
+                sql = sql + " WHERE  rutcte  =  @rutcte";
                 sql = sql + " AND codsuc =  " + _codsuc;
             }
             else
@@ -1023,7 +1023,7 @@ namespace Finanzas
                 sql = sql + ",faxsuc ";
                 sql = sql + ")";
                 sql = sql + " VALUES ( ";
-                sql = sql + "         '" + EscaparTexto(_rutcte) + "'";
+                sql = sql + "         @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_codsuc) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomsuc) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_dirdes) + "'";
@@ -1035,7 +1035,7 @@ namespace Finanzas
                 sql = sql + "        ,'" + EscaparTexto(_faxsuc) + "'";
                 sql = sql + ")";
             }
-            if (_bd.EjecutarSQL(sql) == true)
+            if (_bd.EjecutarSQL(sql, Clave()) == true)
             {
                 _isondatabase = true;
                 IsValid = (true);
@@ -1060,7 +1060,7 @@ namespace Finanzas
                 sql = sql + "       ,ciudad  = '" + EscaparTexto(_ciudad) + "'";
                 sql = sql + "       ,logmod = '" + MdlVariables.login_id + "'";
                 sql = sql + "       ,fecmod = GETDATE() ";
-                sql = sql + " WHERE  rutcte  =  " + _rutcte;
+                sql = sql + " WHERE  rutcte  =  @rutcte";
                 sql = sql + " AND codsuc =  " + _codsuc;
             }
             else
@@ -1083,7 +1083,7 @@ namespace Finanzas
                 sql = sql + ",ciudad ";
                 sql = sql + ")";
                 sql = sql + " VALUES ( ";
-                sql = sql + "          " + _rutcte;
+                sql = sql + "          @rutcte";
                 sql = sql + "        ," + _codsuc;
                 sql = sql + "        ,'" + EscaparTexto(_nomsuc) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_dirdes) + "'";
@@ -1100,7 +1100,7 @@ namespace Finanzas
                 sql = sql + "        ,'" + EscaparTexto(_ciudad) + "'";
                 sql = sql + ")";
             }
-            if (_bd.EjecutarSQL(sql) == true)
+            if (_bd.EjecutarSQL(sql, Clave()) == true)
             {
                 _isondatabase = true;
                 IsValid = (true);
@@ -1114,13 +1114,13 @@ namespace Finanzas
             if (_isondatabase == true)
             {
                 sql = " DELETE ConSucursales ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
+                sql = sql + " WHERE  rutcte = @rutcte";
                 sql = sql + " AND codsuc = " + _codsuc;
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, Clave());
                 sql = " DELETE ConContactos ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
+                sql = sql + " WHERE  rutcte = @rutcte";
                 sql = sql + " AND codsuc = " + _codsuc;
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, Clave());
                 IsValid = (true);
             }
             _isondatabase = false;
@@ -1131,11 +1131,11 @@ namespace Finanzas
             bool IsValid=(false);
             String sql;
             sql = " SELECT * FROM condirecciones ";
-            sql = sql + " WHERE rutcte = " + _rutcte;
+            sql = sql + " WHERE rutcte = @rutcte";
             sql = sql + " AND coddes = 0" + _coddes;
             if (!string.IsNullOrEmpty(_rutcte))
             {
-                SqlDataReader dr = _bd.obtenerDatos(sql);                
+                SqlDataReader dr = _bd.obtenerDatos(sql, Clave());                
                 if (dr.Read())
                 {
                     if (Information.IsDBNull(dr["coddes"]) == false)
@@ -1197,7 +1197,7 @@ namespace Finanzas
                 sql = sql + "       ,comdes  = '" + EscaparTexto(_comdes) + "'";
                 sql = sql + "       ,ciudes  = '" + EscaparTexto(_ciudes) + "'";
                 sql = sql + "       ,regdes  = '" + EscaparTexto(_regdes) + "'";
-                sql = sql + " WHERE  rutcte  =  " + _rutcte;
+                sql = sql + " WHERE  rutcte  =  @rutcte";
                 sql = sql + " AND coddes =  " + _coddes;
             }
             else
@@ -1210,14 +1210,14 @@ namespace Finanzas
                 sql = sql + ",regdes ";
                 sql = sql + ")";
                 sql = sql + " VALUES ( ";
-                sql = sql + "         '" + EscaparTexto(_rutcte) + "'";
+                sql = sql + "         @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_dirdes) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_comdes) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_ciudes) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_regdes) + "'";
                 sql = sql + ")";
             }
-            _bd.EjecutarSQL(sql);
+            _bd.EjecutarSQL(sql, Clave());
             _isondatabase = true;
             return true;
         }
@@ -1233,14 +1233,14 @@ namespace Finanzas
             sql = sql + ",regdes ";
             sql = sql + ")";
             sql = sql + " VALUES ( ";
-            sql = sql + "         '" + EscaparTexto(_rutcte) + "'";
+            sql = sql + "         @rutcte";
             sql = sql + "        ,'" + EscaparTexto(_dirdes) + "'";
             sql = sql + "        ,'" + EscaparTexto(_comdes) + "'";
             sql = sql + "        ,'" + EscaparTexto(_ciudes) + "'";
             sql = sql + "        ,'" + EscaparTexto(_regdes) + "'";
             sql = sql + ")";
 
-            return _bd.EjecutarSQL(sql);
+            return _bd.EjecutarSQL(sql, Clave());
         }
         public bool BorrarDespacho()
         {
@@ -1249,9 +1249,9 @@ namespace Finanzas
             if (_isondatabase == true)
             {
                 sql = " DELETE condirecciones ";
-                sql = sql + " WHERE  rutcte = " + _rutcte;
+                sql = sql + " WHERE  rutcte = @rutcte";
                 sql = sql + " AND coddes = " + _coddes;
-                _bd.EjecutarSQL(sql);
+                _bd.EjecutarSQL(sql, Clave());
                 IsValid = (true);
             }
             _isondatabase = false;
@@ -1424,9 +1424,9 @@ namespace Finanzas
         public string Cliente_Uso()
         {
             String uso = Conversions.ToString(false);
-            String sql = "exec sp_conCuentaCorriente_Uso " + _rutcte;
+            String sql = "exec sp_conCuentaCorriente_Uso @rutcte";
             
-            SqlDataReader dr = _bd.obtenerDatos(sql);
+            SqlDataReader dr = _bd.obtenerDatos(sql, Clave());
             uso = "";
             if (dr.HasRows)
                 if (dr.Read())
@@ -1444,9 +1444,9 @@ namespace Finanzas
         public string Sucursal_Uso()
         {
             String uso = Conversions.ToString(false);
-            String sql = "exec sp_conSucursal_uso " + _rutcte;
+            String sql = "exec sp_conSucursal_uso @rutcte";
             sql = sql + " ,0" + _codsuc;
-            SqlDataReader dr = _bd.obtenerDatos(sql);
+            SqlDataReader dr = _bd.obtenerDatos(sql, Clave());
             uso = "";
             if (Information.IsNothing(dr))
             { }
@@ -1469,11 +1469,11 @@ namespace Finanzas
         public string Contacto_Uso(int codcon)
         {
             String uso = Conversions.ToString(false);
-            String sql = "exec sp_ConContacto_uso " + _rutcte;
+            String sql = "exec sp_ConContacto_uso @rutcte";
             sql = sql + " ,0" + _codsuc;
             sql = sql + " ,0" + Conversions.ToString(codcon);
 
-            SqlDataReader dr = _bd.obtenerDatos(sql);
+            SqlDataReader dr = _bd.obtenerDatos(sql, Clave());
             uso = "";
             if (Information.IsNothing(dr))
             { }
@@ -1498,10 +1498,10 @@ namespace Finanzas
             bool IsValid = (false);
             String sql;
             sql = " SELECT tipo,nomcte,rutcte, digcte,ctacontable FROM conCtacte ";
-            sql = sql + " WHERE rutcte = " + _rutcte;
+            sql = sql + " WHERE rutcte = @rutcte";
             if (!string.IsNullOrEmpty(_rutcte))
             {
-                SqlDataReader dr = _bd.obtenerDatos(sql);
+                SqlDataReader dr = _bd.obtenerDatos(sql, Clave());
                 if (Information.IsNothing(dr))
                 {
                     _isondatabase = false;
@@ -1552,7 +1552,7 @@ namespace Finanzas
                 sql = sql + ",logmod ";
                 sql = sql + ",fecmod ";
                 sql = sql + ")";
-                sql = sql + " VALUES ( " + _rutcte;
+                sql = sql + " VALUES ( @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_codcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_digcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomcte) + "'";
@@ -1565,7 +1565,7 @@ namespace Finanzas
                 sql = sql + "        , GETDATE()";
                 sql = sql + ")";
             }
-            if (sql != null && !_bd.EjecutarSQL(sql)) return false;
+            if (sql != null && !_bd.EjecutarSQL(sql, Clave())) return false;
             _isondatabase = true;
 
             return true;
@@ -1594,7 +1594,7 @@ namespace Finanzas
                 sql = sql + ",logmod ";
                 sql = sql + ",fecmod ";
                 sql = sql + ")";
-                sql = sql + " VALUES ( " + _rutcte;
+                sql = sql + " VALUES ( @rutcte";
                 sql = sql + "        ,'" + EscaparTexto(_codcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_nomcte) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_digcte) + "'";
@@ -1614,7 +1614,7 @@ namespace Finanzas
                 sql = sql + ")";
             }
             
-            respuesta = _bd.EjecutarSQL(sql);
+            respuesta = _bd.EjecutarSQL(sql, Clave());
             _bd.CerrarBD();
             return respuesta;
         }
@@ -1623,6 +1623,11 @@ namespace Finanzas
         private static string EscaparTexto(string valor)
         {
             return valor == null ? null : valor.Replace("'", "''");
+        }
+        /// <summary>The customer's key and code as the parameters @rutcte and @codcte; a missing value goes as empty text.</summary>
+        private SqlParameter[] Clave()
+        {
+            return new[] { new SqlParameter("@rutcte", _rutcte ?? ""), new SqlParameter("@codcte", _codcte ?? "") };
         }
         #endregion
     }

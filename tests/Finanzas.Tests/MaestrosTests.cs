@@ -216,6 +216,9 @@ public class MaestrosTests : PruebaBD
         Assert.Equal("K", l.digcte);
         Assert.Equal("2", l.codven);
         Assert.True(l.LeerNombre());
+        l.codcte = "CL-9401";
+        Assert.True(l.Grabar());
+        Assert.Equal("CL-9401", Valor("SELECT codcte FROM conCtacte WHERE rutcte = 94000001"));
         Assert.Equal("", l.Cliente_Uso());
         Assert.True(l.Borrar());
         Assert.False(new Clientes(cn) { rutcte = "94000001" }.Leer());
