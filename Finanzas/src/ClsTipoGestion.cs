@@ -292,8 +292,7 @@ namespace Finanzas
                     // SQL : Sentencia que permite borrar la información
                     string strSQL = " DELETE cobTipoGestion ";
                     strSQL = strSQL + " WHERE  codigo = '" + EscaparTexto(_codtipoges) + "'";
-                    _bd.EjecutarSQL(strSQL);
-                    returnValue = true;
+                    returnValue = _bd.EjecutarSQL(strSQL);
                 }
                 _isondatabase = false;
             }

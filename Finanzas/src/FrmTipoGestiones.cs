@@ -97,8 +97,7 @@ namespace Finanzas
                 return;
             }
             if (MdlVariables.PreguntaSimple_Msgbox("¿Desea eliminar el tipo de gestión " + gestion.nomtipoges + "?", "Confirmación") != (int)DialogResult.Yes) return;
-            gestion.Borrar();
-            Limpiar();
+            if (gestion.Borrar()) Limpiar();
         }
 
         private void Limpiar()
