@@ -15,7 +15,7 @@ namespace Finanzas
 
         public void ActualizaDatos()
         {
-            SqlClient.SqlConnection cn = new SqlClient.SqlConnection(MdlVariables.StrCon);
+            using SqlClient.SqlConnection cn = new SqlClient.SqlConnection(MdlVariables.StrCon);
             cn.Open();
             SqlClient.SqlTransaction Trans;
             string Sql;
@@ -89,7 +89,7 @@ namespace Finanzas
                     MdlVariables.Alerta_Msgbox("Error al intentar grabar", "Alerta");
                 else
                 {
-                    SqlClient.SqlConnection cn = new SqlClient.SqlConnection(MdlVariables.StrCon);
+                    using SqlClient.SqlConnection cn = new SqlClient.SqlConnection(MdlVariables.StrCon);
                     cn.Open();
                     SqlClient.SqlCommand Comm = cn.CreateCommand();
                     SqlClient.SqlTransaction Trans = cn.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);

@@ -31,7 +31,7 @@ namespace Finanzas
 
             string cmd;
             var StrCon = MdlVariables.StrCon;
-            var DbCon = new System.Data.SqlClient.SqlConnection(StrCon);
+            using var DbCon = new System.Data.SqlClient.SqlConnection(StrCon);
             DbCon.Open();
             // 1=ROWS DETALLE RENDICION PENDIENTE
             // 2=ROWS PARA ENVIAR DETALLE RENDICION ENVIADA
