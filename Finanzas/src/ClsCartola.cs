@@ -470,10 +470,9 @@ namespace Finanzas
                 string sql = "sp_finCartolasIns " + Conversions.ToString(_id_MisBancos);
                 sql = sql + " , " + Conversions.ToString(_mes);
                 sql = sql + " , " + Conversions.ToString(_agno);
-                // The date is written in the text form that Conversions.ToString produces. The
-                // database has to parse that form back, so the client's format settings affect
-                // what is stored.
-                sql = sql + " , '" + Conversions.ToString(_fecha) + "'";
+                // The date is written as yyyyMMdd HH:mm:ss, which the server reads the same under
+                // any language.
+                sql = sql + " , '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
                 sql = sql + " , " + Conversions.ToString(_tipoConcepto);
                 sql = sql + " , " + Conversions.ToString(_concepto);
                 sql = sql + " , '" + EscaparTexto(_descripcion) + "'";

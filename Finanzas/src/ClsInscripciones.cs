@@ -426,9 +426,9 @@ namespace Finanzas
             strNOrden = strNOrden + " VALUES(";
             strNOrden = strNOrden + " " + _correlativo;
             strNOrden = strNOrden + ", " + _numsocio;
-            // Dates are written as text in the current culture's format inside quotes, so SQL
-            // Server has to be able to read that format for the insert to succeed.
-            strNOrden = strNOrden + ", '" + Conversions.ToString(_fecha) + "' ";
+            // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
+            // language.
+            strNOrden = strNOrden + ", '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' ";
             strNOrden = strNOrden + ", " + _rutsoc;
             // A null digsoc becomes an empty string when concatenated, so '' is stored rather than
             // NULL.
@@ -461,7 +461,7 @@ namespace Finanzas
         {
             // numsocio, loging and fecing are left out of the SET list, so an update never changes
             // the member number or the creation audit data.
-            string strNOrden = " UPDATE cobInscripcionSocios SET fecha = '" + Conversions.ToString(_fecha) + "' ";
+            string strNOrden = " UPDATE cobInscripcionSocios SET fecha = '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' ";
             strNOrden = strNOrden + ", rutsoc = " + _rutsoc;
             strNOrden = strNOrden + ", digsoc = '" + EscaparTexto(_digsoc) + "' ";
             strNOrden = strNOrden + ", tipodocto = " + _tipodocto;

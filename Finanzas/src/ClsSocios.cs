@@ -838,10 +838,9 @@ namespace Finanzas
             sentencia = sentencia + ", fecmod";
             sentencia = sentencia + ") ";
             sentencia = sentencia + " VALUES(";
-            // Dates are written with Conversions.ToString inside quotes, so their text depends on
-            // the current culture, and the server must be able to parse it. A DateTime that was
-            // never set is written as its minimum value, not as NULL.
-            sentencia = sentencia + " '" + Conversions.ToString(_fecha) + "' ";
+            // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
+            // language. A DateTime that was never set is written as its minimum value, not as NULL.
+            sentencia = sentencia + " '" + _fecha.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_rutsoc) + "";
             sentencia = sentencia + ", '" + EscaparTexto(_digsoc) + "' ";
             // numsocio is written from the field and is not generated here, so the caller must
@@ -863,7 +862,7 @@ namespace Finanzas
             sentencia = sentencia + ", '' ";
             sentencia = sentencia + ", '" + EscaparTexto(_inscripcion) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_plann) + "' ";
-            sentencia = sentencia + ", '" + Conversions.ToString(_nacimiento) + "' ";
+            sentencia = sentencia + ", '" + _nacimiento.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_sexo);
             sentencia = sentencia + ", '" + EscaparTexto(_tituloprof1) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_institucion1) + "' ";
@@ -889,12 +888,12 @@ namespace Finanzas
             sentencia = sentencia + ", '" + EscaparTexto(_casilla) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_correo) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_envboletin) + "' ";
-            sentencia = sentencia + ", '" + Conversions.ToString(_fecentregasello) + "' ";
+            sentencia = sentencia + ", '" + _fecentregasello.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_inscrito);
             sentencia = sentencia + ", " + Conversions.ToString(_estado);
             // A member with no date of death gets the unset DateTime value written to fecfallecido
             // rather than NULL.
-            sentencia = sentencia + ", '" + Conversions.ToString(_fallecido) + "' ";
+            sentencia = sentencia + ", '" + _fallecido.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_numaprob) + "' ";
             // Both the creating user and the modifying user come from the shared login. The two
             // DateAndTime.Now calls are separate, so the two timestamps can differ slightly.
@@ -916,7 +915,7 @@ namespace Finanzas
             // rutsoc, digsoc, inscrito and the creation audit columns are not in the SET list, so
             // this method never changes them.
             string sentencia = " UPDATE cobSocios SET año = " + Conversions.ToString(_año);
-            sentencia = sentencia + ", fecha = '" + Conversions.ToString(_fecha) + "' ";
+            sentencia = sentencia + ", fecha = '" + _fecha.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", apepat = '" + EscaparTexto(_apepat) + "' ";
             sentencia = sentencia + ", apemat = '" + EscaparTexto(_apemat) + "' ";
             sentencia = sentencia + ", nombres = '" + EscaparTexto(_nombres) + "' ";
@@ -929,7 +928,7 @@ namespace Finanzas
             sentencia = sentencia + ", statuss = '" + EscaparTexto(_statuss) + "' ";
             sentencia = sentencia + ", inscripcion = '" + EscaparTexto(_inscripcion) + "' ";
             sentencia = sentencia + ", plann = '" + EscaparTexto(_plann) + "' ";
-            sentencia = sentencia + ", nacimiento = '" + Conversions.ToString(_nacimiento) + "' ";
+            sentencia = sentencia + ", nacimiento = '" + _nacimiento.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", sexo = " + Conversions.ToString(_sexo);
             sentencia = sentencia + ", tituloprof1 = '" + EscaparTexto(_tituloprof1) + "' ";
             sentencia = sentencia + ", institucion1 = '" + EscaparTexto(_institucion1) + "' ";
@@ -955,9 +954,9 @@ namespace Finanzas
             sentencia = sentencia + ", casilla = '" + EscaparTexto(_casilla) + "' ";
             sentencia = sentencia + ", correo = '" + EscaparTexto(_correo) + "' ";
             sentencia = sentencia + ", envboletin = '" + EscaparTexto(_envboletin) + "' ";
-            sentencia = sentencia + ", fecentregasello = '" + Conversions.ToString(_fecentregasello) + "' ";
+            sentencia = sentencia + ", fecentregasello = '" + _fecentregasello.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", estado = " + Conversions.ToString(_estado);
-            sentencia = sentencia + ", fecfallecido = '" + Conversions.ToString(_fallecido) + "' ";
+            sentencia = sentencia + ", fecfallecido = '" + _fallecido.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
             sentencia = sentencia + ", numaprob = '" + EscaparTexto(_numaprob) + "' ";
             sentencia = sentencia + ", logmod = '" + EscaparTexto(MdlVariables.login_id) + "' ";
             sentencia = sentencia + ", fecmod = '" + Conversions.ToString(DateAndTime.Now) + "' ";
