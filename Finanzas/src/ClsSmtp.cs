@@ -55,7 +55,7 @@ namespace Finanzas
             string strSql;
             object returnLear = null;
             strSql = " SELECT version, Smtp_servidor, Smtp_puerto, Smtp_usuario, Smtp_clave";
-            strSql = strSql + " ,convert(VARCHAR,DECRYPTBYPASSPHRASE('<passphrase>',smtp_clave)) as clave";
+            strSql = strSql + " ,convert(VARCHAR,DECRYPTBYPASSPHRASE(@frase,smtp_clave)) as clave";
             strSql = strSql + " From [PELDAREX].[dbo].[Parametros] ";
             strSql = strSql + " WHERE Smtp_usuario = @usuario";
 
@@ -65,6 +65,8 @@ namespace Finanzas
                 cn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cn);
                 cmd.Parameters.AddWithValue("@usuario", (object)_Smtp_usuario ?? DBNull.Value);
+                // The passphrase of the stored SMTP passwords is a setting of Finanzas.ini.
+                cmd.Parameters.AddWithValue("@frase", new CIniClass { Archivo = MdlVariables.dirini }.LeeIni("DEFAULT", "FRASE_SMTP", "").ToString());
                 SqlDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
