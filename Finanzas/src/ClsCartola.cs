@@ -472,7 +472,7 @@ namespace Finanzas
                 sql = sql + " , " + Conversions.ToString(_agno);
                 // The date is written as yyyyMMdd HH:mm:ss, which the server reads the same under
                 // any language.
-                sql = sql + " , '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
+                sql = sql + " , '" + MdlVariables.FechaSql(_fecha) + "'";
                 sql = sql + " , " + Conversions.ToString(_tipoConcepto);
                 sql = sql + " , " + Conversions.ToString(_concepto);
                 sql = sql + " , '" + EscaparTexto(_descripcion) + "'";

@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Globalization;
 namespace Finanzas
 {
     /// <summary>
@@ -199,17 +198,6 @@ namespace Finanzas
             return valor == null ? null : valor.Replace("'", "''");
         }
 
-        /// <summary>
-        /// Writes a date as yyyyMMdd HH:mm:ss, which the server reads the same under any language.
-        /// A value on the first day of year 1 is written as its time of day only.
-        /// </summary>
-        private static string Fecha(DateTime valor)
-        {
-            if (valor.Date == DateTime.MinValue.Date)
-                return valor.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
-            return valor.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture);
-        }
-
         // Leer Registro en Factoring
         public bool Leer()
         {
@@ -316,7 +304,7 @@ namespace Finanzas
             sSQL = sSQL + ", '" + Texto(_numero) + "' ";
             // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
             // language. An unset DateTime goes in as DateTime.MinValue.
-            sSQL = sSQL + ", '" + Fecha(_fechaemision) + "' ";
+            sSQL = sSQL + ", '" + MdlVariables.FechaSql(_fechaemision) + "' ";
             sSQL = sSQL + "," + Conversions.ToString(_rutcte);
             sSQL = sSQL + ", '" + Texto(_cuenta) + "'";
             sSQL = sSQL + "," + Conversions.ToString(_monto);
@@ -326,16 +314,16 @@ namespace Finanzas
             sSQL = sSQL + "," + Conversions.ToString(_rut);
             sSQL = sSQL + "," + Conversions.ToString(_tipodocto);
             sSQL = sSQL + "," + Conversions.ToString(_numdocto);
-            sSQL = sSQL + ", '" + Fecha(_fvencimiento) + "' ";
+            sSQL = sSQL + ", '" + MdlVariables.FechaSql(_fvencimiento) + "' ";
             sSQL = sSQL + "," + Conversions.ToString(_analisis);
             sSQL = sSQL + "," + Conversions.ToString(_moneda);
             sSQL = sSQL + "," + Conversions.ToString(_tasa);
             sSQL = sSQL + "," + Conversions.ToString(_flujo);
             sSQL = sSQL + "," + Conversions.ToString(_saldo);
             sSQL = sSQL + ", '" + Texto(_loging) + "' ";
-            sSQL = sSQL + ", '" + Fecha(_fecing) + "' ";
+            sSQL = sSQL + ", '" + MdlVariables.FechaSql(_fecing) + "' ";
             sSQL = sSQL + ", '" + Texto(_logmod) + "' ";
-            sSQL = sSQL + ", '" + Fecha(_fecmod) + "' ";
+            sSQL = sSQL + ", '" + MdlVariables.FechaSql(_fecmod) + "' ";
             sSQL = sSQL + " )";
             IsTrue = _bd.EjecutarSQL(sSQL);
             _isondatabase = true;
@@ -354,7 +342,7 @@ namespace Finanzas
                 sSQL = sSQL + " SET     codpago = " + Conversions.ToString(_codpago);
                 // numero is written as a number, while the insert quotes it as text.
                 sSQL = sSQL + " ,numero = " + Conversions.ToString(Conversions.ToDouble(_numero));
-                sSQL = sSQL + " ,fechaemision = '" + Fecha(_fechaemision) + "' ";
+                sSQL = sSQL + " ,fechaemision = '" + MdlVariables.FechaSql(_fechaemision) + "' ";
                 sSQL = sSQL + " ,rutcte = " + Conversions.ToString(_rutcte);
                 sSQL = sSQL + " ,cuenta = '" + Texto(_cuenta) + "' ";
                 sSQL = sSQL + " ,monto = " + Conversions.ToString(_monto);
@@ -364,16 +352,16 @@ namespace Finanzas
                 sSQL = sSQL + " ,rut = " + Conversions.ToString(_rut);
                 sSQL = sSQL + " ,tipodocto = " + Conversions.ToString(_tipodocto);
                 sSQL = sSQL + " ,numdocto = " + Conversions.ToString(_numdocto);
-                sSQL = sSQL + " ,fvencimiento = '" + Fecha(_fvencimiento) + "' ";
+                sSQL = sSQL + " ,fvencimiento = '" + MdlVariables.FechaSql(_fvencimiento) + "' ";
                 sSQL = sSQL + " ,analisis = " + Conversions.ToString(_analisis);
                 sSQL = sSQL + " ,moneda = " + Conversions.ToString(_moneda);
                 sSQL = sSQL + " ,tasa = " + Conversions.ToString(_tasa);
                 sSQL = sSQL + " ,flujo = " + Conversions.ToString(_flujo);
                 sSQL = sSQL + " ,saldo = " + Conversions.ToString(_saldo);
                 sSQL = sSQL + " ,loging = '" + Texto(_loging) + "' ";
-                sSQL = sSQL + " ,fecing = '" + Fecha(_fecing) + "' ";
+                sSQL = sSQL + " ,fecing = '" + MdlVariables.FechaSql(_fecing) + "' ";
                 sSQL = sSQL + " ,logmod = '" + Texto(_logmod) + "' ";
-                sSQL = sSQL + " ,fecmod = '" + Fecha(_fecmod) + "' ";
+                sSQL = sSQL + " ,fecmod = '" + MdlVariables.FechaSql(_fecmod) + "' ";
                 // The row is found by idfactoring, which only Leer fills in. On a new object the
                 // id is 0, so the update matches whatever row has id 0, if any.
                 sSQL = sSQL + " WHERE idfactoring=" + Conversions.ToString(_idfactoring);

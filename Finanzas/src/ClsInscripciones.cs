@@ -428,7 +428,7 @@ namespace Finanzas
             strNOrden = strNOrden + ", " + _numsocio;
             // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
             // language.
-            strNOrden = strNOrden + ", '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' ";
+            strNOrden = strNOrden + ", '" + MdlVariables.FechaSql(_fecha) + "' ";
             strNOrden = strNOrden + ", " + _rutsoc;
             // A null digsoc becomes an empty string when concatenated, so '' is stored rather than
             // NULL.
@@ -461,7 +461,7 @@ namespace Finanzas
         {
             // numsocio, loging and fecing are left out of the SET list, so an update never changes
             // the member number or the creation audit data.
-            string strNOrden = " UPDATE cobInscripcionSocios SET fecha = '" + _fecha.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' ";
+            string strNOrden = " UPDATE cobInscripcionSocios SET fecha = '" + MdlVariables.FechaSql(_fecha) + "' ";
             strNOrden = strNOrden + ", rutsoc = " + _rutsoc;
             strNOrden = strNOrden + ", digsoc = '" + EscaparTexto(_digsoc) + "' ";
             strNOrden = strNOrden + ", tipodocto = " + _tipodocto;

@@ -839,8 +839,9 @@ namespace Finanzas
             sentencia = sentencia + ") ";
             sentencia = sentencia + " VALUES(";
             // Dates are written as yyyyMMdd HH:mm:ss, which the server reads the same under any
-            // language. A DateTime that was never set is written as its minimum value, not as NULL.
-            sentencia = sentencia + " '" + _fecha.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            // language. A DateTime that was never set is written as a time only, which the server reads
+            // as 1 January 1900, not as NULL.
+            sentencia = sentencia + " '" + MdlVariables.FechaSql(_fecha) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_rutsoc) + "";
             sentencia = sentencia + ", '" + EscaparTexto(_digsoc) + "' ";
             // numsocio is written from the field and is not generated here, so the caller must
@@ -862,7 +863,7 @@ namespace Finanzas
             sentencia = sentencia + ", '' ";
             sentencia = sentencia + ", '" + EscaparTexto(_inscripcion) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_plann) + "' ";
-            sentencia = sentencia + ", '" + _nacimiento.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", '" + MdlVariables.FechaSql(_nacimiento) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_sexo);
             sentencia = sentencia + ", '" + EscaparTexto(_tituloprof1) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_institucion1) + "' ";
@@ -888,12 +889,12 @@ namespace Finanzas
             sentencia = sentencia + ", '" + EscaparTexto(_casilla) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_correo) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_envboletin) + "' ";
-            sentencia = sentencia + ", '" + _fecentregasello.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", '" + MdlVariables.FechaSql(_fecentregasello) + "' ";
             sentencia = sentencia + ", " + Conversions.ToString(_inscrito);
             sentencia = sentencia + ", " + Conversions.ToString(_estado);
             // A member with no date of death gets the unset DateTime value written to fecfallecido
             // rather than NULL.
-            sentencia = sentencia + ", '" + _fallecido.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", '" + MdlVariables.FechaSql(_fallecido) + "' ";
             sentencia = sentencia + ", '" + EscaparTexto(_numaprob) + "' ";
             // Both the creating user and the modifying user come from the shared login. The two
             // DateAndTime.Now calls are separate, so the two timestamps can differ slightly.
@@ -915,7 +916,7 @@ namespace Finanzas
             // rutsoc, digsoc, inscrito and the creation audit columns are not in the SET list, so
             // this method never changes them.
             string sentencia = " UPDATE cobSocios SET año = " + Conversions.ToString(_año);
-            sentencia = sentencia + ", fecha = '" + _fecha.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", fecha = '" + MdlVariables.FechaSql(_fecha) + "' ";
             sentencia = sentencia + ", apepat = '" + EscaparTexto(_apepat) + "' ";
             sentencia = sentencia + ", apemat = '" + EscaparTexto(_apemat) + "' ";
             sentencia = sentencia + ", nombres = '" + EscaparTexto(_nombres) + "' ";
@@ -928,7 +929,7 @@ namespace Finanzas
             sentencia = sentencia + ", statuss = '" + EscaparTexto(_statuss) + "' ";
             sentencia = sentencia + ", inscripcion = '" + EscaparTexto(_inscripcion) + "' ";
             sentencia = sentencia + ", plann = '" + EscaparTexto(_plann) + "' ";
-            sentencia = sentencia + ", nacimiento = '" + _nacimiento.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", nacimiento = '" + MdlVariables.FechaSql(_nacimiento) + "' ";
             sentencia = sentencia + ", sexo = " + Conversions.ToString(_sexo);
             sentencia = sentencia + ", tituloprof1 = '" + EscaparTexto(_tituloprof1) + "' ";
             sentencia = sentencia + ", institucion1 = '" + EscaparTexto(_institucion1) + "' ";
@@ -954,9 +955,9 @@ namespace Finanzas
             sentencia = sentencia + ", casilla = '" + EscaparTexto(_casilla) + "' ";
             sentencia = sentencia + ", correo = '" + EscaparTexto(_correo) + "' ";
             sentencia = sentencia + ", envboletin = '" + EscaparTexto(_envboletin) + "' ";
-            sentencia = sentencia + ", fecentregasello = '" + _fecentregasello.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", fecentregasello = '" + MdlVariables.FechaSql(_fecentregasello) + "' ";
             sentencia = sentencia + ", estado = " + Conversions.ToString(_estado);
-            sentencia = sentencia + ", fecfallecido = '" + _fallecido.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
+            sentencia = sentencia + ", fecfallecido = '" + MdlVariables.FechaSql(_fallecido) + "' ";
             sentencia = sentencia + ", numaprob = '" + EscaparTexto(_numaprob) + "' ";
             sentencia = sentencia + ", logmod = '" + EscaparTexto(MdlVariables.login_id) + "' ";
             sentencia = sentencia + ", fecmod = '" + Conversions.ToString(DateAndTime.Now) + "' ";

@@ -132,5 +132,16 @@ namespace Finanzas
         {
             return new Cls_Utiles().digAprob(rut);
         }
+
+        /// <summary>
+        /// Writes a date for SQL as yyyyMMdd HH:mm:ss, which the server reads the same under any language.
+        /// A value on the first day of year 1 (a date never set) is written as its time of day only.
+        /// </summary>
+        public static string FechaSql(DateTime valor)
+        {
+            if (valor.Date == DateTime.MinValue.Date)
+                return valor.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            return valor.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }
