@@ -263,7 +263,7 @@ namespace Finanzas
             string sql;
             nFuncion = false;
             sql = " SELECT TOP 1 [id_cheque] FROM finNomina";
-            sql = sql + " WHERE  nomina = " + _nomina;
+            sql = sql + " WHERE  nomina = " + _nomina + " AND id_cheque <> 0";
             var dr = _bd.obtenerDatos(sql);
             if (dr.Read())
                 nFuncion = true;

@@ -138,6 +138,8 @@ public class BancosTests : PruebaBD
         Assert.True(l.LeerNomina(true));
         Assert.Equal("9403", l.cuentabanco);
         Assert.Equal("33", l.tipo);
+        Assert.False(l.ConCheque());
+        Valor("UPDATE finNomina SET id_cheque = 9401 WHERE nomina = 9401");
         Assert.True(l.ConCheque());
         Assert.True(new MovPagElec(cn) { nomina = "9401", cuentabanco = "9403", tipo = "33", numero = "940001", rut = "94000006" }.LeerNomina(false));
         Assert.Equal(120000m, Convert.ToDecimal(Valor("SELECT monto FROM finNomina WHERE nomina = 9401")));
