@@ -618,14 +618,14 @@ namespace Finanzas
                 sql = sql + "        , 0" + _codcen;                
                 sql = sql + "        , 0" + _cobrador;               
                 sql = sql + "        , 0" + _medpag;
-                sql = sql + "        , 0" + _ctacontable;
+                sql = sql + "        , '" + EscaparTexto(_ctacontable) + "'";
                 sql = sql + "        , '" + MdlVariables.login_id + "'";               
                 sql = sql + "        , GETDATE()";
                 sql = sql + "        ,'" + MdlVariables.login_id + "'";
                 sql = sql + "        ,'" + EscaparTexto(_ciudad) + "'";
                 sql = sql + "        , GETDATE()";               
                 sql = sql + ")";
-                _bd.EjecutarSQL(sql, Clave());
+                if (!_bd.EjecutarSQL(sql, Clave())) return false;
 
                 sql = " INSERT INTO ConSucursales (";
                 sql = sql + "rutcte ";
@@ -730,7 +730,7 @@ namespace Finanzas
                 sql = sql + "       ,hcpago = '" + EscaparTexto(_hcpago) + "'";
                 sql = sql + "       ,hrcheque = '" + EscaparTexto(_hrcheque) + "'";
                 sql = sql + "       ,tipocliente = '" + EscaparTexto(_tipocliente) + "'";
-                sql = sql + "       ,bancopago = " + _bancopago;
+                sql = sql + "       ,bancopago = 0" + _bancopago;
                 sql = sql + "       ,cuentapago = '" + EscaparTexto(_cuentapago) + "'";
                 sql = sql + "       ,tipocuenta = '" + EscaparTexto(_tipoCuenta) + "'";
                 sql = sql + " WHERE  rutcte  =  @rutcte";
@@ -825,7 +825,7 @@ namespace Finanzas
                 sql = sql + "       ,'" + EscaparTexto(_hrcheque) + "'";
                 sql = sql + "       ,'" + EscaparTexto(_hcpago) + "'";
                 sql = sql + "        , 0" + _tipocliente;
-                sql = sql + "        ," + _bancopago;
+                sql = sql + "        ,0" + _bancopago;
                 sql = sql + "        ,'" + EscaparTexto(_cuentapago) + "'";
                 sql = sql + "        ,'" + EscaparTexto(_tipoCuenta) + "'";    
                 sql = sql + ")";

@@ -16,6 +16,7 @@ namespace Finanzas
         private string _coment; // comentario
         private BD _bd;
         private bool _isondatabase;
+        private bool _compromisoondatabase;
 
         public UniNeg(string strCon)
         {
@@ -188,14 +189,12 @@ namespace Finanzas
             {
                 // Acá vamos actualizando de la BD a la clase
                 _nomcom = Conversions.ToString(xRec["descripcion"]);
-                // Compromisos share the same _isondatabase flag as business units, so reading one
-                // changes how the other is saved.
-                _isondatabase = true;
+                _compromisoondatabase = true;
                 Retorno = true;
             }
             else
             {
-                _isondatabase = false;
+                _compromisoondatabase = false;
                 Retorno = false;
             }
 
@@ -209,7 +208,7 @@ namespace Finanzas
             string strSQL;
 
             // UPDATE when the flag is set by LeerCompromiso or a previous save, INSERT otherwise.
-            if (_isondatabase)
+            if (_compromisoondatabase)
             {
                 // Modificar al registro
                 strSQL = " UPDATE cobCompromisos ";
@@ -237,7 +236,7 @@ namespace Finanzas
 
             if (!_bd.EjecutarSQL(strSQL)) return false;
             // From here on, later saves of this compromiso become updates.
-            _isondatabase = true;
+            _compromisoondatabase = true;
             return true;
         } //Fin de Grabar
 
@@ -246,14 +245,14 @@ namespace Finanzas
         {
             bool re = false;
             // The delete runs only when the compromiso was read or saved through this object.
-            if (_isondatabase)
+            if (_compromisoondatabase)
             {
                 string strSQL = " DELETE cobCompromisos ";
                 strSQL = strSQL + " WHERE  codCompromiso = '" + Texto(_codcom) + "'";
                 _bd.EjecutarSQL(strSQL);
                 re = true;
             }
-            _isondatabase = false;
+            _compromisoondatabase = false;
             return re;
         }  //Fin 
 

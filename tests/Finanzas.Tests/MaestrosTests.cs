@@ -60,6 +60,12 @@ public class MaestrosTests : PruebaBD
         var c = new UniNeg(cn) { codcom = "C94" };
         Assert.True(c.LeerCompromiso());
         Assert.Equal("PAGA EL LUNES", c.nomcom);
+        c.codcen = "9402";
+        c.nomcen = "SUCURSAL NORTE";
+        c.Grabar();
+        var u = new UniNeg(cn) { codcen = "9402" };
+        Assert.True(u.Leer());
+        u.Borrar();
         Assert.True(c.BorrarCompromiso());
         Assert.False(new UniNeg(cn) { codcom = "C94" }.LeerCompromiso());
         SinErrores();
@@ -208,8 +214,9 @@ public class MaestrosTests : PruebaBD
     [Fact]
     public void Cliente()
     {
-        var c = new Clientes(cn) { rutcte = "94000001", digcte = "K", nomcte = "COMERCIAL LOS ANDES", codcte = "94000001", tipo = "1", dircte = "AV. MATTA 100", bancopago = "0", tipocliente = "1", codven = "2" };
+        var c = new Clientes(cn) { rutcte = "94000001", digcte = "K", nomcte = "COMERCIAL LOS ANDES", codcte = "94000001", tipo = "1", dircte = "AV. MATTA 100", tipocliente = "1", codven = "2" };
         Assert.True(c.Grabar());
+        Valor("UPDATE conCtacte SET bancopago = NULL WHERE rutcte = 94000001");
         var l = new Clientes(cn) { rutcte = "94000001" };
         Assert.True(l.Leer());
         Assert.Equal("COMERCIAL LOS ANDES", l.nomcte);
@@ -222,6 +229,10 @@ public class MaestrosTests : PruebaBD
         Assert.Equal("", l.Cliente_Uso());
         Assert.True(l.Borrar());
         Assert.False(new Clientes(cn) { rutcte = "94000001" }.Leer());
+        var n = new Clientes(cn) { rutcte = "94000002", digcte = "7", nomcte = "FERRETERIA EL SOL", codcte = "94000002", tipo = "1", plapag = "30", plapagProv = "30", status = "0", maxcred = "0", uticred = "0", ctacontable = "1101-01" };
+        Assert.True(n.Grabar_Cliente());
+        Assert.Equal("1101-01", Valor("SELECT ctacontable FROM conCtacte WHERE rutcte = 94000002"));
+        Assert.True(n.Borrar());
         SinErrores();
     }
 
