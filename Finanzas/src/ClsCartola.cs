@@ -484,10 +484,7 @@ namespace Finanzas
                 sql = sql + " , '" + EscaparTexto(_numCompro) + "'";
                 sql = sql + " , '" + EscaparTexto(_fecCompro) + "'";
                 sql = sql + " , '" + EscaparTexto(_contabilizado) + "'";
-                _bd.EjecutarSQL(sql);
-                // True means only that EjecutarSQL did not throw. Its own return value is not
-                // checked here.
-                functionReturnValue = true;
+                functionReturnValue = _bd.EjecutarSQL(sql);
             }
 
             catch (Exception ex)
@@ -664,7 +661,7 @@ namespace Finanzas
                 string sql = " UPDATE  finCartola ";
                 sql = sql + " SET tipoCompro ='" + EscaparTexto(tipocompro) + "'";
                 sql = sql + " , numCompro ='" + EscaparTexto(numcompro) + "'";
-                sql = sql + " , fecCompro ='" + Conversions.ToString(fechacompro) + "'";
+                sql = sql + " , fecCompro ='" + MdlVariables.FechaSql(fechacompro) + "'";
                 // Posting is recorded by contabilizado = 1. Centralizado tests tipoCompro > 0
                 // instead, so the two flags agree only if tipocompro is numeric and positive.
                 sql += " , contabilizado = 1";
@@ -935,8 +932,7 @@ namespace Finanzas
                 // for the column type.
                 sql += " , conciliado = 'True'";
                 sql = sql + " WHERE id = " + Conversions.ToString(_id);
-                _bd.EjecutarSQL(sql);
-                functionReturnValue = true;
+                functionReturnValue = _bd.EjecutarSQL(sql);
             }
 
             catch (Exception ex)
