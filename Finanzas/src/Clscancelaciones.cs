@@ -247,7 +247,7 @@ namespace Finanzas
                 sql += ", numerodep = @numerodep ";
                 sql += ", fechadep = '" + Conversions.ToString(_fechadep) + "' ";
                 sql += ", cdeposito = '" + _cdeposito + "' ";
-                sql += ", foliodep = " + _foliodep;
+                sql += ", foliodep = 0" + _foliodep;
                 sql += " WHERE id = " + _id_excedente;
                 var dr = _bd.obtenerDatos(sql, new SqlParameter("@numerodep", _numerodep ?? ""));
                 dr.Close();
